@@ -1,0 +1,12 @@
+namespace TalveTor.Fts.Common.Helpers
+{
+  /// <summary>
+  /// Lifecycle state of a packet file, from closed through open, appending or creating.
+  /// </summary>
+  public enum PacketMode {
+      Closed,
+      Open,
+      Append,
+      Create
+  }
+}

@@ -1,0 +1,15 @@
+using TalveTor.Fts.Common.Types;
+
+namespace TalveTor.Fts.Common.Messages.ControlLines
+{
+    public partial class EotLine : ControlLine
+    {
+        /// <summary>
+        /// Parses at construction; a value with a different tag throws ArgumentException.
+        /// </summary>
+        public EotLine(string value): this()
+        {
+            this.Parse(value);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using TalveTor.Fts.Common.Helpers;
+using TalveTor.Fts.Common.Types;
+
+namespace TalveTor.Fts.Common.Messages.ControlLines
+{
+    /// <summary>
+    /// Control line with no fields of its own; base parsing handles it.
+    /// </summary>
+    public class NpthLine : ControlLine
+    {
+        public NpthLine(string value) : base()
+        {
+            Parse(value);
+        }
+    }
+}

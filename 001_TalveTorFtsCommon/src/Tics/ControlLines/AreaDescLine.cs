@@ -1,0 +1,17 @@
+using TalveTor.Fts.Common.Tics.Constants;
+using TalveTor.Fts.Common.Types;
+
+namespace TalveTor.Fts.Common.Tics.ControlLines
+{
+    public partial class AreaDescLine : KeywordLine
+    {
+        /// <summary>
+        /// Builds the line and parses the given value straight away.
+        /// </summary>
+        public AreaDescLine(string value) :
+            this()
+        {
+            Parse(value);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using TalveTor.Fts.Common.Helpers;
+using TalveTor.Fts.Common.Types;
+
+namespace TalveTor.Fts.Common.Tics.ControlLines
+{
+    /// <summary>
+    /// Author keyword line; the base type parses the text.
+    /// </summary>
+    public class AuthorLine : KeywordLine
+    {
+        public AuthorLine(string value) : base()
+        {
+            Parse(value);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using TalveTor.Fts.Common.Helpers;
+using TalveTor.Fts.Common.Messages.ControlLines;
+
+
+namespace TalveTor.Fts.Common.Tics.ControlLines
+{
+  public partial class PwLine : KeywordLine
+  {
+    /// <summary>
+    /// Builds the line by parsing its raw text.
+    /// </summary>
+    public PwLine(string value)
+      : this()
+    {
+      Parse(value);
+    }
+  }
+}
