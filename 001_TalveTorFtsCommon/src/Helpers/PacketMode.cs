@@ -7,6 +7,8 @@ namespace TalveTor.Fts.Common.Helpers
       Closed,
       Open,
       Append,
-      Create
+      Create,
+      // A packet whose header was read: the name the viewer uses for Open.
+      Packed = Open
   }
 }

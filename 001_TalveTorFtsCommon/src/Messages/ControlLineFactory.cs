@@ -1,3 +1,4 @@
+using TalveTor.Fts.Common.Interfaces;
 using System;
 using TalveTor.Fts.Common.Messages.ControlLines;
 using TalveTor.Fts.Common.Types;

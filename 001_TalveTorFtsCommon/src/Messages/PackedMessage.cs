@@ -1,6 +1,5 @@
 using System;
 
-using TalveTor.Common.Extensions;
 using TalveTor.Fts.Common.Constants;
 using TalveTor.Fts.Common.Helpers;
 using TalveTor.Fts.Common.Messages.ControlLines;

@@ -36,7 +36,7 @@ namespace TalveTor.Fts.Common.Messages {
             TimesRead = 0;
             ReplyTo = 0;
             NextReply = 0;
-            ReadDetails.Clear();
+            ReadDetails.Reset();
         }
 
         public string FileName {

@@ -3,7 +3,6 @@ using System;
 
 using System.Runtime.InteropServices;
 using System.Text;
-using TalveTor.Fts.Common.Enums;
 using TalveTor.Fts.Common.Exceptions;
 using TalveTor.Fts.Common.Helpers;
 using TalveTor.Fts.Common.Types;

@@ -63,7 +63,7 @@ namespace TalveTor.Fts.Common.Tics {
       AppLines.Clear();
       ViaLines.Clear();
       UnknownLines.Clear();
-      ReadDetails.Reset();
+      ReadDetails.Init();
     }
 
     /// <summary>

@@ -9,5 +9,13 @@ namespace TalveTor.Fts.Common.Types
       PackedArc,
       TicFile,
       Other,
+      TemporaryFile,
+
+      // The names FileHelper and the viewer use for the same kinds.
+      PktFile = PackedMsg, Packet = PackedMsg, PacketMessage = PackedMsg,
+      MessageFile = StoredMsg, StoredMessage = StoredMsg, Message = StoredMsg,
+      PackedMessage = PackedArc, Archive = PackedArc, PacketArchive = PackedArc,
+      TickFile = TicFile, Tic = TicFile, FileControl = TicFile,
+      NotApplicable = Other, Text = Other,
   }
 }

@@ -16,6 +16,16 @@ namespace TalveTor.Fts.Common.Types
             Parse(value);
         }
 
+        public FtsAddress(ushort zone, ushort net, ushort node, ushort point, string domain)
+            : this()
+        {
+            Zone = zone;
+            Net = net;
+            Node = node;
+            Point = point;
+            Domain = domain;
+        }
+
         /// <summary>
         /// The ushort argument only selects this overload so that Empty can build an all-zero
         /// value; it is ignored.

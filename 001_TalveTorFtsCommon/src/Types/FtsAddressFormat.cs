@@ -19,5 +19,9 @@ namespace TalveTor.Fts.Common.Types
       FullyQualifiedDomain,
 
       DNSDistributedNodelist,
+
+      // Names other parts use: "2:5020/52" with the point only when set, and all four numbers.
+      Pretty = ImpliedZoneNetNodePointOptional,
+      WithFour = ZoneNetNodePoint,
   }
 }

@@ -1,5 +1,4 @@
 using TalveTor.Fts.Common.Consts;
-using TalveTor.Fts.Common.Enums;
 using TalveTor.Fts.Common.Interfaces;
 using TalveTor.Fts.Common.Messages;
 using TalveTor.Fts.Common.Messages.ControlLines;

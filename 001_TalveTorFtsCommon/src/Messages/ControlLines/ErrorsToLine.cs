@@ -1,6 +1,3 @@
-using TalveTor.Common.Errors;
-using TalveTor.Common.Exceptions;
-using TalveTor.Common.Extensions;
 
 namespace TalveTor.Fts.Common.Messages.ControlLines
 {

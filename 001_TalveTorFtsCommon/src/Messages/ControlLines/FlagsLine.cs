@@ -1,7 +1,5 @@
 using System;
 
-using TalveTor.Fts.Common.Enumerations;
-using TalveTor.Fts.Common.Globals;
 using TalveTor.Fts.Common.Interfaces;
 
 namespace TalveTor.Fts.Common.Messages.ControlLines

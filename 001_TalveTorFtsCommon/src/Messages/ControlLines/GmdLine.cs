@@ -6,9 +6,9 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
     /// <summary>
     /// Control line with no fields of its own; base parsing handles it.
     /// </summary>
-    public class GmdLine : ControlLine
+    public partial class GmdLine : ControlLine
     {
-        public GmdLine(string value) : base()
+        public GmdLine(string value) : this()
         {
             Parse(value);
         }

@@ -1,4 +1,3 @@
-using TalveTor.Fts.Common.Messages.Memo;
 using TalveTor.Fts.Common.Types;
 
 namespace TalveTor.Fts.Common.Messages.ControlLines

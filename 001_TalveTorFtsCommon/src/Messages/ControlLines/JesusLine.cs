@@ -6,9 +6,9 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
     /// <summary>
     /// Control line with no fields of its own; base parsing handles it.
     /// </summary>
-    public class JesusLine : ControlLine
+    public partial class JesusLine : ControlLine
     {
-        public JesusLine(string value) : base()
+        public JesusLine(string value) : this()
         {
             Parse(value);
         }

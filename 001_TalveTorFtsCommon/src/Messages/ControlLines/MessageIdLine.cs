@@ -1,5 +1,3 @@
-using TalveTor.Common.Exceptions;
-using TalveTor.Common.Errors;
 
 
 namespace TalveTor.Fts.Common.Messages.ControlLines

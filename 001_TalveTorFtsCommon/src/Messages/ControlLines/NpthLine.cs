@@ -6,9 +6,9 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
     /// <summary>
     /// Control line with no fields of its own; base parsing handles it.
     /// </summary>
-    public class NpthLine : ControlLine
+    public partial class NpthLine : ControlLine
     {
-        public NpthLine(string value) : base()
+        public NpthLine(string value) : this()
         {
             Parse(value);
         }

@@ -1,4 +1,3 @@
-using TalveTor.Fts.Common.Messages.Constants;
 using TalveTor.Fts.Common.Types;
 
 namespace TalveTor.Fts.Common.Messages.ControlLines

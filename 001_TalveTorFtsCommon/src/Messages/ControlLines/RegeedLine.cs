@@ -6,9 +6,9 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
     /// <summary>
     /// Control line with no fields of its own; base parsing handles it.
     /// </summary>
-    public class RegeedLine : ControlLine
+    public partial class RegeedLine : ControlLine
     {
-        public RegeedLine(string value) : base()
+        public RegeedLine(string value) : this()
         {
             Parse(value);
         }

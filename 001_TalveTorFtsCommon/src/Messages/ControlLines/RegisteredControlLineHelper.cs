@@ -1,3 +1,4 @@
+using TalveTor.Fts.Common.Interfaces;
 using System;
 using System.Collections.Generic;
 

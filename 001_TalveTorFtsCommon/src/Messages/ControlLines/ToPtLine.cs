@@ -1,6 +1,5 @@
 using System;
 using TalveTor.Fts.Common.Helpers;
-using TalveTor.Fts.Common.Messages.Constants;
 
 namespace TalveTor.Fts.Common.Messages.ControlLines
 {

@@ -6,9 +6,9 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
     /// <summary>
     /// Control line with no fields of its own; base parsing handles it.
     /// </summary>
-    public class XFtnToLine : ControlLine
+    public partial class XFtnToLine : ControlLine
     {
-        public XFtnToLine(string value) : base()
+        public XFtnToLine(string value) : this()
         {
             Parse(value);
         }

@@ -1,5 +1,4 @@
 using System;
-using TalveTor.Fts.Common.Tics.Constants;
 using TalveTor.Fts.Common.Types;
 
 namespace TalveTor.Fts.Common.Tics.ControlLines

@@ -6,9 +6,9 @@ namespace TalveTor.Fts.Common.Tics.ControlLines
     /// <summary>
     /// Author keyword line; the base type parses the text.
     /// </summary>
-    public class AuthorLine : KeywordLine
+    public partial class AuthorLine : KeywordLine
     {
-        public AuthorLine(string value) : base()
+        public AuthorLine(string value) : this()
         {
             Parse(value);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using TalveTor.Fts.Common.Constants;
-using TalveTor.Fts.Common.Extensions;
 
 
 namespace TalveTor.Fts.Common.Tics.ControlLines

@@ -1,4 +1,3 @@
-using TalveTor.Fts.Common.Tics.Constants;
 using TalveTor.Fts.Common.Types;
 
 namespace TalveTor.Fts.Common.Tics.ControlLines

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
-using TalveTor.Fts.Common.Attrubutes;
 using TalveTor.Fts.Common.Helpers;
-using TalveTor.Fts.Common.Tics.Constants;
 using TalveTor.Fts.Common.Types;
 
 namespace TalveTor.Fts.Common.Tics.ControlLines

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using TalveTor.Common.Errors;
-using TalveTor.Common.Exceptions;
-using TalveTor.Common.Extensions;
 using TalveTor.Fts.Common.Interfaces;
 using TalveTor.Logging.Enums;
 

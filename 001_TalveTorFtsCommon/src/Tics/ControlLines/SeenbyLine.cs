@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using TalveTor.Fts.Common.Types;
 using TalveTor.Fts.Common.Interfaces;
 using TalveTor.Fts.Common.Messages;
-using TalveTor.Fts.Common.Messages.Body.ControlLines;
 
 namespace TalveTor.Fts.Common.Tics.ControlLines
 {

@@ -7,12 +7,12 @@ namespace TalveTor.Fts.Common.Tics.ControlLines
     /// <summary>
     /// Destination keyword line holding an optional user name and an address.
     /// </summary>
-    public class ToLine : KeywordLine
+    public partial class ToLine : KeywordLine
     {
         private string userName;
         private FtsAddress address;
 
-        public ToLine(string value) : base()
+        public ToLine(string value) : this()
         {
             Parse(value);
         }

@@ -2,13 +2,13 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Diagnostics.Contracts;
-using Acme.Fts.Common.Exceptions;
+using TalveTor.Fts.Common.Exceptions;
 using System.IO;
-using Acme.Fts.Common.Types;
-using Acme.Fts.Common.Consts;
-using Acme.Fts.Common.Helpers;
+using TalveTor.Fts.Common.Types;
+using TalveTor.Fts.Common.Consts;
+using TalveTor.Fts.Common.Helpers;
 
-namespace Acme.Fts.Common.Packets
+namespace TalveTor.Fts.Common.Packets
 {
     /// <summary>
     /// Type 2 packet header

@@ -1,6 +1,6 @@
 using System;
 
-namespace Acme.Fts.Common.Types
+namespace TalveTor.Fts.Common.Types
 {
     public class EchoListItem
     {

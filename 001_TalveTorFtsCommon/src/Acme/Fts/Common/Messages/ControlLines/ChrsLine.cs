@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace Acme.Fts.Common.Messages.ControlLines
+namespace TalveTor.Fts.Common.Messages.ControlLines
 {
     public partial class ChrsLine : ControlLine
     {

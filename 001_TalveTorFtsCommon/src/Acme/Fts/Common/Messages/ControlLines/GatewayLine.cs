@@ -1,4 +1,4 @@
-namespace Acme.Fts.Common.Messages.ControlLines
+namespace TalveTor.Fts.Common.Messages.ControlLines
 {
     public partial class GatewayLine : ControlLine
     {
