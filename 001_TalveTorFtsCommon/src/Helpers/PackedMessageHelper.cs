@@ -95,14 +95,16 @@ namespace TalveTor.Fts.Common.Helpers
                 while (sr.Peek() >= 0)
                 {
                     line = sr.ReadLine();
+                    // Only the part before an embedded zero byte is kept, which cuts off the
+                    // message terminator when the text reaches it.
+                    int pos = line.IndexOf('\0');
+                    line = pos == -1 ? line : line.Substring(0, pos);
 
-                    // Empty lines are dropped, so blank lines in the body are not kept in Lines.
+                    // Empty lines are dropped, so blank lines in the body are not kept in Lines,
+                    // nor is the terminator after the last CR.
                     if (line != String.Empty)
                     {
-                        // Only the part before an embedded zero byte is kept, which cuts off the
-                        // message terminator when the text reaches it.
-                        int pos = line.IndexOf('\0');
-                        message.Lines.Add(pos == -1 ? line : line.Substring(0, pos));
+                        message.Lines.Add(line);
                     }
                 }
             }
@@ -183,8 +185,8 @@ namespace TalveTor.Fts.Common.Helpers
                 ushort destNet = reader.ReadUInt16();
                 // The message header stores only node and net, so the zone comes from the packet
                 // header and the point is 0.
-                message.OriginAddress = new Types.FtsAddress(Header.OrigAddress.Zone, origNode, origNet, 0, string.Empty);
-                message.DestinationAddress = new Types.FtsAddress(Header.DestAddress.Zone, destNode, destNet, 0, string.Empty);
+                message.OriginAddress = new Types.FtsAddress(Header.OrigAddress.Zone, origNet, origNode, 0, string.Empty);
+                message.DestinationAddress = new Types.FtsAddress(Header.DestAddress.Zone, destNet, destNode, 0, string.Empty);
                 message.Attribute = (MessageAttribute)reader.ReadUInt16();
                 message.Cost = reader.ReadUInt16();
                 message.DateTime = PropertyHelper.FtsDateTimeStringToDateTime(PropertyHelper.DecodeBytes(reader.ReadBytes(20)));
@@ -326,7 +328,7 @@ namespace TalveTor.Fts.Common.Helpers
                 string named = (Reader.BaseStream as FileStream).Name;
                 Reader.Close();
                 Reader = null;
-                Logger.LogDebug(@"Closed {0), message helper file", named);
+                Logger.LogDebug(@"Closed {0}, message helper file", named);
             }
             Mode = PacketMode.Closed;
             Header = null;

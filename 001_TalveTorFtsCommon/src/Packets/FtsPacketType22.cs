@@ -104,6 +104,15 @@ namespace TalveTor.Fts.Common.Packets
             m_ProdData = new byte[4];
         }
 
+        /// <summary>
+        /// A type 2.2 header with the shared fields of another header type.
+        /// </summary>
+        public FtsPacketType22(IPacketHeader header)
+            : this(0)
+        {
+            this = PacketHeaderConverter.Convert(this, header);
+        }
+
 
         /// <summary>
         /// Определить, тот ли это тип пакета
@@ -240,7 +249,7 @@ namespace TalveTor.Fts.Common.Packets
         public int HeaderSize { get { return 58; } }
 
         /// <summary>Название заголовка</summary>
-        public string HeaderName { get { return "Type.2.2"; } }
+        public string HeaderName { get { return "Type22"; } }
 
         #endregion
 

@@ -86,6 +86,15 @@ namespace TalveTor.Fts.Common.Packets
         }
 
         /// <summary>
+        /// A type 2+ header with the shared fields of another header type.
+        /// </summary>
+        public FtsPacketType2Plus(IPacketHeader header)
+            : this(0)
+        {
+            this = PacketHeaderConverter.Convert(this, header);
+        }
+
+        /// <summary>
         /// The type is detected only by the bytes at offsets 18, 40 and 44. The word at 18 must be
         /// 2. The word at 44 must be non-zero and equal the byte-swapped word at 40. Any read
         /// failure counts as "not this type". The stream position is left wherever the last seek or
@@ -240,7 +249,7 @@ namespace TalveTor.Fts.Common.Packets
         #region IPacketHeader Members
 
         public int HeaderSize { get { return 58; } }
-        public string HeaderName { get { return "FTS-0001 Type-2+"; } }
+        public string HeaderName { get { return "Type2+"; } }
 
         public FtsAddress OrigAddress
         {

@@ -65,6 +65,15 @@ namespace TalveTor.Fts.Common.Packets
             _reserved = new byte[20];
         }
 
+        /// <summary>
+        /// A type 2 header with the shared fields of another header type.
+        /// </summary>
+        public FtsPacketType2(IPacketHeader header)
+            : this(0)
+        {
+            this = PacketHeaderConverter.Convert(this, header);
+        }
+
         #endregion
 
         #region IPacketHeader
@@ -182,7 +191,7 @@ namespace TalveTor.Fts.Common.Packets
 
         public string HeaderName
         {
-            get { return "FSC-0039.1995 (FTS-0039)"; }
+            get { return "Type2"; }
         }
 
         #endregion 
