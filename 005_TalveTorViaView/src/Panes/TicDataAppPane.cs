@@ -1,0 +1,23 @@
+using System.Collections;
+using TalveTor.Fts.Common.Tics;
+
+namespace TalveTor.ViaView.Panes
+{
+    /// <summary>
+    /// Lists the APP lines of the TIC file current in TicDataForm: the application each names and
+    /// the information it gives.
+    /// </summary>
+    public class TicDataAppPane : BaseTicPane
+    {
+        public TicDataAppPane()
+            : base("Tic file APP data", "Application", "Information")
+        {
+            Name = "TicDataAppPane";
+        }
+
+        protected override IEnumerable ReadItems(object current)
+        {
+            return ((TicData)current).AppLines;
+        }
+    }
+}
