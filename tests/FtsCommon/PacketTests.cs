@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using TalveTor.Fts.Common.Helpers;
 using TalveTor.Fts.Common.Messages;
 using TalveTor.Fts.Common.Packets;
@@ -14,8 +15,10 @@ namespace TalveTor.Tests.FtsCommon
     /// </summary>
     public class PacketTests : TempFolder
     {
-        const string Echo = "AREA:TEST.ECHO\r\u0001MSGID: 2:5020/52 1a2b3c4d\r\u0001PID: TestPid 1.0\r\u0001CHRS: CP866 2\r" +
-            "Hello echo\r--- TestTear\r * Origin: Test Origin (2:5020/52)\rSEEN-BY: 5020/1 52\rSEEN-BY: 5030/7\r\u0001PATH: 5020/52\r";
+        const string Privet = "\u041f\u0440\u0438\u0432\u0435\u0442";
+        // The body bytes of the echomail's first text line are CP866, as its CHRS kludge says.
+        static readonly string Echo = "AREA:TEST.ECHO\r\u0001MSGID: 2:5020/52 1a2b3c4d\r\u0001PID: TestPid 1.0\r\u0001CHRS: CP866 2\r" +
+            Cp437.GetString(Encoding.GetEncoding(866).GetBytes(Privet)) + "\rHello echo\r--- TestTear\r * Origin: Test Origin (2:5020/52)\rSEEN-BY: 5020/1 52\rSEEN-BY: 5030/7\r\u0001PATH: 5020/52\r";
         const string Net = "\u0001INTL 2:5020/1 2:5020/52\r\u0001FMPT 3\r\u0001TOPT 7\r\u0001MSGID: 2:5020/52.3 deadbeef\rHello netmail\r";
 
         static void Header(BinaryWriter w, string type)
@@ -86,8 +89,9 @@ namespace TalveTor.Tests.FtsCommon
                 Assert.Equal(new DateTime(2024, 3, 5, 13, 45, 10), echo.DateTime);
                 Assert.Equal("2:5020/52", echo.OriginAddress.ToString());
                 Assert.Equal("2:5020/1", echo.DestinationAddress.ToString());
+                Assert.Equal(new[] { Privet, "Hello echo" }, echo.ApplyCharSet(echo.LinesLessCtlA).Take(2));
                 Assert.Equal(new[] { "Hello echo", "--- TestTear", " * Origin: Test Origin (2:5020/52)", "SEEN-BY: 5020/1 52", "SEEN-BY: 5030/7" },
-                    echo.LinesLessCtlA);
+                    echo.LinesLessCtlA.Skip(1));
                 var lines = echo.ControlLineProcessor;
                 Assert.Equal("TEST.ECHO", lines.AreaLine.Text);
                 Assert.Equal("TestTear", lines.TearLine.Text);

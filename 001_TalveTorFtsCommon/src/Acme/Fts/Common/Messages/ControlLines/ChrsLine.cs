@@ -83,19 +83,19 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
                         case "CP852":   // Codepage 852 – DOS Latin 2:
                             return Encoding.GetEncoding(852);
                         case "CP860":   // Codepage 860 – DOS Portuguese:
-                            return Encoding.GetEncoding(28599);
+                            return Encoding.GetEncoding(860);
                         case "CP861":   // Codepage 861 – DOS Icelandic:
-                            return Encoding.GetEncoding(437);
+                            return Encoding.GetEncoding(861);
                         case "CP863":   // Codepage 863 – DOS CA/French:
-                            return Encoding.GetEncoding(437);
+                            return Encoding.GetEncoding(863);
                         case "CP865":   // Codepage 865 – DOS Nordic Languages:
-                            return Encoding.GetEncoding(850);
-                        case "CP866":   // Codepage 866 – DOS Russian Cyrillic:
                             return Encoding.GetEncoding(865);
+                        case "CP866":   // Codepage 866 – DOS Russian Cyrillic:
+                            return Encoding.GetEncoding(866);
                         case "KOI8-R":  // Russian KOI8-R
-                            return Encoding.GetEncoding(866);
+                            return Encoding.GetEncoding(20866);
                         case "KOI8-U":  // Ukrainian KOI8-U
-                            return Encoding.GetEncoding(866);
+                            return Encoding.GetEncoding(21866);
                         default:
                             return Encoding.GetEncoding(437);
                     }
