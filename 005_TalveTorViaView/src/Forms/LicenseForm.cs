@@ -64,7 +64,7 @@ namespace TalveTor.ViaView.Forms
             (object) license.ProductInfo.ID,
             (object) license.ProductInfo.Key,
             (object) this.Type,
-            license.ProductKey.Type == LicenseType.Standard ? (object) license.ProductInfo.RegUser : (object) string.Empty,
+            license.ProductKey.Type == LicenseType.Full ? (object) license.ProductInfo.RegUser : (object) string.Empty,
             (object) license.ProductInfo.RegNumber
           });
           break;
@@ -110,7 +110,7 @@ namespace TalveTor.ViaView.Forms
             // Adds the plural "s" only when more than one day remains: 5 remaining gives "s",
             // while 1 or 0 gives none.
             return string.Format(AppStrings.SFC_TPS_ABT_TXT_TRIAL_INFO, (object) productKey.TrialDays, (object) productKey.TrialDaysRemaining, Configuration.License.ProductKey.TrialDaysRemaining > 1 ? (object) "s" : (object) string.Empty);
-          case LicenseType.Standard:
+          case LicenseType.Full:
             return string.Format(AppStrings.SFC_TPS_LGH_TXT_STANDARD, (object) productKey.Edition);
           default:
             return string.Empty;

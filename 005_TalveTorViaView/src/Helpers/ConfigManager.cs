@@ -23,6 +23,8 @@ namespace TalveTor.ViaView.Helpers
     public class ConfigManager
     {
         public static string ROOT_REGISTRY_PATH = @"Software\TalveTor\ViaView";
+        // The sub-key, under the root, of the viewer panes' layouts and modes.
+        public static string CONFIG_PANE_KEY = "Panes";
 
         string tempPath;
         string connectionString;

@@ -15,14 +15,11 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using TalveTor.Licensing;
-using TalveTor.ViaView.Classes;
 using TalveTor.ViaView.Controls;
 using TalveTor.ViaView.Enums;
 using TalveTor.ViaView.Events;
 using TalveTor.ViaView.Helpers;
-using TalveTor.ViaView.Managers;
-using TalveTor.ViaView.Resources;
-using TalveTor.ViaView.Items;
+using TalveTor.ViaView.Properties;
 
 namespace TalveTor.ViaView.Panes
 {
@@ -276,6 +273,16 @@ namespace TalveTor.ViaView.Panes
 
                 key.Close();
             }
+        }
+
+        protected void RestoreFromRegistry(TreeList treeList)
+        {
+            RestoreFromRegistry(treeList, (SplitContainerControl)null);
+        }
+
+        protected void SaveToRegistry(TreeList treeList)
+        {
+            SaveToRegistry(treeList, (SplitContainerControl)null);
         }
 
         protected void RestoreFromRegistry(TreeList treeList, GridView gridView, out bool isHierarchical)

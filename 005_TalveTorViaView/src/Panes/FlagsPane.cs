@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using TalveTor.ViaView.Properties;
-using TalveTor.ViaView.Services;
-using DataSource = TalveTor.ViaView.Services.DataSource;
 
 namespace TalveTor.ViaView.Panes
 {

@@ -321,7 +321,7 @@ namespace TalveTor.ViaView.Panes
             this.colDateTime.CustomizationCaption = "Date";
             this.colDateTime.DisplayFormat.FormatString = "g";
             this.colDateTime.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.colDateTime.FieldName = "DateCreated";
+            this.colDateTime.FieldName = "DateTime";
             this.colDateTime.LayoutViewField = this.layoutViewField_colDateTime;
             this.colDateTime.Name = "colDateTime";
             this.colDateTime.OptionsColumn.ReadOnly = true;

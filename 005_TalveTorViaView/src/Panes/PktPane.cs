@@ -15,7 +15,6 @@ using TalveTor.ViaView.Enums;
 using TalveTor.ViaView.Events;
 using TalveTor.Fts.Common.Types;
 using TalveTor.ViaView.Forms;
-using TalveTor.Fts.Common.Utilities;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -539,7 +538,7 @@ namespace TalveTor.ViaView.Panes
                 // Read only on first activation. A missing value falls back to 0. Assigning
                 // through the property also refreshes the preview and the menu checks, so it must
                 // come after PktPaneMenu exists.
-                this.PreviewerMode = (PktPreviewerMode)Configuration.GetValue(Path.Combine(ViewerConstants.RegistryPaneKeyPath, this.RegistryPaneName), "PreviewerMode", (int)0);
+                this.PreviewerMode = (PktPreviewerMode)Configuration.GetValue(Path.Combine(ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName), "PreviewerMode", (int)0);
             }
 
             // Load data
@@ -574,7 +573,7 @@ namespace TalveTor.ViaView.Panes
             // Save configuration data
             this.SaveToRegistry(this.treeList, this.splitContainerControl1);
             // Stored as a DWord holding the enum value, and read back in Activate.
-            Configuration.SetValue(Path.Combine(ViewerConstants.RegistryPaneKeyPath, this.RegistryPaneName), "PreviewerMode", (int)this.PreviewerMode, Microsoft.Win32.RegistryValueKind.DWord);
+            Configuration.SetValue(Path.Combine(ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName), "PreviewerMode", (int)this.PreviewerMode, Microsoft.Win32.RegistryValueKind.DWord);
 
             // Clean up
             this.PackedHelper.Close();

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
-using TalveTor.ViaView.Configuration;
 using TalveTor.ViaView.Models;
 using TalveTor.ViaView.Helpers;
 
@@ -395,7 +394,7 @@ namespace TalveTor.ViaView.Panes
             this.colDateTime.CustomizationCaption = "Date/Time:";
             this.colDateTime.DisplayFormat.FormatString = "d MMM yyyy HH:mm:ss";
             this.colDateTime.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.colDateTime.FieldName = "DateModified";
+            this.colDateTime.FieldName = "DateTime";
             this.colDateTime.LayoutViewField = this.layoutViewField_colDateTime;
             this.colDateTime.Name = "colDateTime";
             this.colDateTime.OptionsColumn.ReadOnly = true;
@@ -421,7 +420,7 @@ namespace TalveTor.ViaView.Panes
             this.colFileSize.CustomizationCaption = "File Size:";
             this.colFileSize.DisplayFormat.FormatString = "n0";
             this.colFileSize.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.colFileSize.FieldName = "Size";
+            this.colFileSize.FieldName = "FileSize";
             this.colFileSize.LayoutViewField = this.layoutViewField_colFileSize;
             this.colFileSize.Name = "colFileSize";
             this.colFileSize.OptionsColumn.ReadOnly = true;

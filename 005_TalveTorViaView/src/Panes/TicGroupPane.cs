@@ -380,7 +380,7 @@ namespace TalveTor.ViaView.Panes
             this.colDateTime.CustomizationCaption = "Last Modified";
             this.colDateTime.DisplayFormat.FormatString = "g";
             this.colDateTime.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.colDateTime.FieldName = "LastModifiedTime";
+            this.colDateTime.FieldName = "DateTime";
             this.colDateTime.LayoutViewField = this.layoutViewField_colDateTime;
             this.colDateTime.Name = "colDateTime";
             this.colDateTime.OptionsColumn.ReadOnly = true;
@@ -406,7 +406,7 @@ namespace TalveTor.ViaView.Panes
             this.colFileSize.CustomizationCaption = "Size";
             this.colFileSize.DisplayFormat.FormatString = "n0";
             this.colFileSize.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.colFileSize.FieldName = "FileByteSize";
+            this.colFileSize.FieldName = "FileSize";
             this.colFileSize.LayoutViewField = this.layoutViewField_colFileSize;
             this.colFileSize.Name = "colFileSize";
             this.colFileSize.OptionsColumn.ReadOnly = true;
