@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
-using TalveTor.Shared.Helpers;
+using TalveTor.Fts.Common.Helpers;
 using System.Runtime.InteropServices;
 
 namespace TalveTor.IO.Compression.Arc

@@ -1,4 +1,3 @@
-using TalveTor.Shared.Helpers;
 
 namespace TalveTor.IO.Compression.Arc
 {

@@ -11,8 +11,8 @@ namespace TalveTor.IO.Compression.Arj
         public ArjPacker(ILogger logger)
             : base(logger)
         {
-            this.Identifier = new PackerIdentifier(new byte[]{ 0x60, 0xEA });
-            this.Format = "Arj";
+            this.Identifier = new PackerIdentifier(new byte[]{ 0x60, 0xEA }, null);
+            this.Format = "ARJ";
             this.Description = "Arj Compression Utility";
             this.Compressor.Path = @"Compressors\Arj\arjwin3.exe";
             this.Compressor.Parameters = "";

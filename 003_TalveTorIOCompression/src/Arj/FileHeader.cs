@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using TalveTor.Shared.Helpers;
+using TalveTor.Fts.Common.Helpers;
 
 namespace TalveTor.IO.Compression.Arj
 {

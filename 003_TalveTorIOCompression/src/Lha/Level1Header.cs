@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
-using TalveTor.Shared.Helpers;
+using TalveTor.Fts.Common.Helpers;
 
 namespace TalveTor.IO.Compression.Lha
 {

@@ -14,8 +14,8 @@ namespace TalveTor.IO.Compression.Lha
         {
             // The signature bytes are checked at offset 2, after the two leading prefix bytes of
             // the first header.
-            this.Identifier = new PackerIdentifier(offset: 2, values: new byte[] { 0x2D, 0x6C, 0x68 });
-            this.Format = "Lha";
+            this.Identifier = new PackerIdentifier(2, new byte[] { 0x2D, 0x6C, 0x68 }, null);
+            this.Format = "LHA";
             this.Description = "Lha Compression Utility";
             this.Compressor.Path = @"Compressors\Lha\LHU.exe";
             this.Compressor.Parameters = "a -x0 -jx0";

@@ -1,6 +1,6 @@
 using System.IO;
 using System.Runtime.CompilerServices;
-using TalveTor.Shared.Helpers;
+using TalveTor.Fts.Common.Helpers;
 
 namespace TalveTor.IO.Compression.Lha
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using TalveTor.IO.Compression.Common;
 using TalveTor.Logging;
-using TalveTor.Shared.Helpers;
+using TalveTor.Fts.Common.Helpers;
 
 namespace TalveTor.IO.Compression.Pak
 {
@@ -15,7 +15,7 @@ namespace TalveTor.IO.Compression.Pak
             : base(logger)
         {
             Identifier = new PackerIdentifier(new byte[] { 0x1A }, ".PAK");
-            Format = "Packed Archive";
+            Format = "PAK";
             Description = ".PAK is an archive format, used by a plethora of programs, from Pak v1 to the final Pak v6 by famous SWAG contributor Alex Sample.";
 
             Compressor.Path = "";

@@ -5,11 +5,8 @@ using System.Security.Cryptography;
 using System.Security;
 using System.IO;
 using System.Security.Principal;
-using System.Windows.Forms;
 using TalveTor.Logging;
 using System.Runtime.CompilerServices;
-using TalveTor.Shared;
-using TalveTor.Shared.Extensions;
 
 namespace TalveTor.IO.Compression.Rar5 {
     #region FileEncryptionRecord --------------------------------

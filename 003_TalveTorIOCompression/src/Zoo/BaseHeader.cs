@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using TalveTor.Shared.Helpers; 
 
 namespace TalveTor.IO.Compression.Zoo
 {

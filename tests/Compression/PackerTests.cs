@@ -1,0 +1,340 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using TalveTor.IO.Compression.Arc;
+using TalveTor.IO.Compression.Arj;
+using TalveTor.IO.Compression.Common;
+using TalveTor.IO.Compression.Helpers;
+using TalveTor.IO.Compression.Interfaces;
+using TalveTor.IO.Compression.Lha;
+using TalveTor.IO.Compression.Other;
+using TalveTor.IO.Compression.Pak;
+using TalveTor.IO.Compression.Rar4;
+using TalveTor.IO.Compression.Rar5;
+using TalveTor.IO.Compression.Zip;
+using TalveTor.IO.Compression.Zoo;
+using TalveTor.Logging;
+using Xunit;
+
+namespace TalveTor.Tests.Compression
+{
+    /// <summary>
+    /// The archive viewer's jobs: find the packer for a file, list its entries, extract a ZIP entry.
+    /// Each archive is written here byte by byte; every entry holds 10 packed bytes of 25 original ones.
+    /// </summary>
+    public class PackerTests : IDisposable
+    {
+        static readonly DateTime Stamp = new DateTime(2024, 1, 15, 12, 34, 56);
+        const ushort DosDate = (44 << 9) | (1 << 5) | 15, DosTime = (12 << 11) | (34 << 5) | 28;
+        const int DosStamp = (DosDate << 16) | DosTime;
+        static readonly byte[] Data = Encoding.ASCII.GetBytes("0123456789");
+
+        readonly string folder = Path.Combine(Path.GetTempPath(), "arc-" + Guid.NewGuid());
+        readonly RecordingLogger log = new RecordingLogger();
+
+        public PackerTests() { Directory.CreateDirectory(folder); }
+        public void Dispose() { Directory.Delete(folder, true); }
+
+        /// <summary>As the archive pane does: detect the format on a stream, then list the file by name.</summary>
+        IPacker List(string name, byte[] bytes)
+        {
+            string file = Path.Combine(folder, name);
+            File.WriteAllBytes(file, bytes);
+            IPacker packer;
+            using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read))
+                packer = new PackerHelper(log).DetermineFormat(stream);
+            if (packer != null) packer.LoadFileEntries(file);
+            return packer;
+        }
+
+        static void AssertEntry(FileEntry entry, string name, string path, DateTime date)
+        {
+            Assert.Equal(name, entry.Name);
+            Assert.Equal(path, entry.Path);
+            Assert.Equal(25, entry.Size);
+            Assert.Equal(10, entry.PackSize);
+            Assert.Equal(date, entry.DateTime);
+        }
+
+        static byte[] Bytes(Action<BinaryWriter> write)
+        {
+            var stream = new MemoryStream();
+            using (var writer = new BinaryWriter(stream)) write(writer);
+            return stream.ToArray();
+        }
+
+        static byte[] Text(string value, int size = 0) { return Encoding.ASCII.GetBytes(value.PadRight(size, '\0')); }
+
+        static void ArcRecord(BinaryWriter w, byte marker, byte version, string name, int size)
+        {
+            w.Write(marker); w.Write(version); w.Write(Text(name, 13)); w.Write(size);
+            w.Write(DosDate); w.Write(DosTime); w.Write((ushort)0x1234); w.Write(25);
+            if (size > 0) w.Write(Data);
+        }
+
+        [Fact]
+        public void Arc_ListsFilesAndFolderEntries_OneHourEarlier()
+        {
+            IPacker packer = List("test.arc", Bytes(w => {
+                ArcRecord(w, 0x1A, 8, "A.TXT", 10);
+                ArcRecord(w, 0x1A, 30, "DOCS", 0); // a folder: its records follow up to its own end marker
+                ArcRecord(w, 0x1A, 2, "B.TXT", 10);
+                w.Write(new byte[] { 0x1A, 0, 0x1A, 0 });
+            }));
+            Assert.IsType<ArcPacker>(packer);
+            Assert.Equal("ARC", packer.Format);
+            Assert.Equal(2, packer.FileEntries.Count);
+            AssertEntry(packer.FileEntries[0], "A.TXT", "", Stamp.AddHours(-1));
+            AssertEntry(packer.FileEntries[1], "B.TXT", "DOCS", Stamp.AddHours(-1));
+        }
+
+        [Fact]
+        public void Pak_NeedsItsExtension_AndTakesThePathFromAnExtendedRecord()
+        {
+            IPacker packer = List("test.pak", Bytes(w => {
+                ArcRecord(w, 0x1A, 2, "A.TXT", 10);
+                w.Write(new byte[] { 0x1A, 0 });
+                w.Write(new byte[] { 0xFE, 2 }); w.Write((ushort)1); w.Write(4); w.Write(Text("DOCS"));
+            }));
+            Assert.IsType<PakPacker>(packer);
+            Assert.Equal("PAK", packer.Format);
+            AssertEntry(Assert.Single(packer.FileEntries), "A.TXT", "DOCS", Stamp.AddHours(-1));
+        }
+
+        static byte[] Lha(params string[] names)
+        {
+            return Bytes(w => {
+                foreach (string name in names)
+                {
+                    w.Write((byte)(22 + name.Length)); w.Write((byte)0); w.Write(Text("-lh0-")); w.Write(10); w.Write(25);
+                    w.Write(DosStamp); w.Write((byte)0x20); w.Write((byte)0); w.Write((byte)name.Length); w.Write(Text(name));
+                    w.Write((ushort)0x1234); w.Write(Data);
+                }
+                w.Write((byte)0);
+            });
+        }
+
+        [Fact]
+        public void Lha_ListsLevel0Entries()
+        {
+            IPacker packer = List("test.lzh", Lha("a.txt"));
+            Assert.IsType<LhaPacker>(packer);
+            Assert.Equal("LHA", packer.Format);
+            AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "", Stamp);
+        }
+
+        [Fact]
+        public void Lha_TruncatedArchive_ListsNothingAndLogsTheError()
+        {
+            byte[] archive = Lha("a.txt", "b.txt");
+            IPacker packer = List("cut.lzh", archive.Take(archive.Length - 12).ToArray());
+            Assert.IsType<LhaPacker>(packer);
+            Assert.Empty(packer.FileEntries);
+            Assert.Single(log.Errors);
+        }
+
+        static void ArjHeader(BinaryWriter w, byte[] body)
+        {
+            w.Write(new byte[] { 0x60, 0xEA }); w.Write((ushort)body.Length); w.Write(body); w.Write(0); w.Write((ushort)0);
+        }
+
+        [Fact]
+        public void Arj_ListsFileHeadersAfterTheMainHeader()
+        {
+            IPacker packer = List("test.arj", Bytes(w => {
+                ArjHeader(w, Bytes(b => { b.Write(new byte[] { 30, 3, 1, 0, 0, 0, 2, 0 }); b.Write(new byte[22]); b.Write(Text("TEST.ARJ\0\0")); }));
+                ArjHeader(w, Bytes(b => {
+                    b.Write(new byte[] { 30, 3, 1, 0, 0, 0, 0, 0 }); b.Write(DosStamp); b.Write(10); b.Write(25); b.Write(0x12345678);
+                    b.Write(new byte[6]); b.Write(Text("docs/a.txt\0\0"));
+                }));
+                w.Write(Data);
+                w.Write(new byte[] { 0x60, 0xEA, 0, 0 });
+            }));
+            Assert.IsType<ArjPacker>(packer);
+            Assert.Equal("ARJ", packer.Format);
+            AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
+        }
+
+        static void ZooEntry(BinaryWriter w, int next)
+        {
+            w.Write(new byte[] { 0xDC, 0xA7, 0xC4, 0xFD, 2, 0 }); w.Write(next);
+        }
+
+        [Fact]
+        public void Zoo_FollowsTheEntryChain()
+        {
+            IPacker packer = List("test.zoo", Bytes(w => {
+                w.Write(Text("ZOO 2.10 Archive.\x1A", 20)); w.Write(new byte[] { 0xDC, 0xA7, 0xC4, 0xFD }); w.Write(42); w.Write(-42);
+                w.Write(new byte[] { 2, 1, 1 }); w.Write(0); w.Write((ushort)0); w.Write((byte)0);
+                ZooEntry(w, 124); w.Write(114); w.Write(DosDate); w.Write(DosTime); w.Write((ushort)0x1234); w.Write(25); w.Write(10);
+                w.Write(new byte[] { 2, 1, 0, 0 }); w.Write(0); w.Write((ushort)0); w.Write(Text("a.txt", 13)); w.Write((ushort)19);
+                w.Write(new byte[] { 127, 0, 0, 0, 4 }); w.Write(Text("docs")); w.Write(new byte[10]);
+                w.Write(Data);
+                ZooEntry(w, 0); w.Write(new byte[43]);
+            }));
+            Assert.IsType<ZooPacker>(packer);
+            Assert.Equal("ZOO", packer.Format);
+            AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
+        }
+
+        static void Rar4Block(BinaryWriter w, byte type, ushort flags, byte[] body)
+        {
+            w.Write((ushort)0); w.Write(type); w.Write(flags); w.Write((ushort)(7 + body.Length)); w.Write(body);
+        }
+
+        [Fact]
+        public void Rar4_ListsFileBlocksAndSkipsFolders()
+        {
+            Func<string, ushort, byte[]> file = (name, flags) => Bytes(b => {
+                b.Write((ushort)0); b.Write((byte)0x74); b.Write((ushort)(0x8000 | flags)); b.Write((ushort)(32 + name.Length));
+                b.Write(10); b.Write(25); b.Write((byte)2); b.Write(0x12345678); b.Write(DosStamp); b.Write((byte)29); b.Write((byte)0x33);
+                b.Write((ushort)name.Length); b.Write(0x20); b.Write(Text(name)); b.Write(Data);
+            });
+            IPacker packer = List("test.rar", Bytes(w => {
+                w.Write(Text("Rar!\x1A\x07\0"));
+                Rar4Block(w, 0x73, 0, new byte[6]);
+                w.Write(file("docs", 0xE0)); w.Write(file("docs\\a.txt", 0));
+                Rar4Block(w, 0x7B, 0x4000, new byte[0]);
+            }));
+            Assert.IsType<Rar4Packer>(packer);
+            Assert.Equal("RAR", packer.Format);
+            AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
+            Assert.Equal("Normal", packer.FileEntries[0].PackMethod);
+        }
+
+        /// <summary>A RAR 5 header: CRC32, size (one byte here), then the body from the type on.</summary>
+        static void Rar5Header(BinaryWriter w, params byte[] body)
+        {
+            w.Write(0); w.Write((byte)body.Length); w.Write(body);
+        }
+
+        static readonly byte[] Rar5Signature = Text("Rar!\x1A\x07\x01\0");
+
+        [Fact]
+        public void Rar5_ListsFileHeaders()
+        {
+            uint unixTime = (uint)new DateTimeOffset(Stamp, TimeSpan.Zero).ToUnixTimeSeconds();
+            IPacker packer = List("test.rar", Bytes(w => {
+                w.Write(Rar5Signature);
+                Rar5Header(w, 1, 0, 0);
+                Rar5Header(w, Bytes(b => {
+                    b.Write(new byte[] { 2, 2, 10, 6, 25, 0x20 }); b.Write(unixTime); b.Write(0x12345678);
+                    b.Write(new byte[] { 0x80, 0x03, 0, 10 }); b.Write(Text("docs/a.txt"));
+                }));
+                w.Write(Data);
+                Rar5Header(w, 5, 0, 0);
+            }));
+            Assert.IsType<Rar5Packer>(packer);
+            Assert.Equal("RAR", packer.Format);
+            AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", DateTime.SpecifyKind(Stamp, DateTimeKind.Utc).ToLocalTime());
+            Assert.Equal("Normal", packer.FileEntries[0].PackMethod);
+        }
+
+        [Fact]
+        public void Rar5_EncryptedHeaders_ListNothingAndReportAPassword()
+        {
+            IPacker packer = List("secret.rar", Bytes(w => { w.Write(Rar5Signature); Rar5Header(w, 4, 0, 0, 0); w.Write(new byte[40]); }));
+            Assert.IsType<Rar5Packer>(packer);
+            Assert.Empty(packer.FileEntries);
+            Assert.Contains("password", Assert.Single(log.Errors));
+        }
+
+        [Fact]
+        public void NoArchive_GivesNoPacker()
+        {
+            Assert.Null(List("readme.txt", Text("This is plain text, not an archive.")));
+        }
+
+        static readonly byte[] Deflatable = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("FidoNet archive line\r\n", 50)));
+        static readonly byte[] Plain = Encoding.ASCII.GetBytes("stored as it is");
+
+        static uint Crc32(byte[] data)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in data)
+            {
+                crc ^= b;
+                for (int k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1));
+            }
+            return ~crc;
+        }
+
+        /// <summary>
+        /// A folder, a deflated and a stored entry. Written here because ZipArchive never stores an entry uncompressed;
+        /// the deflated data comes from System.IO.Compression.
+        /// </summary>
+        static byte[] Zip()
+        {
+            var central = new MemoryStream();
+            var c = new BinaryWriter(central);
+            return Bytes(w => {
+                foreach (var e in new[] { Tuple.Create("docs/", new byte[0], false), Tuple.Create("docs/a.txt", Deflatable, true), Tuple.Create("b.txt", Plain, false) })
+                {
+                    var packed = new MemoryStream();
+                    using (var deflate = new DeflateStream(packed, CompressionMode.Compress)) if (e.Item3) deflate.Write(e.Item2, 0, e.Item2.Length);
+                    byte[] data = e.Item3 ? packed.ToArray() : e.Item2;
+                    int offset = (int)w.BaseStream.Position;
+                    Action<BinaryWriter> fields = x => {
+                        x.Write((ushort)20); x.Write((ushort)0); x.Write((ushort)(e.Item3 ? 8 : 0)); x.Write(DosTime); x.Write(DosDate);
+                        x.Write(Crc32(e.Item2)); x.Write(data.Length); x.Write(e.Item2.Length); x.Write((ushort)e.Item1.Length); x.Write((ushort)0);
+                    };
+                    w.Write(0x04034b50); fields(w); w.Write(Text(e.Item1)); w.Write(data);
+                    c.Write(0x02014b50); c.Write((ushort)20); fields(c); c.Write(new byte[10]); c.Write(offset); c.Write(Text(e.Item1));
+                }
+                int start = (int)w.BaseStream.Position;
+                w.Write(central.ToArray());
+                w.Write(0x06054b50); w.Write(0); w.Write((ushort)3); w.Write((ushort)3); w.Write((int)central.Length); w.Write(start); w.Write((ushort)0);
+            });
+        }
+
+        [Fact]
+        public void Zip_ListsCentralDirectoryWithoutFolders()
+        {
+            IPacker packer = List("test.zip", Zip());
+            Assert.IsType<ZipPacker>(packer);
+            Assert.Equal("ZIP", packer.Format);
+            Assert.Equal(2, packer.FileEntries.Count);
+            FileEntry deflated = packer.FileEntries[0], stored = packer.FileEntries[1];
+            Assert.Equal(new object[] { "a.txt", "docs", Deflatable.Length, "Deflated", Stamp },
+                         new object[] { deflated.Name, deflated.Path, deflated.Size, deflated.PackMethod, deflated.DateTime });
+            Assert.True(deflated.PackSize < deflated.Size);
+            Assert.Equal(new object[] { "b.txt", "", Plain.Length, Plain.Length, "Stored" },
+                         new object[] { stored.Name, stored.Path, stored.Size, stored.PackSize, stored.PackMethod });
+        }
+
+        [Fact]
+        public void ZipStorer_ExtractsStoredAndDeflatedEntries()
+        {
+            string file = Path.Combine(folder, "test.zip");
+            File.WriteAllBytes(file, Zip());
+            using (ZipStorer zip = ZipStorer.Open(file, FileAccess.Read))
+            {
+                List<ZipStorer.ZipFileEntry> dir = zip.ReadCentralDir();
+                foreach (var item in new[] { Tuple.Create("docs/a.txt", Deflatable), Tuple.Create("b.txt", Plain) })
+                {
+                    string target = Path.Combine(folder, Path.GetFileName(item.Item1));
+                    zip.ExtractFile(dir.Find(x => x.FilenameInZip == item.Item1), target);
+                    Assert.Equal(item.Item2, File.ReadAllBytes(target));
+                }
+                zip.Close();
+            }
+        }
+
+        /// <summary>Keeps the errors the packers log, which is how a failed listing is reported.</summary>
+        class RecordingLogger : ILogger
+        {
+            public readonly List<string> Errors = new List<string>();
+            public void Start() { }
+            public void Stop() { }
+            public void LogTrace(Exception ex, string format, params object[] args) { }
+            public void LogDebug(string format, params object[] args) { }
+            public void LogInformation(string format, params object[] args) { }
+            public void LogWarning(string format, params object[] args) { }
+            public void LogError(string format, params object[] args) { Errors.Add(string.Format(format, args)); }
+            public void LogError(Exception ex, string format, params object[] args) { Errors.Add(ex.Message); }
+        }
+    }
+}
