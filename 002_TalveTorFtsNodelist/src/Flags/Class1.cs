@@ -73,9 +73,11 @@ namespace TalveTor.Fts.Nodelist.Flags
         private TimeSegment start;
         private TimeSegment stop;
 
+        public OnlineFlag() : base("T", string.Empty) { }
+
         /// <summary>
         /// Expects exactly three characters: a letter, then the start and stop segment letters, for
-        /// example "HAX". Any other length leaves both segments at A.
+        /// example "TAX". Any other length leaves both segments at A.
         /// </summary>
         public override void Parse(string value)
         {
@@ -104,7 +106,7 @@ namespace TalveTor.Fts.Nodelist.Flags
 
         public override string ToString()
         {
-            return string.Format("H{0}{1}", Start, Stop);
+            return string.Format("{0}{1}{2}", base.ToString(), Start, Stop);
         }
 
         public TimeSegment Start
@@ -171,7 +173,7 @@ namespace TalveTor.Fts.Nodelist.Flags
                 string[] tokens = value.Split(':');
                 UInt16 number = DefaultPort;
                 // A numeric first token is read as a port alone, for example "IBN:24555" with
-                // prefix "IBN". A numeric host name is taken as a port for the same reason.
+                // prefix "IBN:". A numeric host name is taken as a port for the same reason.
                 if (UInt16.TryParse(tokens[0], out number))
                     port = number;
                 else
@@ -213,7 +215,8 @@ namespace TalveTor.Fts.Nodelist.Flags
                     builder.Append(string.Format(":{0}", port));
             }
 
-            return builder.Length> 0 ? string.Format("{0}{1}", base.ToString(), builder) : base.ToString();
+            // A bare flag is written without the colon of its prefix ("IBN", not "IBN:").
+            return builder.Length> 0 ? string.Format("{0}{1}", base.ToString(), builder) : base.ToString().TrimEnd(':');
         }
 
         public UInt16 DefaultPort

@@ -55,7 +55,7 @@ namespace TalveTor.Fts.Nodelist.Helpers
             string mask = Path.GetFileNameWithoutExtension(nameMask) + extension;
             string result = string.Empty;
             int extNum = 0;
-            DateTime lastAccessTime = DateTime.MinValue;
+            DateTime lastWriteTime = DateTime.MinValue;
 
             foreach(string fileName in Directory.EnumerateFiles(path, mask))
             {
@@ -67,11 +67,11 @@ namespace TalveTor.Fts.Nodelist.Helpers
                     if(int.TryParse(ext, out extNum))
                     {
                         FileInfo fileInfo = new FileInfo(fileName);
-                        // Files are compared by last access time, not by the number in the
-                        // extension, so reading an older file can make it the result.
-                        if(fileInfo.LastAccessTime > lastAccessTime)
+                        // Files are compared by last write time, not by the number in the
+                        // extension, so the most recently updated nodelist wins.
+                        if(fileInfo.LastWriteTime > lastWriteTime)
                         {
-                            lastAccessTime = fileInfo.LastAccessTime;
+                            lastWriteTime = fileInfo.LastWriteTime;
                             result = fileName;
                         }
                     }

@@ -97,7 +97,7 @@ namespace TalveTor.Fts.Nodelist.Helpers
                             }
                             else
                             {
-                                Logger.LogDebug("Entry #{0} ({0}) is not pointlist entry", lineNumber, fileName, line);
+                                Logger.LogDebug("Entry #{0} ({1}) is not pointlist entry", lineNumber, fileName, line);
                                 continue;
                             }
                         }

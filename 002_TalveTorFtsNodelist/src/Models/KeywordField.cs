@@ -50,12 +50,13 @@ namespace TalveTor.Fts.Nodelist.Models
             "Pvt",
             "Down",
             "Drk",
-            String.Empty,
+            "Host",
             "Hub",
             "Point",
             "Pop",
             "Region",
-            "Zone"
+            "Zone",
+            "Boss"
         };
 
         public override string ToString()

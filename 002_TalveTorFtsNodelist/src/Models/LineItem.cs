@@ -96,8 +96,8 @@ namespace TalveTor.Fts.Nodelist.Models
                 try
                 {
                     // The first seven comma-separated values are fixed fields; a line with fewer
-                    // than seven values fails.
-                    for(int i = 0; i < 7; i++)
+                    // than seven values, or a field that fails to parse, fails.
+                    for(int i = 0; result && i < 7; i++)
                     {
                         result = i < values.Length;
                         if(result)
