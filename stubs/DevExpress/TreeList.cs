@@ -1,0 +1,214 @@
+// Stands in for DevExpress XtraTreeList as the program uses it: a flat, focusable list of the records of a list
+// or BindingSource, read through dotted field names, on System.Windows.Forms.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+    /// <summary>A record; Id is its index in the data source.</summary>
+    public class TreeListNode
+    {
+        internal TreeListNode(int id)
+        {
+            Id = id;
+        }
+
+        public int Id { get; private set; }
+    }
+}
+
+namespace DevExpress.XtraTreeList.Columns
+{
+    public class TreeListColumn : Component
+    {
+        int visibleIndex = -1;
+
+        public string Caption { get; set; }
+        public string FieldName { get; set; }
+        public string Name { get; set; }
+        public int Width { get; set; } = 75;
+        public FormatInfo Format { get; } = new FormatInfo();
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public SummaryItemType RowFooterSummary { get; set; }
+
+        public bool Visible
+        {
+            get { return visibleIndex >= 0; }
+            set { if (value != Visible) visibleIndex = value ? int.MaxValue : -1; }
+        }
+
+        public int VisibleIndex
+        {
+            get { return visibleIndex; }
+            set { visibleIndex = value; }
+        }
+    }
+}
+
+namespace DevExpress.XtraTreeList
+{
+    public enum SummaryItemType { None, Count }
+
+    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
+
+    public class FocusedNodeChangedEventArgs : EventArgs
+    {
+        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node)
+        {
+            Node = node;
+        }
+
+        public TreeListNode Node { get; private set; }
+    }
+
+    public class TreeListHitInfo
+    {
+        public TreeListNode Node { get; internal set; }
+    }
+
+    /// <summary>
+    /// One node per record with the focused node as the selection. FocusedNodeChanged is raised when the user
+    /// moves the focus, on SetFocusedNode, and when new data gives the focus to its first node.
+    /// </summary>
+    public class TreeList : ScrollableControl, ISupportInitialize
+    {
+        readonly RowsPainter painter;
+        TreeListNode[] nodes = new TreeListNode[0];
+        TreeListNode focusedNode;
+        object dataSource, boundList;
+
+        public TreeList()
+        {
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+            AutoScroll = true;
+            painter = new RowsPainter(this) { Prepare = Prepare, Refreshed = Rebuilt };
+            painter.FocusMoved = () => FocusNode(NodeOf(painter.FocusedRow));
+        }
+
+        public List<TreeListColumn> Columns { get; } = new List<TreeListColumn>();
+        public Rectangle CustomizationFormBounds { get; set; }
+        // The records are listed flat; the key and parent fields are stored values.
+        public string KeyFieldName { get; set; }
+        public string ParentFieldName { get; set; }
+        public BehaviorOptions OptionsBehavior { get; } = new BehaviorOptions();
+        public SelectionOptions OptionsSelection { get; } = new SelectionOptions();
+        public ViewOptions OptionsView { get; } = new ViewOptions();
+
+        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+
+        public object DataSource
+        {
+            get { return dataSource; }
+            set { dataSource = value; painter.Bind(value); }
+        }
+
+        public ReadOnlyCollection<TreeListNode> Nodes
+        {
+            get { return Array.AsReadOnly(nodes); }
+        }
+
+        public TreeListNode FocusedNode
+        {
+            get { return focusedNode; }
+        }
+
+        public ReadOnlyCollection<TreeListNode> Selection
+        {
+            get { return Array.AsReadOnly(focusedNode == null ? new TreeListNode[0] : new[] { focusedNode }); }
+        }
+
+        public void RefreshDataSource()
+        {
+            painter.Refresh();
+        }
+
+        public void SetFocusedNode(TreeListNode node)
+        {
+            if (node != null) painter.Focus(node.Id, false);
+            FocusNode(node);
+        }
+
+        public TreeListNode FindNodeByFieldValue(string fieldName, object value)
+        {
+            return nodes.FirstOrDefault(n => Equals(RowsPainter.GetValue(painter.List[n.Id], fieldName), value));
+        }
+
+        public TreeListHitInfo CalcHitInfo(Point point)
+        {
+            return new TreeListHitInfo { Node = NodeOf(painter.HitTest(point).Row) };
+        }
+
+        // Layouts are not saved: the designer's layout is used each time.
+        public void RestoreLayoutFromRegistry(string path)
+        {
+        }
+
+        public void SaveLayoutToRegistry(string path)
+        {
+        }
+
+        TreeListNode NodeOf(int row)
+        {
+            return row >= 0 && row < nodes.Length ? nodes[row] : null;
+        }
+
+        void FocusNode(TreeListNode node)
+        {
+            if (node == focusedNode) return;
+            var oldNode = focusedNode;
+            focusedNode = node;
+            if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(oldNode, node));
+        }
+
+        void Prepare()
+        {
+            painter.Columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Select(c => new RowsPainter.Column
+            {
+                Source = c, Caption = c.Caption ?? c.FieldName, FieldName = c.FieldName, SortField = c.FieldName, Width = c.Width, Format = c.Format.Format
+            }).ToList();
+        }
+
+        /// <summary>New data (another list, or another count) gets new nodes and focuses the first one.</summary>
+        void Rebuilt()
+        {
+            var source = painter.List is BindingSource ? ((BindingSource)painter.List).List : painter.List;
+            if (source != boundList || nodes.Length != painter.List.Count)
+            {
+                boundList = source;
+                nodes = Enumerable.Range(0, painter.List.Count).Select(i => new TreeListNode(i)).ToArray();
+                painter.FocusedRow = painter.Order.Length > 0 ? painter.Order[0] : -1;
+            }
+            FocusNode(NodeOf(painter.FocusedRow));
+        }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
+        public class BehaviorOptions
+        {
+            public bool Editable { get; set; } = true;
+            public bool PopulateServiceColumns { get; set; }
+        }
+
+        public class SelectionOptions
+        {
+            public bool EnableAppearanceFocusedCell { get; set; }
+        }
+
+        public class ViewOptions
+        {
+            public bool AutoWidth { get; set; }
+            public bool ShowFocusedFrame { get; set; }
+            public bool ShowIndicator { get; set; }
+            public bool ShowRoot { get; set; }
+        }
+    }
+}
