@@ -38,11 +38,9 @@ namespace DevExpress.XtraBars
         internal Keys Key { get; private set; }
     }
 
-    /// <summary>Knows the items made for it; a click on any item it owns is raised as its ItemClick.</summary>
+    /// <summary>A click on any item it owns is raised as its ItemClick.</summary>
     public class BarManager : Component
     {
-        internal readonly List<BarItem> Items = new List<BarItem>();
-
         internal BarManager()
         {
         }
@@ -66,7 +64,6 @@ namespace DevExpress.XtraBars
         {
             Manager = manager;
             this.caption = caption;
-            if (manager != null) manager.Items.Add(this);
         }
 
         public string Caption { get { return caption; } set { caption = value; Changed(); } }
@@ -107,7 +104,6 @@ namespace DevExpress.XtraBars
             if (disposing)
             {
                 foreach (var link in LinkList.ToArray()) link.Owner.Remove(link);
-                if (Manager != null) Manager.Items.Remove(this);
             }
             base.Dispose(disposing);
         }
@@ -632,7 +628,7 @@ namespace DevExpress.XtraBars.Ribbon
         /// <summary>Runs the shortcut of an item of this ribbon, even a disabled one.</summary>
         internal bool ProcessShortcut(Keys keys)
         {
-            var item = Items.Concat(Manager.Items).FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == keys);
+            var item = Items.FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == keys);
             if (item == null) return false;
             item.PerformClick(Manager);
             return true;
@@ -640,7 +636,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
-            base.SetBoundsCore(x, y, width, tabs.Height + body.Height, specified);
+            base.SetBoundsCore(x, y, width, tabs.PreferredSize.Height + body.PreferredSize.Height, specified);
         }
 
         /// <summary>
@@ -690,6 +686,7 @@ namespace DevExpress.XtraBars.Ribbon
                 if (body.Items.Count > 0) body.Items.Add(new ToolStripSeparator());
                 BarUI.Fill(body.Items, group.ItemLinks, Manager, BarUI.Kind.Bar);
             }
+            Height = 0;
         }
 
         void ISupportInitialize.BeginInit()

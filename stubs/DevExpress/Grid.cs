@@ -43,7 +43,12 @@ namespace DevExpress.XtraGrid
         public BaseView MainView
         {
             get { return mainView; }
-            set { mainView = value; Painter.Refresh(); }
+            set
+            {
+                mainView = value;
+                if (value.GridControl == null) value.GridControl = this;
+                Painter.Refresh();
+            }
         }
 
         public List<BaseView> ViewCollection { get; } = new List<BaseView>();
