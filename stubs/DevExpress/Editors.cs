@@ -54,7 +54,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Vertical }
-    public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+    public enum SplitPanelVisibility { Both, Panel1 }
 
     public class XtraUserControl : UserControl
     {
@@ -179,7 +179,7 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// Two panels with a draggable splitter. Horizontal puts them side by side, SplitterPosition is the size
-    /// of Panel1, and PanelVisibility Panel1 collapses Panel2.
+    /// of Panel1, and PanelVisibility Panel1 hides Panel2.
     /// </summary>
     public class SplitContainerControl : Control, ISupportInitialize
     {
@@ -227,11 +227,10 @@ namespace DevExpress.XtraEditors
         {
             base.OnLayout(e);
             var size = ClientSize;
-            Panel1.Visible = panelVisibility != SplitPanelVisibility.Panel2;
-            Panel2.Visible = panelVisibility != SplitPanelVisibility.Panel1;
-            if (panelVisibility != SplitPanelVisibility.Both)
+            Panel2.Visible = panelVisibility == SplitPanelVisibility.Both;
+            if (!Panel2.Visible)
             {
-                (Panel1.Visible ? Panel1 : Panel2).Bounds = new Rectangle(Point.Empty, size);
+                Panel1.Bounds = new Rectangle(Point.Empty, size);
                 return;
             }
             int first = Math.Max(0, Math.Min(splitterPosition, Extent - SplitterSize));

@@ -159,14 +159,13 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumnSortInfo
     {
+        // Only ascending orders are asked for.
         public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder)
         {
             Column = column;
-            SortOrder = sortOrder;
         }
 
         internal GridColumn Column { get; private set; }
-        internal ColumnSortOrder SortOrder { get; private set; }
     }
 }
 
@@ -292,7 +291,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (sortApplied || SortInfo.Count == 0) return;
             sortApplied = true;
             var first = SortInfo[0].Column.ToPainter();
-            painter.SortBy(first.Source, first.SortField, SortInfo[0].SortOrder == ColumnSortOrder.Descending);
+            painter.SortBy(first.Source, first.SortField, false);
         }
 
         int? Compare(object column, object row1, object row2)

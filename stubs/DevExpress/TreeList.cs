@@ -76,13 +76,15 @@ namespace DevExpress.XtraTreeList
 
     /// <summary>
     /// One node per record with the focused node as the selection. FocusedNodeChanged is raised when the user
-    /// moves the focus, on SetFocusedNode, and when new data gives the focus to its first node.
+    /// moves the focus, on SetFocusedNode, and when new data gives the focus to its first node. Bound to a
+    /// BindingSource, the focused node is its current record.
     /// </summary>
     public class TreeList : ScrollableControl, ISupportInitialize
     {
         readonly RowsPainter painter;
         TreeListNode[] nodes = new TreeListNode[0];
         TreeListNode focusedNode;
+        BindingSource currency;
         object dataSource, boundList;
 
         public TreeList()
@@ -90,7 +92,8 @@ namespace DevExpress.XtraTreeList
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
             AutoScroll = true;
             painter = new RowsPainter(this) { Prepare = Prepare, Refreshed = Rebuilt };
-            painter.FocusMoved = () => FocusNode(NodeOf(painter.FocusedRow));
+            painter.FocusMoved = () => FocusNode(NodeOf(painter.FocusedRow), true);
+            Disposed += (s, e) => Follow(null);
         }
 
         public List<TreeListColumn> Columns { get; } = new List<TreeListColumn>();
@@ -107,7 +110,12 @@ namespace DevExpress.XtraTreeList
         public object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; painter.Bind(value); }
+            set
+            {
+                dataSource = value;
+                Follow(value as BindingSource);
+                painter.Bind(value);
+            }
         }
 
         public ReadOnlyCollection<TreeListNode> Nodes
@@ -133,7 +141,7 @@ namespace DevExpress.XtraTreeList
         public void SetFocusedNode(TreeListNode node)
         {
             if (node != null) painter.Focus(node.Id, false);
-            FocusNode(node);
+            FocusNode(node, true);
         }
 
         public TreeListNode FindNodeByFieldValue(string fieldName, object value)
@@ -160,11 +168,27 @@ namespace DevExpress.XtraTreeList
             return row >= 0 && row < nodes.Length ? nodes[row] : null;
         }
 
-        void FocusNode(TreeListNode node)
+        /// <summary>A BindingSource's current record and the focused node follow each other.</summary>
+        void Follow(BindingSource source)
+        {
+            if (currency != null) currency.PositionChanged -= OnPositionChanged;
+            currency = source;
+            if (currency != null) currency.PositionChanged += OnPositionChanged;
+        }
+
+        void OnPositionChanged(object sender, EventArgs e)
+        {
+            var node = NodeOf(currency.Position);
+            if (node != null && node != focusedNode) SetFocusedNode(node);
+        }
+
+        /// <summary>New data leaves the BindingSource's position to the BindingSource itself.</summary>
+        void FocusNode(TreeListNode node, bool moveCurrent)
         {
             if (node == focusedNode) return;
             var oldNode = focusedNode;
             focusedNode = node;
+            if (moveCurrent && currency != null && node != null && node.Id < currency.Count) currency.Position = node.Id;
             if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(oldNode, node));
         }
 
@@ -186,7 +210,7 @@ namespace DevExpress.XtraTreeList
                 nodes = Enumerable.Range(0, painter.List.Count).Select(i => new TreeListNode(i)).ToArray();
                 painter.FocusedRow = painter.Order.Length > 0 ? painter.Order[0] : -1;
             }
-            FocusNode(NodeOf(painter.FocusedRow));
+            FocusNode(NodeOf(painter.FocusedRow), false);
         }
 
         void ISupportInitialize.BeginInit() { }

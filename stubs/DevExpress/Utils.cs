@@ -203,7 +203,7 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Data
 {
-    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum ColumnSortOrder { None, Ascending }
 }
 
 namespace DevExpress.Skins
