@@ -23,18 +23,18 @@ namespace TalveTor.ViaView
             Application.SetCompatibleTextRenderingDefault(false);
 
             ConfigManager configuration = Singleton<ConfigManager>.Instance;
-            try
+            LicenseMode? problem = CheckLicense(configuration.License);
+            if (problem.HasValue)
             {
-                LicenseMode? problem = CheckLicense(configuration.License);
-                if (problem.HasValue)
-                    Application.Run(new LicenseForm { Mode = problem.Value });
-                else
-                    Application.Run(new MainForm());
+                // Shown modal, so its OK button (a dialog result) closes it.
+                using (var licenseForm = new LicenseForm { Mode = problem.Value })
+                    licenseForm.ShowDialog();
+                configuration.Logger.Stop();
             }
-            finally
+            else
             {
-                // MainForm shuts down on closing as well; a second call only finds nothing left.
-                configuration.Shutdown();
+                // MainForm shuts the configuration down (temporary folder, log) when it closes.
+                Application.Run(new MainForm());
             }
         }
 

@@ -435,7 +435,7 @@ namespace TalveTor.ViaView.Controls
         public Control ActiveControl
         {
             // In text mode the memo is the control that takes focus; in hex mode it is the panel.
-            get { return edit.Visible ? edit : this; }
+            get { return edit.Visible ? (Control)edit : this; }
         }
 
         public ByteViewerMode DisplayMode

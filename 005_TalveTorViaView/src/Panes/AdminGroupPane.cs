@@ -139,7 +139,7 @@ namespace TalveTor.ViaView.Panes
             // 
             this.captionColumn.Caption = "FileName";
             this.captionColumn.CustomizationCaption = "Caption Column";
-            this.captionColumn.FieldName = "FileName";
+            this.captionColumn.FieldName = "Caption";
             this.captionColumn.LayoutViewField = this.layoutViewField_colFileName;
             this.captionColumn.Name = "captionColumn";
             this.captionColumn.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -164,7 +164,7 @@ namespace TalveTor.ViaView.Panes
             // 
             this.descriptionColumn.Caption = "DateTime";
             this.descriptionColumn.ColumnEdit = this.repositoryItemMemoEdit1;
-            this.descriptionColumn.FieldName = "DateTime";
+            this.descriptionColumn.FieldName = "Description";
             this.descriptionColumn.LayoutViewField = this.layoutViewField_colDateTime;
             this.descriptionColumn.Name = "descriptionColumn";
             this.descriptionColumn.OptionsColumn.ReadOnly = true;

@@ -373,7 +373,7 @@ namespace TalveTor.ViaView.Panes
 				// The menu is created above, so the DetermineProtection call from this setter can
 				// find it. The stored integer is cast straight to the enum, and the default is 0.
 				// It is written back as a DWord in Deactivate.
-				this.PreviewerMode = (MsgPreviewerMode) this.Configuration.GetValue(Path.Combine(ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName),
+				this.PreviewerMode = (MsgPreviewerMode) this.Configuration.GetValue(Path.Combine(Helpers.ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName),
 				                                                                    "PreviewerMode",
 				                                                                    0);
 			}
@@ -420,7 +420,7 @@ namespace TalveTor.ViaView.Panes
 			// Properties
 			//
 			this.SaveToRegistry(this.treeList, this.splitContainerControl1);
-			this.Configuration.SetValue(Path.Combine(ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName),
+			this.Configuration.SetValue(Path.Combine(Helpers.ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName),
 			                            "PreviewerMode",
 			                            (int) this.PreviewerMode,
 			                            Microsoft.Win32.RegistryValueKind.DWord);
