@@ -37,7 +37,8 @@ namespace TalveTor.ViaView.Panes
 
         /// <summary>
         /// No columns gives a memo that shows the strings ReadItems returns, one a line; each
-        /// column is "FieldName" or "FieldName|Caption" of the grid rows ReadItems returns.
+        /// column is "FieldName", "FieldName|Caption" or "FieldName|Caption|Width" (default 200) of the grid
+        /// rows ReadItems returns.
         /// </summary>
         protected BaseMsgPane(string caption, params string[] columns)
         {
@@ -77,7 +78,7 @@ namespace TalveTor.ViaView.Panes
             for (int i = 0; i < columns.Length; i++)
             {
                 var parts = columns[i].Split('|');
-                gridColumns[i] = new GridColumn { Caption = parts[parts.Length - 1], FieldName = parts[0], Name = parts[0] + "Column", Visible = true, VisibleIndex = i };
+                gridColumns[i] = new GridColumn { Caption = parts[parts.Length > 1 ? 1 : 0], FieldName = parts[0], Name = parts[0] + "Column", Visible = true, VisibleIndex = i, Width = parts.Length > 2 ? int.Parse(parts[2]) : 200 };
             }
             gridView1.Columns.AddRange(gridColumns);
             gridView1.FocusRectStyle = DrawFocusRectStyle.RowFocus;
@@ -162,9 +163,8 @@ namespace TalveTor.ViaView.Panes
                 Detail("Subject", message.Subject), Detail("Date", message.DateTime.ToString("dd-MMM-yyyy HH:mm:ss")),
                 Detail("Cost", message.Cost), Detail("Attributes", message.AttributeAsString),
                 Detail("Area", lines.AreaLine == null ? null : lines.AreaLine.Text),
-                Detail("MSGID", lines.MsgidLine == null ? null : lines.MsgidLine.Text),
                 Detail("Character set", lines.ChrsLine == null ? null : lines.ChrsLine.Text),
-                Detail("Control lines", lines.CtlALineCount), Detail("SEEN-BY entries", lines.SeenByAddresses.AddressCount),
+                Detail("Control lines", ControlLines(message).Count), Detail("SEEN-BY entries", lines.SeenByAddresses.AddressCount),
                 Detail("PATH entries", lines.PathAddresses.AddressCount), Detail("Size", message.Size)
             };
             items.AddRange(more);

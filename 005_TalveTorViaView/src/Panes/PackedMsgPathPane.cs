@@ -14,7 +14,7 @@ namespace TalveTor.ViaView.Panes
     public class PackedMsgPathPane : BaseMsgPane
     {
         public PackedMsgPathPane()
-            : base("Path", "Address", "NodeName|Name", "Location", "SysOpName|SysOp", "PhoneNumber|Phone", "Keyword|Status")
+            : base("Path", "Address|Address|100", "NodeName|Name|210", "Location|Location|185", "SysOpName|SysOp|145", "PhoneNumber|Phone|150", "Keyword|Status|60")
         {
             Name = "PackedMsgPathPane";
         }

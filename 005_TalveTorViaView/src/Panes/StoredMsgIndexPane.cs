@@ -10,7 +10,7 @@ namespace TalveTor.ViaView.Panes
     public class StoredMsgIndexPane : BaseMsgPane
     {
         public StoredMsgIndexPane()
-            : base("Index Information", "Name", "Value")
+            : base("Index Information", "Name|Name|150", "Value|Value|600")
         {
             Name = "StoredMsgIndexPane";
         }

@@ -10,7 +10,7 @@ namespace TalveTor.ViaView.Panes
     public class TicDataAppPane : BaseTicPane
     {
         public TicDataAppPane()
-            : base("Tic file APP data", "Application", "Information")
+            : base("Tic file APP data", "Application|Application|150", "Information|Information|600")
         {
             Name = "TicDataAppPane";
         }

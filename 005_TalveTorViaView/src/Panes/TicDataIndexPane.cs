@@ -12,7 +12,7 @@ namespace TalveTor.ViaView.Panes
     public class TicDataIndexPane : BaseTicPane
     {
         public TicDataIndexPane()
-            : base("Tic file index", "Name", "Value")
+            : base("Tic file index", "Name|Name|150", "Value|Value|600")
         {
             Name = "TicDataIndexPane";
         }

@@ -11,7 +11,7 @@ namespace TalveTor.ViaView.Panes
     public class TicDataLDescPane : BaseTicPane
     {
         public TicDataLDescPane()
-            : base("Tic file long description", "Line|Description")
+            : base("Tic file long description", "Line|Description|750")
         {
             Name = "TicDataLDescPane";
         }

@@ -10,7 +10,7 @@ namespace TalveTor.ViaView.Panes
     public class TicDataPathPane : BaseTicPane
     {
         public TicDataPathPane()
-            : base("Tic file PATH data", "Address", "Date")
+            : base("Tic file PATH data", "Address|Address|150", "Date|Date|200")
         {
             Name = "TicDataPathPane";
         }

@@ -11,7 +11,7 @@ namespace TalveTor.ViaView.Panes
     public class TicDataUnknownPane : BaseTicPane
     {
         public TicDataUnknownPane()
-            : base("Tic file unknown lines", "Line")
+            : base("Tic file unknown lines", "Line|Line|750")
         {
             Name = "TicDataUnknownPane";
         }

@@ -11,7 +11,7 @@ namespace TalveTor.ViaView.Panes
     public class TicDataViaPane : BaseTicPane
     {
         public TicDataViaPane()
-            : base("Tic file VIA data", "Address", "Information")
+            : base("Tic file VIA data", "Address|Address|150", "Information|Information|600")
         {
             Name = "TicDataViaPane";
         }
