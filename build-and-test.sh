@@ -2,11 +2,15 @@
 # Builds every part of the solution and runs all tests under Mono (and Xvfb, for the WinForms tests).
 set -euo pipefail
 cd "$(dirname "$0")"
+out=tests/bin/Release/net48
+# The tests start from the program's empty database, made anew by the build.
+rm -f "$out/ViaView.mdb"
 dotnet build ViaView.slnx -c Release -nologo -v q
 export MONO_IOMAP=all
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+# The runner sits beside the tests, so that the program's code finds its database beside the "exe".
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* "$out/"
 set +e
-xvfb-run -a mono "$runner" tests/bin/Release/net48/TalveTor.Tests.dll -noshadow | tee /tmp/viaview-tests.txt
+(cd "$out" && xvfb-run -a mono xunit.console.exe TalveTor.Tests.dll -noshadow) | tee /tmp/viaview-tests.txt
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E 'Total: [0-9]+' /tmp/viaview-tests.txt | tail -n 1)

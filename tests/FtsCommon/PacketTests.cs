@@ -21,7 +21,7 @@ namespace TalveTor.Tests.FtsCommon
             Cp437.GetString(Encoding.GetEncoding(866).GetBytes(Privet)) + "\rHello echo\r--- TestTear\r * Origin: Test Origin (2:5020/52)\rSEEN-BY: 5020/1 52\rSEEN-BY: 5030/7\r\u0001PATH: 5020/52\r";
         const string Net = "\u0001INTL 2:5020/1 2:5020/52\r\u0001FMPT 3\r\u0001TOPT 7\r\u0001MSGID: 2:5020/52.3 deadbeef\rHello netmail\r";
 
-        static void Header(BinaryWriter w, string type)
+        internal static void Header(BinaryWriter w, string type)
         {
             // 2:5020/52 -> 2:5020/1, 2024-03-05 13:45:10 (month 2 is March), password "PW".
             w.Write((ushort)52); w.Write((ushort)1);
@@ -41,7 +41,7 @@ namespace TalveTor.Tests.FtsCommon
             else w.Write(new byte[20]);
         }
 
-        static void Message(BinaryWriter w, ushort origNode, ushort destNode, ushort attr, string to, string from, string subject, string body)
+        internal static void Message(BinaryWriter w, ushort origNode, ushort destNode, ushort attr, string to, string from, string subject, string body)
         {
             foreach (var v in new ushort[] { 2, origNode, destNode, 5020, 5020, attr, 0 }) w.Write(v);
             Text(w, "05 Mar 24  13:45:10", 20);
@@ -49,6 +49,12 @@ namespace TalveTor.Tests.FtsCommon
         }
 
         string Packet(string type)
+        {
+            return Save(type.Replace("+", "p") + ".$$$", PacketBytes(type));
+        }
+
+        /// <summary>A packet of the given header type with an echomail and a netmail message.</summary>
+        internal static byte[] PacketBytes(string type)
         {
             var ms = new MemoryStream();
             using (var w = new BinaryWriter(ms))
@@ -58,7 +64,7 @@ namespace TalveTor.Tests.FtsCommon
                 Message(w, 52, 1, (ushort)MessageAttribute.Private, "Sysop", "Net Author", "Net subject", Net);
                 w.Write((ushort)0);
             }
-            return Save(type.Replace("+", "p") + ".$$$", ms.ToArray());
+            return ms.ToArray();
         }
 
         [Theory]

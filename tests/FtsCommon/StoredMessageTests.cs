@@ -13,7 +13,7 @@ namespace TalveTor.Tests.FtsCommon
     /// </summary>
     public class StoredMessageTests : TempFolder
     {
-        static byte[] Stored(string from, string subject, ushort timesRead, ushort replyTo, string body)
+        internal static byte[] Stored(string from, string subject, ushort timesRead, ushort replyTo, string body)
         {
             var ms = new MemoryStream();
             using (var w = new BinaryWriter(ms))

@@ -10,7 +10,7 @@ namespace TalveTor.Tests.FtsCommon
     public abstract class TempFolder : IDisposable
     {
         protected readonly string Folder = Path.Combine(Path.GetTempPath(), "fts-" + Guid.NewGuid());
-        protected static readonly Encoding Cp437 = Encoding.GetEncoding(437);
+        internal static readonly Encoding Cp437 = Encoding.GetEncoding(437);
 
         protected TempFolder() { Directory.CreateDirectory(Folder); }
         public void Dispose() { Directory.Delete(Folder, true); }
@@ -23,7 +23,7 @@ namespace TalveTor.Tests.FtsCommon
         }
 
         /// <summary>Text in a field of the given size, NUL-padded; size 0 writes it NUL-terminated.</summary>
-        protected static void Text(BinaryWriter w, string text, int size = 0)
+        internal static void Text(BinaryWriter w, string text, int size = 0)
         {
             var bytes = Cp437.GetBytes(text);
             w.Write(bytes);

@@ -11,7 +11,7 @@ namespace TalveTor.Tests.FtsCommon
     /// </summary>
     public class TicTests : TempFolder
     {
-        const string AllKeywords = "Area TESTAREA\r\nAreadesc Test file area\r\nOrigin 2:5020/52\r\nFrom 2:5020/52\r\nTo Sysop, 2:5020/1\r\n" +
+        internal const string AllKeywords = "Area TESTAREA\r\nAreadesc Test file area\r\nOrigin 2:5020/52\r\nFrom 2:5020/52\r\nTo Sysop, 2:5020/1\r\n" +
             "File TEST.ZIP\r\nLfile Test-File.zip\r\nFullname Test File.zip\r\nSize 123\r\nDate 1700000000\r\nDesc Test file\r\n" +
             "LDesc Long one\r\nldesc Long two\r\nCreated by TestTic 1.0\r\nMagic TEST\r\nReplaces TEST*.ZIP\r\nCrc 1A2B3C4D\r\n" +
             "Release 1700003600\r\nAuthor Jane Doe\r\nSource 2:5020/7\r\nApp TestApp some info\r\nVia 2:5020/52 TestTic 1.0\r\n" +
