@@ -140,10 +140,9 @@ namespace TalveTor.Fts.Common.Helpers
         {
             Tics.Clear();
 
-            foreach (var filePath in Directory.EnumerateFiles(path, "*.tic"))
+            foreach (var filePath in Directory.EnumerateFiles(path))
             {
-                // EnumerateFiles also matches longer extensions that begin with ".tic", so the
-                // stricter name check is applied again here.
+                // The name check picks the TIC files, whatever the case of their extension.
                 if (FileHelper.DetermineFileNameType(filePath) != FileNameType.TicFile)
                 {
                     continue;

@@ -110,12 +110,12 @@ namespace TalveTor.ViaView.Forms
             this.Binding_CurrentChanged(this.Binding, EventArgs.Empty);
             // The date shows with the "dd-MMM-yyyy HH:mm:ss" pattern, for example 05-Mar-2014
             // 17:02:09.
-            this.lblDate.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "MessageDate", true, DataSourceUpdateMode.OnValidation, null, "dd-MMM-yyyy HH:mm:ss"));
-            this.lblFrom.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "From"));
-            this.lblTo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "To"));
+            this.lblDate.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "DateTime", true, DataSourceUpdateMode.OnValidation, null, "dd-MMM-yyyy HH:mm:ss"));
+            this.lblFrom.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "FmNameWithAddress"));
+            this.lblTo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "ToNameWithAddress"));
             this.lblSubject.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "Subject"));
             this.lblCost.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "Cost"));
-            this.lblAttributes.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "Attributes"));
+            this.lblAttributes.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "AttributeAsString"));
             this.lblReplyTo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "ReplyTo"));
             this.lblNextReply.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "NextReply"));
             this.lblTimesRead.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "TimesRead"));

@@ -117,23 +117,23 @@ namespace TalveTor.ViaView.Forms
             // A dotted member path binds to a property of the ReadDetails sub-object, not of
             // TicData itself.
             lblSize.DataBindings.Add("Text", Binding, "ReadDetails.Size");
-            lblReplaces.DataBindings.Add("Text", Binding, "ReplacedFile");
+            lblReplaces.DataBindings.Add("Text", Binding, "Replaces");
             lblFrom.DataBindings.Add("Text", Binding, "From");
-            lblCrc.DataBindings.Add("Text", Binding, "ReadDetails.CRC");
-            lblMagic.DataBindings.Add("Text", Binding, "MagicFile");
+            lblCrc.DataBindings.Add("Text", Binding, "Crc");
+            lblMagic.DataBindings.Add("Text", Binding, "Magic");
             lblOrigin.DataBindings.Add("Text", Binding, "Origin");
-            lblPw.DataBindings.Add("Text", Binding, "Password");
+            lblPw.DataBindings.Add("Text", Binding, "Pw");
             lblCreated.DataBindings.Add("Text", Binding, "Created");
             lblDesc.DataBindings.Add("Text", Binding, "Desc");
             lblAreaDesc.DataBindings.Add("Text", Binding, "AreaDesc");
             lblTo.DataBindings.Add("Text", Binding, "To");
-            lblLfile.DataBindings.Add("Text", Binding, "LongFile");
+            lblLfile.DataBindings.Add("Text", Binding, "Lfile");
             lblFullName.DataBindings.Add("Text", Binding, "FullName");
-            lblDate.DataBindings.Add("Text", Binding, "DateTime");
+            lblDate.DataBindings.Add("Text", Binding, "Date");
             lblRelease.DataBindings.Add("Text", Binding, "Release");
             lblAuthor.DataBindings.Add("Text", Binding, "Author");
             lblSource.DataBindings.Add("Text", Binding, "Source");
-            lblPgp.DataBindings.Add("Text", Binding, "PGP");
+            lblPgp.DataBindings.Add("Text", Binding, "Pgp");
 
             // Load images into the menus.
             ResourceHelper.LoadPackedMsgsRibbon32(ribbonImagesLarge);

@@ -154,7 +154,7 @@ namespace TalveTor.ViaView.Panes
 			// treeListColumn1
 			// 
 			this.treeListColumn1.Caption = "#";
-			this.treeListColumn1.FieldName = "Name";
+			this.treeListColumn1.FieldName = "JustFileName";
 			this.treeListColumn1.Name = "treeListColumn1";
 			this.treeListColumn1.RowFooterSummary = DevExpress.XtraTreeList.SummaryItemType.Count;
 			this.treeListColumn1.Visible = true;
@@ -165,7 +165,7 @@ namespace TalveTor.ViaView.Panes
 			// treeListColumn8
 			// 
 			this.treeListColumn8.Caption = "Date";
-			this.treeListColumn8.FieldName = "ReadDetails.PackTimeStamp";
+			this.treeListColumn8.FieldName = "DateTime";
 			this.treeListColumn8.Format.FormatString = "g";
 			this.treeListColumn8.Format.FormatType = DevExpress.Utils.FormatType.DateTime;
 			this.treeListColumn8.Name = "treeListColumn8";
@@ -187,7 +187,7 @@ namespace TalveTor.ViaView.Panes
 			// treeListColumn7
 			// 
 			this.treeListColumn7.Caption = "Dest";
-			this.treeListColumn7.FieldName = "ReadDetails.DstAddr";
+			this.treeListColumn7.FieldName = "DestinationAddress";
 			this.treeListColumn7.Name = "treeListColumn7";
 			this.treeListColumn7.Width = 80;
 
@@ -195,7 +195,7 @@ namespace TalveTor.ViaView.Panes
 			// treeListColumn3
 			// 
 			this.treeListColumn3.Caption = "Orig";
-			this.treeListColumn3.FieldName = "ReadDetails.OrgAddr";
+			this.treeListColumn3.FieldName = "OriginAddress";
 			this.treeListColumn3.Name = "treeListColumn3";
 			this.treeListColumn3.Visible = true;
 			this.treeListColumn3.VisibleIndex = 2;
@@ -205,7 +205,7 @@ namespace TalveTor.ViaView.Panes
 			// treeListColumn6
 			// 
 			this.treeListColumn6.Caption = "Subject";
-			this.treeListColumn6.FieldName = "ReadDetails.Subject";
+			this.treeListColumn6.FieldName = "Subject";
 			this.treeListColumn6.Name = "treeListColumn6";
 			this.treeListColumn6.Width = 80;
 
@@ -233,7 +233,7 @@ namespace TalveTor.ViaView.Panes
 			// treeListColumn9
 			// 
 			this.treeListColumn9.Caption = "Status 1";
-			this.treeListColumn9.FieldName = "StatusMessage";
+			this.treeListColumn9.FieldName = "ReadDetails.StatusMessage";
 			this.treeListColumn9.Name = "treeListColumn9";
 			this.treeListColumn9.Visible = true;
 			this.treeListColumn9.VisibleIndex = 6;
@@ -392,9 +392,9 @@ namespace TalveTor.ViaView.Panes
 
 			this.treeList.Select();
 
-			// The node whose Name matches the source name is focused. If none matches, the focus
+			// The node whose file name matches the source name is focused. If none matches, the focus
 			// is left where it is.
-			TreeListNode selectedNode = this.treeList.FindNodeByFieldValue("Name", this.Details.SourceName);
+			TreeListNode selectedNode = this.treeList.FindNodeByFieldValue("JustFileName", this.Details.SourceName);
 
 			if (selectedNode != null) this.treeList.SetFocusedNode(selectedNode);
 		}
