@@ -46,6 +46,9 @@ namespace DevExpress
         internal string SortField;
         internal bool SortDescending;
         internal Action Prepare, Refreshed, FocusMoved;
+        // A tree puts the sorted rows in its own order and indents the first column of a row.
+        internal Func<int[], int[]> Arrange;
+        internal Func<int, int> Indent;
         internal Func<object, object, object, int?> CustomCompare;
         internal Func<Column, int, Graphics, Rectangle, bool> CustomDraw;
 
@@ -102,6 +105,7 @@ namespace DevExpress
             if (Prepare != null) Prepare();
             var rows = Enumerable.Range(0, List.Count);
             Order = (SortField == null ? rows : rows.OrderBy(i => i, Comparer<int>.Create(Compare))).ToArray();
+            if (Arrange != null) Order = Arrange(Order);
             positions = new int[Order.Length];
             for (int i = 0; i < Order.Length; i++) positions[Order[i]] = i;
             if (FocusedRow >= Order.Length || FocusedRow < 0) FocusedRow = Order.Length > 0 ? Order[0] : -1;
@@ -264,6 +268,8 @@ namespace DevExpress
                             SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                         bounds = new Rectangle(bounds.X + cell.Item1.CaptionWidth, bounds.Y, Math.Max(0, bounds.Width - cell.Item1.CaptionWidth), bounds.Height);
                     }
+                    if (Indent != null && cell.Item1 == Columns[0])
+                        bounds = new Rectangle(bounds.X + Indent(record), bounds.Y, Math.Max(0, bounds.Width - Indent(record)), bounds.Height);
                     if (CustomDraw != null && CustomDraw(cell.Item1, record, g, bounds)) continue;
                     TextRenderer.DrawText(g, cell.Item1.Format(GetValue(List[record], cell.Item1.FieldName)), font, bounds, color,
                         TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);

@@ -1,5 +1,6 @@
-// Stands in for DevExpress XtraTreeList as the program uses it: a flat, focusable list of the records of a list
-// or BindingSource, read through dotted field names, on System.Windows.Forms.
+// Stands in for DevExpress XtraTreeList as the program uses it: a focusable list of the records of a list or
+// BindingSource, read through dotted field names, each record under the one its parent field names (all expanded,
+// indented), on System.Windows.Forms.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,15 +14,28 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList.Nodes
 {
-    /// <summary>A record; Id is its index in the data source.</summary>
+    /// <summary>A record; Id is its index in the data source. Nodes are the records whose parent field holds its key.</summary>
     public class TreeListNode
     {
+        internal readonly List<TreeListNode> Children = new List<TreeListNode>();
+
         internal TreeListNode(int id)
         {
             Id = id;
         }
 
         public int Id { get; private set; }
+        public TreeListNode ParentNode { get; internal set; }
+
+        public ReadOnlyCollection<TreeListNode> Nodes
+        {
+            get { return Children.AsReadOnly(); }
+        }
+
+        public int Level
+        {
+            get { return ParentNode == null ? 0 : ParentNode.Level + 1; }
+        }
     }
 }
 
@@ -86,19 +100,20 @@ namespace DevExpress.XtraTreeList
         TreeListNode focusedNode;
         BindingSource currency;
         object dataSource, boundList;
+        bool newData;
 
         public TreeList()
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
             AutoScroll = true;
-            painter = new RowsPainter(this) { Prepare = Prepare, Refreshed = Rebuilt };
+            painter = new RowsPainter(this) { Prepare = Prepare, Arrange = Nest, Refreshed = Rebuilt, Indent = row => NodeOf(row).Level * 16 };
             painter.FocusMoved = () => FocusNode(NodeOf(painter.FocusedRow), true);
             Disposed += (s, e) => Follow(null);
         }
 
         public List<TreeListColumn> Columns { get; } = new List<TreeListColumn>();
         public Rectangle CustomizationFormBounds { get; set; }
-        // The records are listed flat; the key and parent fields are stored values.
+        // With both set, a record is listed under the record whose key its parent field holds.
         public string KeyFieldName { get; set; }
         public string ParentFieldName { get; set; }
         public BehaviorOptions OptionsBehavior { get; } = new BehaviorOptions();
@@ -118,9 +133,10 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        /// <summary>The top-level nodes.</summary>
         public ReadOnlyCollection<TreeListNode> Nodes
         {
-            get { return Array.AsReadOnly(nodes); }
+            get { return nodes.Where(n => n.ParentNode == null).ToList().AsReadOnly(); }
         }
 
         public TreeListNode FocusedNode
@@ -200,16 +216,56 @@ namespace DevExpress.XtraTreeList
             }).ToList();
         }
 
-        /// <summary>New data (another list, or another count) gets new nodes and focuses the first one.</summary>
-        void Rebuilt()
+        /// <summary>
+        /// New data (another list, or another count) gets new nodes. Each node is put under its parent, and the sorted
+        /// rows are listed each followed by its children; parents that make a loop leave the list flat.
+        /// </summary>
+        int[] Nest(int[] order)
         {
             var source = painter.List is BindingSource ? ((BindingSource)painter.List).List : painter.List;
-            if (source != boundList || nodes.Length != painter.List.Count)
+            newData = source != boundList || nodes.Length != painter.List.Count;
+            if (newData)
             {
                 boundList = source;
                 nodes = Enumerable.Range(0, painter.List.Count).Select(i => new TreeListNode(i)).ToArray();
-                painter.FocusedRow = painter.Order.Length > 0 ? painter.Order[0] : -1;
             }
+            Unnest();
+            if (string.IsNullOrEmpty(KeyFieldName) || string.IsNullOrEmpty(ParentFieldName)) return order;
+
+            var keys = new Dictionary<object, TreeListNode>();
+            foreach (var node in nodes)
+                keys[RowsPainter.GetValue(painter.List[node.Id], KeyFieldName) ?? node] = node;
+            TreeListNode parent;
+            foreach (int row in order)
+            {
+                if (keys.TryGetValue(RowsPainter.GetValue(painter.List[row], ParentFieldName) ?? this, out parent) && parent != nodes[row])
+                {
+                    nodes[row].ParentNode = parent;
+                    parent.Children.Add(nodes[row]);
+                }
+            }
+            var nested = new List<int>();
+            Action<TreeListNode> add = null;
+            add = node => { nested.Add(node.Id); node.Children.ForEach(add); };
+            foreach (int row in order.Where(r => nodes[r].ParentNode == null)) add(nodes[row]);
+            if (nested.Count == order.Length) return nested.ToArray();
+            Unnest();
+            return order;
+        }
+
+        void Unnest()
+        {
+            foreach (var node in nodes)
+            {
+                node.ParentNode = null;
+                node.Children.Clear();
+            }
+        }
+
+        /// <summary>New data focuses its first node.</summary>
+        void Rebuilt()
+        {
+            if (newData) painter.FocusedRow = painter.Order.Length > 0 ? painter.Order[0] : -1;
             FocusNode(NodeOf(painter.FocusedRow), false);
         }
 

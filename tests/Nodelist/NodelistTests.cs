@@ -17,10 +17,15 @@ namespace TalveTor.Tests.Nodelist
     /// </summary>
     public class NodelistTests : IDisposable
     {
-        const string Hub = "Hub,100,Test_Hub,Moscow,Hub_Sysop,7-495-000-0002,33600,MO,V34,V42b,XX,GUUCP,#09,!17,TAX,X75,ISDN,INO4,ICM,PING";
-        const string Node = ",52,Test_Node,Moscow,John_Doe,7-495-000-0001,33600,CM,IBN:bbs.example.org:24555,IFC:60177,ITN,"
+        internal const string Zone = "Zone,2,Test_Zone,Somewhere,Zone_Coord,-Unpublished-,300,CM";
+        internal const string Host = "Host,5020,Test_Net,Moscow,Net_Coord,7-495-000-0000,9600,CM,XA";
+        internal const string Hub = "Hub,100,Test_Hub,Moscow,Hub_Sysop,7-495-000-0002,33600,MO,V34,V42b,XX,GUUCP,#09,!17,TAX,X75,ISDN,INO4,ICM,PING";
+        internal const string Node = ",52,Test_Node,Moscow,John_Doe,7-495-000-0001,33600,CM,IBN:bbs.example.org:24555,IFC:60177,ITN,"
             + "INA:bbs.example.org,IEM:sysop@example.org,XYZ,U,ENC,MYFLAG";
-        const string Private = "Pvt,53,Private_Node,Moscow,Jane_Doe,-Unpublished-,9600,IBN,IP:bbs.example.org";
+        internal const string Private = "Pvt,53,Private_Node,Moscow,Jane_Doe,-Unpublished-,9600,IBN,IP:bbs.example.org";
+
+        internal const string TooFew = ",56,Too_Few,Moscow";
+        internal const string Boss = "Boss,2:5020/52", PointOne = ",1,Point_One,Moscow,Jane_Doe,-Unpublished-,9600,MO";
 
         readonly string folder = Path.Combine(Path.GetTempPath(), "nl-" + Guid.NewGuid());
         readonly string logFile;
@@ -49,9 +54,8 @@ namespace TalveTor.Tests.Nodelist
         public void Load_Nodelist_GivesAddressesKeywordsFieldsAndFlags()
         {
             var helper = new NodelistHelper(log);
-            Assert.True(helper.Load(Write("NODELIST.002", ";A Test nodelist -- Day number 002", ";S sample",
-                "Zone,2,Test_Zone,Somewhere,Zone_Coord,-Unpublished-,300,CM", "Host,5020,Test_Net,Moscow,Net_Coord,7-495-000-0000,9600,CM,XA",
-                Hub, Node, Private, "Down,54,Down_Node,Moscow,Old_Sysop,-Unpublished-,300", "Hold,55,Hold_Node,Moscow,Busy_Sysop,-Unpublished-,300,CM", "\x1a")));
+            Assert.True(helper.Load(Write("NODELIST.002", ";A Test nodelist -- Day number 002", ";S sample", Zone, Host, Hub, Node, Private,
+                "Down,54,Down_Node,Moscow,Old_Sysop,-Unpublished-,300", "Hold,55,Hold_Node,Moscow,Busy_Sysop,-Unpublished-,300,CM", "\x1a")));
 
             var items = helper.Items;
             Assert.Equal(new[] { "2:1/0", "2:5020/0", "2:5020/100", "2:5020/52", "2:5020/53", "2:5020/54", "2:5020/55" }, items.Select(i => i.Address.ToString()));
@@ -89,7 +93,7 @@ namespace TalveTor.Tests.Nodelist
             Assert.Equal("bbs.example.org", items[4].Flags.IP_Flags.Single().ServerAddress);
 
             // Written back as read: keywords (Host too), the online flag, protocol and email flags.
-            Assert.Equal(new[] { "Host,5020,Test_Net,Moscow,Net_Coord,7-495-000-0000,9600,CM,XA", Hub, Node, Private },
+            Assert.Equal(new[] { Host, Hub, Node, Private },
                 items.Skip(1).Take(4).Select(i => i.ToString()));
         }
 
@@ -107,7 +111,7 @@ namespace TalveTor.Tests.Nodelist
         [Fact]
         public void Load_Nodelist_RefusesAndLogsBadLines()
         {
-            string[] bad = { ",56,Too_Few,Moscow", ",ABC,Bad_Number,Moscow,X,-Unpublished-,300", ",40000,Too_Big,Moscow,X,-Unpublished-,300",
+            string[] bad = { TooFew, ",ABC,Bad_Number,Moscow,X,-Unpublished-,300", ",40000,Too_Big,Moscow,X,-Unpublished-,300",
                              ",57,Bad_Baud,Moscow,X,-Unpublished-,fast", "HUB,58,Wrong_Case,Moscow,X,-Unpublished-,300" };
             var helper = new NodelistHelper(log);
             Assert.True(helper.Load(Write("NODELIST.003", new[] { ";A header", "Zone,2,Z,Z,Z,-Unpublished-,300", "Host,5020,N,N,N,-Unpublished-,300" }
@@ -125,7 +129,7 @@ namespace TalveTor.Tests.Nodelist
         {
             var helper = new PointlistHelper(log);
             string file = Write("POINTS.TXT", ";S pointlist", ",9,Orphan_Point,Moscow,Nobody,-Unpublished-,300",
-                "Boss,2:5020/52", ",1,Point_One,Moscow,Jane_Doe,-Unpublished-,9600,MO", ",x,Bad_Point,Moscow,X,-Unpublished-,300",
+                Boss, PointOne, ",x,Bad_Point,Moscow,X,-Unpublished-,300",
                 ",2,Point_Two,Moscow,Jim_Beam,-Unpublished-,300,CM,IBN", "Boss,2:5030/7", ",1,Other_Point,Moscow,Ann,-Unpublished-,9600");
             Assert.True(helper.Load(file));
 

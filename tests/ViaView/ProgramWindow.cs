@@ -1,12 +1,16 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraNavBar;
 using TalveTor.Tests.FtsCommon;
 using TalveTor.ViaView.Forms;
+using TalveTor.ViaView.Helpers;
+using TalveTor.ViaView.Models;
 using Xunit;
 
 // The program's windows share one configuration and one message loop: its tests run one at a time.
@@ -20,11 +24,26 @@ namespace TalveTor.Tests.ViaView
     public abstract class ProgramWindow : IDisposable
     {
         protected readonly string Folder = Path.Combine(Path.GetTempPath(), "vv-" + Guid.NewGuid());
-        protected readonly MainForm Main;
+        protected MainForm Main { get; private set; }
 
         protected ProgramWindow()
         {
             Directory.CreateDirectory(Folder);
+            Start();
+        }
+
+        /// <summary>
+        /// Starts the window as a new run of the program starts it: the window before is closed (which shuts its
+        /// configuration down), and a new configuration reads the database.
+        /// </summary>
+        protected void Start()
+        {
+            if (Main != null)
+            {
+                Main.Close();
+                Main.Dispose();
+            }
+            ((IDictionary)typeof(Singleton<ConfigManager>).GetField("_instances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             Main = new MainForm();
             Main.Show();
             Application.DoEvents();

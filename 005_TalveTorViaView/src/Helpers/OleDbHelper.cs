@@ -1320,16 +1320,14 @@ namespace TalveTor.ViaView.Helpers
             // from an earlier run sits in the way of the new target.
             string targetFileName = Path.Combine(tempPath, "003.mdb");
 
-            // ADOX is created from its ProgID at run time rather than referenced at compile time.
-            // This needs the ADOX.Catalog COM class registered on the machine; otherwise
-            // GetTypeFromProgID returns null and CreateInstance throws.
-            object objADOX       = Activator.CreateInstance(Type.GetTypeFromProgID("ADOX.Catalog"));
+            // The Jet engine (JRO.JetEngine) does the compaction. Mono has no COM, so the class is
+            // created directly rather than from its ProgID.
+            object objADOX       = Activator.CreateInstance(typeof(JRO.JetEngine));
             object[] parameters  = new object[] {connectionString, String.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:Engine Type=5", targetFileName)};
 
-            // The catalog is late-bound through reflection, so this calls whatever CreateDatabase
-            // the registered ADOX.Catalog COM class exposes. It passes the live connection string
-            // and a Jet 4.0 target string, in that order.
-            objADOX.GetType().InvokeMember("CreateDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objADOX, parameters);
+            // The engine is late-bound through reflection. CompactDatabase takes the live
+            // connection string and a Jet 4.0 target string, in that order.
+            objADOX.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objADOX, parameters);
 
             // The delete must come before the move, because File.Move throws if the destination
             // already exists. Between these two calls the database exists only under the temporary
@@ -1339,10 +1337,10 @@ namespace TalveTor.ViaView.Helpers
             // from DatabaseFileName open it.
             File.Move(targetFileName, fileName);
 
-            // The COM catalog is released explicitly so its reference count drops now rather than
+            // A COM engine is released explicitly so its reference count drops now rather than
             // at some later garbage collection. This method has no try/finally, so an exception
             // above skips the release and propagates to the caller.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(objADOX);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(objADOX)) System.Runtime.InteropServices.Marshal.ReleaseComObject(objADOX);
             
             objADOX = null;
         }
