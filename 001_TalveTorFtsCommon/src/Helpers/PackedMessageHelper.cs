@@ -348,7 +348,7 @@ namespace TalveTor.Fts.Common.Helpers
 
         public byte[] ReadBytesAll()
         {
-            return ReadBytes(0, Reader.BaseStream.Length);
+            return ReadBytes(0, Mode == PacketMode.Open ? Reader.BaseStream.Length : 0);
         }
 
         public List<string> ReadLines(long offset, long count)
@@ -368,7 +368,7 @@ namespace TalveTor.Fts.Common.Helpers
 
         public List<string> ReadLinesAll()
         {
-            return ReadLines(0, Reader.BaseStream.Length);
+            return ReadLines(0, Mode == PacketMode.Open ? Reader.BaseStream.Length : 0);
         }
 
         public bool Open(string path)

@@ -98,9 +98,8 @@ namespace TalveTor.Fts.Common.Messages
     {
       get
       {
-        // Lines whose tag segment starts with control-A are left out here, so only lines without
-        // that prefix count from this list.
-        var c = this.CtlALines.Where(o => !o.TagSegment.StartsWith("\x1")).Count();
+        // The control-A lines of this list, those whose tag segment starts with control-A.
+        var c = this.CtlALines.Where(o => o.TagSegment.StartsWith("\x1")).Count();
 
         // The exclusive lines are held outside CtlALines, so each one present adds one to the
         // count.

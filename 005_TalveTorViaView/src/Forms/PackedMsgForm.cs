@@ -65,13 +65,13 @@ namespace TalveTor.ViaView.Forms
             this.groupHeaderInfo.Text = string.Format("Packed Message Viewer - {0}", MessageHelper.FileName);
 
             // The date is shown with the "d" short date pattern.
-            this.lblDate.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "DateSent", true, DataSourceUpdateMode.OnValidation, null, "d"));
+            this.lblDate.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "DateTime", true, DataSourceUpdateMode.OnValidation, null, "d"));
             this.lblFrom.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "OriginAddress"));
             this.lblTo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "DestinationAddress"));
             this.lblSubject.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "Subject"));
             this.lblCost.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "Cost"));
-            this.lblAreaName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "AreaName"));
-            this.lblAttributes.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "ReadAttributeString"));
+            this.lblAreaName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "ReadDetails.AreaName"));
+            this.lblAttributes.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "AttributeAsString"));
             this.lblID.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.Binding, "ID"));
 
             ResourceHelper.LoadPackedMsgsRibbon32(this.ribbonImagesLarge);

@@ -108,7 +108,9 @@ namespace TalveTor.ViaView.Helpers
             var result = false;
             if (File.Exists(fileName))
             {
-                if (MessageHelper.Open(fileName))
+                // Open is false for a file whose packet header can't be read; Mode tells it apart
+                // below, and the user is told so.
+                MessageHelper.Open(fileName);
                 {
                     if (MessageHelper.Mode == PacketMode.Packed)
                     {
@@ -121,8 +123,8 @@ namespace TalveTor.ViaView.Helpers
                     }
                     else
                     {
-                        // The packet opened but is not in packed mode, so there is no packet
-                        // header to edit.
+                        // No packet header was read (the file is shorter than one, say), so there
+                        // is none to edit.
                         XtraMessageBox.Show(string.Format(Resource.InvalidPacketHeaderMessage, fileName), Resource.InvalidPacketHeaderTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
@@ -146,7 +148,9 @@ namespace TalveTor.ViaView.Helpers
             var result = false;
             if (File.Exists(fileName))
             {
-                if (MessageHelper.Open(fileName))
+                // Open is false for a file whose packet header can't be read; Mode tells it apart
+                // below, and the user is told so.
+                MessageHelper.Open(fileName);
                 {
                     if (MessageHelper.Mode == PacketMode.Packed)
                     {

@@ -24,10 +24,10 @@ namespace TalveTor.ViaView.Panes
     {
         /// <summary>
         /// Indexed by (int)ConvertToFormat in the right-click handler, so entry order must follow
-        /// that enum's values: Type2 gives "2", Type2Plus gives "2+", Type22 gives "2.2".
+        /// that enum's values; the names are the header names a card's TypeName holds.
         /// Reordering either side mislabels the convert captions.
         /// </summary>
-        private readonly string[] TypeNames = { "2", "2+", "2.2" };
+        private readonly string[] TypeNames = { "Type2", "Type22", "Type2+" };
         private DevExpress.XtraBars.BarButtonItem pktOpenFile;
         private DevExpress.XtraBars.BarButtonItem pktFmDetails;
         private DevExpress.XtraBars.BarButtonItem pktToDetails;
@@ -262,21 +262,22 @@ namespace TalveTor.ViaView.Panes
                     pktToDetails.Tag = detailItem;
                     pktProperties.Tag = detailItem;
 
-                    // Each packet type gets the other two types as conversion targets. For "2",
-                    // pktConvert1 becomes Type22 and pktConvert2 becomes Type2Plus, so the
-                    // captions read "from 2 to 2.2" and "from 2 to 2+". A type name outside these
-                    // three cases leaves the formats set by the previous right-click.
+                    // Each packet type gets the other two types as conversion targets. For
+                    // "Type2", pktConvert1 becomes Type22 and pktConvert2 becomes Type2Plus, so
+                    // the captions read "from Type2 to Type22" and "from Type2 to Type2+". A type
+                    // name outside these three cases leaves the formats set by the previous
+                    // right-click.
                     switch (detailItem.TypeName)
                     {
-                        case "2":
+                        case "Type2":
                             pktConvert1.ConvertFormat = ConvertToFormat.Type22;
                             pktConvert2.ConvertFormat = ConvertToFormat.Type2Plus;
                             break;
-                        case "2+":
+                        case "Type22":
                             pktConvert1.ConvertFormat = ConvertToFormat.Type2;
                             pktConvert2.ConvertFormat = ConvertToFormat.Type2Plus;
                             break;
-                        case "2.2":
+                        case "Type2+":
                             pktConvert1.ConvertFormat = ConvertToFormat.Type2;
                             pktConvert2.ConvertFormat = ConvertToFormat.Type22;
                             break;
@@ -644,7 +645,7 @@ namespace TalveTor.ViaView.Panes
             this.colHeaderDT.CustomizationCaption = "Date & time";
             this.colHeaderDT.DisplayFormat.FormatString = "g";
             this.colHeaderDT.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.colHeaderDT.FieldName = "OrigDT";
+            this.colHeaderDT.FieldName = "HeaderDT";
             this.colHeaderDT.LayoutViewField = this.layoutViewField_colHeaderDT;
             this.colHeaderDT.Name = "colHeaderDT";
             this.colHeaderDT.OptionsColumn.ReadOnly = true;

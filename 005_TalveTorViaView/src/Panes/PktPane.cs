@@ -140,8 +140,8 @@ namespace TalveTor.ViaView.Panes
             // 
             // treeListColumn1
             // 
-            this.treeListColumn1.Caption = "Field1";
-            this.treeListColumn1.FieldName = "Field1";
+            this.treeListColumn1.Caption = "#";
+            this.treeListColumn1.FieldName = "ID";
             this.treeListColumn1.Name = "treeListColumn1";
             this.treeListColumn1.RowFooterSummary = SummaryItemType.Count;
             this.treeListColumn1.Visible = true;
@@ -150,8 +150,8 @@ namespace TalveTor.ViaView.Panes
             // 
             // treeListColumn8
             // 
-            this.treeListColumn8.Caption = "Column 8";
-            this.treeListColumn8.FieldName = "Field8";
+            this.treeListColumn8.Caption = "Date";
+            this.treeListColumn8.FieldName = "DateTime";
             this.treeListColumn8.Format.FormatString = "g";
             this.treeListColumn8.Format.FormatType = FormatType.DateTime;
             this.treeListColumn8.Name = "treeListColumn8";
@@ -161,8 +161,8 @@ namespace TalveTor.ViaView.Panes
             // 
             // treeListColumn2
             // 
-            this.treeListColumn2.Caption = "Column 2";
-            this.treeListColumn2.FieldName = "Field2";
+            this.treeListColumn2.Caption = "To";
+            this.treeListColumn2.FieldName = "ToName";
             this.treeListColumn2.Name = "treeListColumn2";
             this.treeListColumn2.Visible = true;
             this.treeListColumn2.VisibleIndex = 2;
@@ -170,15 +170,15 @@ namespace TalveTor.ViaView.Panes
             // 
             // treeListColumn7
             // 
-            this.treeListColumn7.Caption = "Column 7";
-            this.treeListColumn7.FieldName = "Field7";
+            this.treeListColumn7.Caption = "Dest";
+            this.treeListColumn7.FieldName = "DestinationAddress";
             this.treeListColumn7.Name = "treeListColumn7";
             this.treeListColumn7.Width = 80;
             // 
             // treeListColumn3
             // 
-            this.treeListColumn3.Caption = "Column 3";
-            this.treeListColumn3.FieldName = "Field3";
+            this.treeListColumn3.Caption = "Area";
+            this.treeListColumn3.FieldName = "ReadDetails.AreaName";
             this.treeListColumn3.Name = "treeListColumn3";
             this.treeListColumn3.Visible = true;
             this.treeListColumn3.VisibleIndex = 3;
@@ -186,15 +186,15 @@ namespace TalveTor.ViaView.Panes
             // 
             // treeListColumn6
             // 
-            this.treeListColumn6.Caption = "Column 6";
-            this.treeListColumn6.FieldName = "Field6";
+            this.treeListColumn6.Caption = "Orig";
+            this.treeListColumn6.FieldName = "OriginAddress";
             this.treeListColumn6.Name = "treeListColumn6";
             this.treeListColumn6.Width = 80;
             // 
             // treeListColumn4
             // 
-            this.treeListColumn4.Caption = "Field4";
-            this.treeListColumn4.FieldName = "Field4";
+            this.treeListColumn4.Caption = "Subject";
+            this.treeListColumn4.FieldName = "Subject";
             this.treeListColumn4.Name = "treeListColumn4";
             this.treeListColumn4.Visible = true;
             this.treeListColumn4.VisibleIndex = 4;
@@ -202,8 +202,8 @@ namespace TalveTor.ViaView.Panes
             // 
             // treeListColumn5
             // 
-            this.treeListColumn5.Caption = "Column 5";
-            this.treeListColumn5.FieldName = "Field5";
+            this.treeListColumn5.Caption = "From";
+            this.treeListColumn5.FieldName = "FmName";
             this.treeListColumn5.Name = "treeListColumn5";
             this.treeListColumn5.Visible = true;
             this.treeListColumn5.VisibleIndex = 1;
@@ -211,8 +211,8 @@ namespace TalveTor.ViaView.Panes
             // 
             // treeListColumn9
             // 
-            this.treeListColumn9.Caption = "Column 9";
-            this.treeListColumn9.FieldName = "Field9";
+            this.treeListColumn9.Caption = "Status";
+            this.treeListColumn9.FieldName = "ReadDetails.StatusMessage";
             this.treeListColumn9.Name = "treeListColumn9";
             this.treeListColumn9.Visible = true;
             this.treeListColumn9.VisibleIndex = 6;
@@ -305,7 +305,7 @@ namespace TalveTor.ViaView.Panes
                     this.PreviewerMode = PktPreviewerMode.Hex;
                     break;
 
-                case "iGotoSelected":
+                case "iProperties":
                     // Reuses the double-click path, so it does nothing when no row is selected.
                     this.treeList_DoubleClick(this.treeList, EventArgs.Empty);
                     break;
