@@ -108,10 +108,10 @@ namespace TalveTor.ViaView.Forms
                     // Operating conditions
                     foreach (OperatingConditionFlags flag in Enum.GetValues(typeof(OperatingConditionFlags)))
                     {
-                        // Every member of the enum is tested with HasFlag. A member whose value is
-                        // zero always passes, so it gets a row for every node whose flags parse.
-                        // Each name must match a Prefix in Configuration.FlagItems, or Find
-                        // returns null and the Clone call throws.
+                        // Every member of the enum is tested with HasFlag. The zero member NONE
+                        // always passes; its rows are dropped before the grid is bound. Each name
+                        // must match a Prefix in Configuration.FlagItems, or Find returns null and
+                        // the Clone call throws.
                         if (flags.OperatingCondition.HasFlag(flag))
                             flagItems.Add(Configuration.FlagItems.Find(f => f.Prefix == Convert.ToString(flag)).Clone() as TalveTor.ViaView.Models.FlagItem);
                     }
@@ -261,6 +261,7 @@ namespace TalveTor.ViaView.Forms
                 }
             }
 
+            flagItems.RemoveAll(f => f.Prefix == "NONE");
             // The list is always bound, even when it is empty, so the grid never keeps rows from
             // an earlier bind.
             gridControl1.DataSource = flagItems;

@@ -297,13 +297,13 @@ namespace TalveTor.ViaView.Helpers
                     if (isNode)
                     {
                         query = String.Format(
-                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags] " +
+                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],(SELECT KeywordName FROM Keyword WHERE KeywordID=[Nodelist].[Keyword]) " +
                             "FROM [Nodelist] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2}", address.Zone, address.Net, address.Node);
                     }
                     else
                     {
                         query = String.Format(
-                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags] " +
+                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],(SELECT KeywordName FROM Keyword WHERE KeywordID=[Nodelist].[Keyword]) " +
                             "FROM [Nodelist] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2} AND [APoint]={3}", address.Zone, address.Net, address.Node, address.Point);
                     }
 
@@ -378,22 +378,21 @@ namespace TalveTor.ViaView.Helpers
 
                     StringBuilder condition = new StringBuilder();
 
-                    // Each address becomes an equality test on the Address column, in the WithFour
-                    // format, joined with OR. The stored Address text must use that same format to
-                    // match.
+                    // Each address becomes an equality test on the Address column, in the format the
+                    // import stores (FtsAddress.ToString()), joined with OR.
                     foreach (FtsAddress address in addresses)
                     {
                         if (condition.Length > 0)
                         {
                             condition.Append(" OR ");
                         }
-                        condition.Append(String.Format("Address='{0}'", address.ToString(FtsAddressFormat.WithFour)));
+                        condition.Append(String.Format("Address='{0}'", address.ToString()));
                     }
 
                     // With no addresses the WHERE clause is left empty. The statement then fails,
                     // the error is logged, and an empty list is returned.
                     string query = String.Format(
-                        "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags] " +
+                        "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],(SELECT KeywordName FROM Keyword WHERE KeywordID=[Nodelist].[Keyword]) " +
                         "FROM [Nodelist] WHERE {0}", condition);
 
                     OleDbCommand cmd = new OleDbCommand(query, conn);
