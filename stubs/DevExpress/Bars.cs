@@ -351,6 +351,9 @@ namespace DevExpress.XtraBars
 
         public GalleryOptions Gallery { get; } = new GalleryOptions();
 
+        // The skin names that InitSkinGallery puts in the gallery; the ribbon shows them as a drop-down.
+        internal readonly List<string> Skins = new List<string>();
+
         /// <summary>Gallery settings: stored values only.</summary>
         public class GalleryOptions
         {
@@ -392,8 +395,24 @@ namespace DevExpress.XtraBars
         {
             var item = link.Item;
             var sub = item as BarSubItem;
+            var gallery = item as RibbonGalleryBarItem;
             ToolStripItem view;
-            if (sub != null)
+            if (gallery != null && gallery.Skins.Count > 0 && kind != Kind.Status)
+            {
+                // Choosing a skin makes it the look and feel's; the one in use is checked.
+                var dropDown = kind == Kind.Bar ? (ToolStripDropDownItem)new ToolStripDropDownButton() : new ToolStripMenuItem();
+                foreach (var skin in gallery.Skins)
+                {
+                    var name = skin;
+                    dropDown.DropDownItems.Add(new ToolStripMenuItem(name, null, (s, e) => LookAndFeel.UserLookAndFeel.Default.SetSkinStyle(name)));
+                }
+                dropDown.DropDownOpening += (s, e) =>
+                {
+                    foreach (ToolStripMenuItem skin in dropDown.DropDownItems) skin.Checked = skin.Text == LookAndFeel.UserLookAndFeel.Default.SkinName;
+                };
+                view = dropDown;
+            }
+            else if (sub != null)
             {
                 var dropDown = kind == Kind.Bar ? (ToolStripDropDownItem)new ToolStripDropDownButton() : new ToolStripMenuItem();
                 FillSubMenu(dropDown, sub, shownBy);
@@ -450,9 +469,12 @@ namespace DevExpress.XtraBars.Helpers
 {
     public static class SkinHelper
     {
-        // No skins are painted, so the gallery stays empty.
+        // The skins offered; none is painted, UserLookAndFeel.Default keeps the one chosen.
+        static readonly string[] Skins = { "Default", "Black", "Blue", "Caramel", "Coffee", "Lilian", "Money Twins", "The Asphalt World", "iMaginary" };
+
         public static void InitSkinGallery(RibbonGalleryBarItem galleryItem, bool useDefaultCustomization)
         {
+            galleryItem.Skins.AddRange(Skins);
         }
     }
 }

@@ -38,6 +38,8 @@ namespace TalveTor.ViaView.Panes
         {
             base.Activate(wasActive);
             AppHelp.SetHelpInfo(AppHelpHelper.HTML_ADMININFO_PRODUCTS, gridControl1);
+            // Read again on each activation, so codes imported since the start are listed.
+            new OleDbHelper(Configuration.Logger).Load(Configuration.Products);
             gridControl1.DataSource = Configuration.Products;
             gridControl1.RefreshDataSource();
             gridView1.ShowFindPanel();
