@@ -120,6 +120,12 @@ namespace DevExpress.XtraEditors
     {
         LabelAutoSizeMode autoSizeMode;
 
+        // The default mode sizes the label to its text.
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public new LabelAutoSizeMode AutoSizeMode
