@@ -27,13 +27,14 @@ namespace TalveTor.Tests.Compression
     /// </summary>
     public class PackerTests : IDisposable
     {
-        static readonly DateTime Stamp = new DateTime(2024, 1, 15, 12, 34, 56);
+        internal static readonly DateTime Stamp = new DateTime(2024, 1, 15, 12, 34, 56);
         const ushort DosDate = (44 << 9) | (1 << 5) | 15, DosTime = (12 << 11) | (34 << 5) | 28;
         const int DosStamp = (DosDate << 16) | DosTime;
         static readonly byte[] Data = Encoding.ASCII.GetBytes("0123456789");
 
         readonly string folder = Path.Combine(Path.GetTempPath(), "arc-" + Guid.NewGuid());
         readonly RecordingLogger log = new RecordingLogger();
+        IPacker detected;
 
         public PackerTests() { Directory.CreateDirectory(folder); }
         public void Dispose() { Directory.Delete(folder, true); }
@@ -43,11 +44,20 @@ namespace TalveTor.Tests.Compression
         {
             string file = Path.Combine(folder, name);
             File.WriteAllBytes(file, bytes);
-            IPacker packer;
             using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read))
-                packer = new PackerHelper(log).DetermineFormat(stream);
-            if (packer != null) packer.LoadFileEntries(file);
-            return packer;
+                detected = new PackerHelper(log).DetermineFormat(stream);
+            if (detected != null) detected.LoadFileEntries(file);
+            return detected;
+        }
+
+        /// <summary>A listing that fails is logged, then thrown on to the pane, which reports it.</summary>
+        void AssertListingFails<T>(string name, byte[] bytes, string message)
+        {
+            Exception error = Assert.ThrowsAny<Exception>(() => List(name, bytes));
+            Assert.IsType<T>(detected);
+            Assert.Empty(detected.FileEntries);
+            Assert.Equal(error.Message, Assert.Single(log.Errors));
+            Assert.Contains(message, error.Message);
         }
 
         static void AssertEntry(FileEntry entry, string name, string path, DateTime date)
@@ -59,14 +69,14 @@ namespace TalveTor.Tests.Compression
             Assert.Equal(date, entry.DateTime);
         }
 
-        static byte[] Bytes(Action<BinaryWriter> write)
+        internal static byte[] Bytes(Action<BinaryWriter> write)
         {
             var stream = new MemoryStream();
             using (var writer = new BinaryWriter(stream)) write(writer);
             return stream.ToArray();
         }
 
-        static byte[] Text(string value, int size = 0) { return Encoding.ASCII.GetBytes(value.PadRight(size, '\0')); }
+        internal static byte[] Text(string value, int size = 0) { return Encoding.ASCII.GetBytes(value.PadRight(size, '\0')); }
 
         static void ArcRecord(BinaryWriter w, byte marker, byte version, string name, int size)
         {
@@ -75,15 +85,20 @@ namespace TalveTor.Tests.Compression
             if (size > 0) w.Write(Data);
         }
 
-        [Fact]
-        public void Arc_ListsFilesAndFolderEntries_OneHourEarlier()
+        internal static byte[] Arc()
         {
-            IPacker packer = List("test.arc", Bytes(w => {
+            return Bytes(w => {
                 ArcRecord(w, 0x1A, 8, "A.TXT", 10);
                 ArcRecord(w, 0x1A, 30, "DOCS", 0); // a folder: its records follow up to its own end marker
                 ArcRecord(w, 0x1A, 2, "B.TXT", 10);
                 w.Write(new byte[] { 0x1A, 0, 0x1A, 0 });
-            }));
+            });
+        }
+
+        [Fact]
+        public void Arc_ListsFilesAndFolderEntries_OneHourEarlier()
+        {
+            IPacker packer = List("test.arc", Arc());
             Assert.IsType<ArcPacker>(packer);
             Assert.Equal("ARC", packer.Format);
             Assert.Equal(2, packer.FileEntries.Count);
@@ -91,20 +106,25 @@ namespace TalveTor.Tests.Compression
             AssertEntry(packer.FileEntries[1], "B.TXT", "DOCS", Stamp.AddHours(-1));
         }
 
-        [Fact]
-        public void Pak_NeedsItsExtension_AndTakesThePathFromAnExtendedRecord()
+        internal static byte[] Pak()
         {
-            IPacker packer = List("test.pak", Bytes(w => {
+            return Bytes(w => {
                 ArcRecord(w, 0x1A, 2, "A.TXT", 10);
                 w.Write(new byte[] { 0x1A, 0 });
                 w.Write(new byte[] { 0xFE, 2 }); w.Write((ushort)1); w.Write(4); w.Write(Text("DOCS"));
-            }));
+            });
+        }
+
+        [Fact]
+        public void Pak_NeedsItsExtension_AndTakesThePathFromAnExtendedRecord()
+        {
+            IPacker packer = List("test.pak", Pak());
             Assert.IsType<PakPacker>(packer);
             Assert.Equal("PAK", packer.Format);
             AssertEntry(Assert.Single(packer.FileEntries), "A.TXT", "DOCS", Stamp.AddHours(-1));
         }
 
-        static byte[] Lha(params string[] names)
+        internal static byte[] Lha(params string[] names)
         {
             return Bytes(w => {
                 foreach (string name in names)
@@ -127,13 +147,10 @@ namespace TalveTor.Tests.Compression
         }
 
         [Fact]
-        public void Lha_TruncatedArchive_ListsNothingAndLogsTheError()
+        public void Lha_TruncatedArchive_ListsNothing()
         {
             byte[] archive = Lha("a.txt", "b.txt");
-            IPacker packer = List("cut.lzh", archive.Take(archive.Length - 12).ToArray());
-            Assert.IsType<LhaPacker>(packer);
-            Assert.Empty(packer.FileEntries);
-            Assert.Single(log.Errors);
+            AssertListingFails<LhaPacker>("cut.lzh", archive.Take(archive.Length - 12).ToArray(), "");
         }
 
         static void ArjHeader(BinaryWriter w, byte[] body)
@@ -141,10 +158,9 @@ namespace TalveTor.Tests.Compression
             w.Write(new byte[] { 0x60, 0xEA }); w.Write((ushort)body.Length); w.Write(body); w.Write(0); w.Write((ushort)0);
         }
 
-        [Fact]
-        public void Arj_ListsFileHeadersAfterTheMainHeader()
+        internal static byte[] Arj()
         {
-            IPacker packer = List("test.arj", Bytes(w => {
+            return Bytes(w => {
                 ArjHeader(w, Bytes(b => { b.Write(new byte[] { 30, 3, 1, 0, 0, 0, 2, 0 }); b.Write(new byte[22]); b.Write(Text("TEST.ARJ\0\0")); }));
                 ArjHeader(w, Bytes(b => {
                     b.Write(new byte[] { 30, 3, 1, 0, 0, 0, 0, 0 }); b.Write(DosStamp); b.Write(10); b.Write(25); b.Write(0x12345678);
@@ -152,7 +168,13 @@ namespace TalveTor.Tests.Compression
                 }));
                 w.Write(Data);
                 w.Write(new byte[] { 0x60, 0xEA, 0, 0 });
-            }));
+            });
+        }
+
+        [Fact]
+        public void Arj_ListsFileHeadersAfterTheMainHeader()
+        {
+            IPacker packer = List("test.arj", Arj());
             Assert.IsType<ArjPacker>(packer);
             Assert.Equal("ARJ", packer.Format);
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
@@ -163,10 +185,9 @@ namespace TalveTor.Tests.Compression
             w.Write(new byte[] { 0xDC, 0xA7, 0xC4, 0xFD, 2, 0 }); w.Write(next);
         }
 
-        [Fact]
-        public void Zoo_FollowsTheEntryChain()
+        internal static byte[] Zoo()
         {
-            IPacker packer = List("test.zoo", Bytes(w => {
+            return Bytes(w => {
                 w.Write(Text("ZOO 2.10 Archive.\x1A", 20)); w.Write(new byte[] { 0xDC, 0xA7, 0xC4, 0xFD }); w.Write(42); w.Write(-42);
                 w.Write(new byte[] { 2, 1, 1 }); w.Write(0); w.Write((ushort)0); w.Write((byte)0);
                 ZooEntry(w, 124); w.Write(114); w.Write(DosDate); w.Write(DosTime); w.Write((ushort)0x1234); w.Write(25); w.Write(10);
@@ -174,7 +195,13 @@ namespace TalveTor.Tests.Compression
                 w.Write(new byte[] { 127, 0, 0, 0, 4 }); w.Write(Text("docs")); w.Write(new byte[10]);
                 w.Write(Data);
                 ZooEntry(w, 0); w.Write(new byte[43]);
-            }));
+            });
+        }
+
+        [Fact]
+        public void Zoo_FollowsTheEntryChain()
+        {
+            IPacker packer = List("test.zoo", Zoo());
             Assert.IsType<ZooPacker>(packer);
             Assert.Equal("ZOO", packer.Format);
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
@@ -185,20 +212,25 @@ namespace TalveTor.Tests.Compression
             w.Write((ushort)0); w.Write(type); w.Write(flags); w.Write((ushort)(7 + body.Length)); w.Write(body);
         }
 
-        [Fact]
-        public void Rar4_ListsFileBlocksAndSkipsFolders()
+        internal static byte[] Rar4()
         {
             Func<string, ushort, byte[]> file = (name, flags) => Bytes(b => {
                 b.Write((ushort)0); b.Write((byte)0x74); b.Write((ushort)(0x8000 | flags)); b.Write((ushort)(32 + name.Length));
                 b.Write(10); b.Write(25); b.Write((byte)2); b.Write(0x12345678); b.Write(DosStamp); b.Write((byte)29); b.Write((byte)0x33);
                 b.Write((ushort)name.Length); b.Write(0x20); b.Write(Text(name)); b.Write(Data);
             });
-            IPacker packer = List("test.rar", Bytes(w => {
+            return Bytes(w => {
                 w.Write(Text("Rar!\x1A\x07\0"));
                 Rar4Block(w, 0x73, 0, new byte[6]);
                 w.Write(file("docs", 0xE0)); w.Write(file("docs\\a.txt", 0));
                 Rar4Block(w, 0x7B, 0x4000, new byte[0]);
-            }));
+            });
+        }
+
+        [Fact]
+        public void Rar4_ListsFileBlocksAndSkipsFolders()
+        {
+            IPacker packer = List("test.rar", Rar4());
             Assert.IsType<Rar4Packer>(packer);
             Assert.Equal("RAR", packer.Format);
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
@@ -213,11 +245,10 @@ namespace TalveTor.Tests.Compression
 
         static readonly byte[] Rar5Signature = Text("Rar!\x1A\x07\x01\0");
 
-        [Fact]
-        public void Rar5_ListsFileHeaders()
+        internal static byte[] Rar5()
         {
             uint unixTime = (uint)new DateTimeOffset(Stamp, TimeSpan.Zero).ToUnixTimeSeconds();
-            IPacker packer = List("test.rar", Bytes(w => {
+            return Bytes(w => {
                 w.Write(Rar5Signature);
                 Rar5Header(w, 1, 0, 0);
                 Rar5Header(w, Bytes(b => {
@@ -226,20 +257,28 @@ namespace TalveTor.Tests.Compression
                 }));
                 w.Write(Data);
                 Rar5Header(w, 5, 0, 0);
-            }));
+            });
+        }
+
+        [Fact]
+        public void Rar5_ListsFileHeaders()
+        {
+            IPacker packer = List("test.rar", Rar5());
             Assert.IsType<Rar5Packer>(packer);
             Assert.Equal("RAR", packer.Format);
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", DateTime.SpecifyKind(Stamp, DateTimeKind.Utc).ToLocalTime());
             Assert.Equal("Normal", packer.FileEntries[0].PackMethod);
         }
 
+        internal static byte[] Rar5Encrypted()
+        {
+            return Bytes(w => { w.Write(Rar5Signature); Rar5Header(w, 4, 0, 0, 0); w.Write(new byte[40]); });
+        }
+
         [Fact]
         public void Rar5_EncryptedHeaders_ListNothingAndReportAPassword()
         {
-            IPacker packer = List("secret.rar", Bytes(w => { w.Write(Rar5Signature); Rar5Header(w, 4, 0, 0, 0); w.Write(new byte[40]); }));
-            Assert.IsType<Rar5Packer>(packer);
-            Assert.Empty(packer.FileEntries);
-            Assert.Contains("password", Assert.Single(log.Errors));
+            AssertListingFails<Rar5Packer>("secret.rar", Rar5Encrypted(), "password");
         }
 
         [Fact]
@@ -248,8 +287,8 @@ namespace TalveTor.Tests.Compression
             Assert.Null(List("readme.txt", Text("This is plain text, not an archive.")));
         }
 
-        static readonly byte[] Deflatable = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("FidoNet archive line\r\n", 50)));
-        static readonly byte[] Plain = Encoding.ASCII.GetBytes("stored as it is");
+        internal static readonly byte[] Deflatable = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("FidoNet archive line\r\n", 50)));
+        internal static readonly byte[] Plain = Encoding.ASCII.GetBytes("stored as it is");
 
         static uint Crc32(byte[] data)
         {
@@ -266,7 +305,7 @@ namespace TalveTor.Tests.Compression
         /// A folder, a deflated and a stored entry. Written here because ZipArchive never stores an entry uncompressed;
         /// the deflated data comes from System.IO.Compression.
         /// </summary>
-        static byte[] Zip()
+        internal static byte[] Zip()
         {
             var central = new MemoryStream();
             var c = new BinaryWriter(central);

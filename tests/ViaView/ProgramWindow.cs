@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -87,6 +89,56 @@ namespace TalveTor.Tests.ViaView
                 foreach (var inner in Find<T>(child))
                     yield return inner;
             }
+        }
+
+        /// <summary>Clicks the ribbon or menu item that shows this caption, as the user does.</summary>
+        protected void Click(string caption)
+        {
+            Application.DoEvents();
+            Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> all = null;
+            all = items => items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? all(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
+            Find<ToolStrip>(Main).SelectMany(s => all(s.Items)).First(i => i.Text == caption).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs an action whose modal dialogs are each handed to answer (else closed); returns the texts they showed.</summary>
+        protected static List<string> Dialogs(Action action, Action<Form> answer = null)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) => {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && seen.Add(f)).ToList())
+                    {
+                        var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        texts.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                        (answer ?? (f => f.Close()))(form);
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        /// <summary>Raises a mouse event (e.g. "OnMouseDoubleClick") on a control at the first point where at holds.</summary>
+        protected static void Mouse(Control control, string handler, MouseButtons button, Func<Point, bool> at)
+        {
+            Point point = Enumerable.Range(0, control.Height / 4).SelectMany(y => Enumerable.Range(0, control.Width / 4).Select(x => new Point(x * 4, y * 4))).First(at);
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(button, 2, point.X, point.Y, 0) });
+            Application.DoEvents();
+        }
+
+        /// <summary>A bound field's value as a list or card shows it: the (dotted) field of the row, formatted.</summary>
+        protected static string Shown(object row, string field, string format = null)
+        {
+            foreach (var name in field.Split('.'))
+            {
+                var property = row == null ? null : TypeDescriptor.GetProperties(row).Find(name, true);
+                row = property == null ? null : property.GetValue(row);
+            }
+            return row is IFormattable ? ((IFormattable)row).ToString(format, null) : row == null ? null : row.ToString();
         }
     }
 }

@@ -17,8 +17,8 @@ namespace TalveTor.IO.Compression.Common
         }
 
         /// <summary>
-        /// Always clears FileEntries first, so a missing file, a format mismatch or a read failure
-        /// leaves the list empty; errors are logged, never thrown.
+        /// Always clears FileEntries first. A missing file or a format mismatch is only logged; a read
+        /// failure is logged and thrown on, so the caller can report the unreadable archive.
         /// </summary>
         public void LoadFileEntries(string path)
         {
@@ -52,6 +52,7 @@ namespace TalveTor.IO.Compression.Common
                 catch (Exception ex)
                 {
                     this.Logger.LogError(ex, "UnhandledException while loading file: {0}", path);
+                    throw;
                 }
             }
         }

@@ -44,8 +44,8 @@ namespace TalveTor.IO.Compression.Lha
                     case 0: header = new Level0Header(prefix); break;
                     case 1: header = new Level1Header(prefix); break;
                     case 2: header = new Level2Header(prefix); break;
-                    // An unknown header level aborts the whole listing; LoadFileEntries catches
-                    // and logs it, leaving any entries unlisted.
+                    // An unknown header level aborts the whole listing; LoadFileEntries logs it
+                    // and throws it on, leaving any entries unlisted.
                     default: throw new Exception(String.Format("Header format not supported: Level {0}.", prefix.LevelIdentifier));
                 }
 

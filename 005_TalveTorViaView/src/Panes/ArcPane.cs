@@ -271,7 +271,7 @@ namespace TalveTor.ViaView.Panes {
         string message = string.Format("This is a {0} file, you can click on it to extract the contents to a temporary folder.", Packer.Format);
         string footer = Packer.Format == "ZIP"
                           ? "NOTE! To extract a Zip file you must load an external Zip utility (Options > Packers)."
-                          : "NOTE! To extract an {0} file you must load an external {0} utility (Options > Packers).";
+                          : string.Format("NOTE! To extract an {0} file you must load an external {0} utility (Options > Packers).", Packer.Format);
         e.SuperTip = ToolTipHelper.CreateSuperToolTip(e.Title, message + footer, MainForm.ribbonImageCollection);
       }
       else {
@@ -385,7 +385,7 @@ namespace TalveTor.ViaView.Panes {
       // treeListColumn4
       // 
       this.treeListColumn4.Caption = "Time";
-      this.treeListColumn4.FieldName = "Time";
+      this.treeListColumn4.FieldName = "DateTime";
       this.treeListColumn4.Format.FormatString = "D";
       this.treeListColumn4.Format.FormatType = DevExpress.Utils.FormatType.DateTime;
       this.treeListColumn4.Name = "treeListColumn4";
@@ -398,7 +398,7 @@ namespace TalveTor.ViaView.Panes {
       this.treeListColumn5.AppearanceCell.Options.UseTextOptions = true;
       this.treeListColumn5.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
       this.treeListColumn5.Caption = "Compressed";
-      this.treeListColumn5.FieldName = "Compressed";
+      this.treeListColumn5.FieldName = "PackSize";
       this.treeListColumn5.Format.FormatString = "N0";
       this.treeListColumn5.Format.FormatType = DevExpress.Utils.FormatType.Numeric;
       this.treeListColumn5.Name = "treeListColumn5";
