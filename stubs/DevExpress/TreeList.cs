@@ -100,7 +100,7 @@ namespace DevExpress.XtraTreeList
         TreeListNode focusedNode;
         BindingSource currency;
         object dataSource, boundList;
-        bool newData;
+        bool newData, reread;
 
         public TreeList()
         {
@@ -129,6 +129,7 @@ namespace DevExpress.XtraTreeList
             {
                 dataSource = value;
                 Follow(value as BindingSource);
+                reread = true;
                 painter.Bind(value);
             }
         }
@@ -149,8 +150,10 @@ namespace DevExpress.XtraTreeList
             get { return Array.AsReadOnly(focusedNode == null ? new TreeListNode[0] : new[] { focusedNode }); }
         }
 
+        /// <summary>Reads the data anew, as new data: its first node gets the focus.</summary>
         public void RefreshDataSource()
         {
+            reread = true;
             painter.Refresh();
         }
 
@@ -223,7 +226,8 @@ namespace DevExpress.XtraTreeList
         int[] Nest(int[] order)
         {
             var source = painter.List is BindingSource ? ((BindingSource)painter.List).List : painter.List;
-            newData = source != boundList || nodes.Length != painter.List.Count;
+            newData = reread || source != boundList || nodes.Length != painter.List.Count;
+            reread = false;
             if (newData)
             {
                 boundList = source;
