@@ -50,6 +50,15 @@ namespace TalveTor.Tests.Compression
             return detected;
         }
 
+        /// <summary>Lists the file as List does, by the packer T, which names the format.</summary>
+        IPacker List<T>(string name, byte[] bytes, string format)
+        {
+            IPacker packer = List(name, bytes);
+            Assert.IsType<T>(packer);
+            Assert.Equal(format, packer.Format);
+            return packer;
+        }
+
         /// <summary>A listing that fails is logged, then thrown on to the pane, which reports it.</summary>
         void AssertListingFails<T>(string name, byte[] bytes, string message)
         {
@@ -98,9 +107,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Arc_ListsFilesAndFolderEntries_OneHourEarlier()
         {
-            IPacker packer = List("test.arc", Arc());
-            Assert.IsType<ArcPacker>(packer);
-            Assert.Equal("ARC", packer.Format);
+            IPacker packer = List<ArcPacker>("test.arc", Arc(), "ARC");
             Assert.Equal(2, packer.FileEntries.Count);
             AssertEntry(packer.FileEntries[0], "A.TXT", "", Stamp.AddHours(-1));
             AssertEntry(packer.FileEntries[1], "B.TXT", "DOCS", Stamp.AddHours(-1));
@@ -118,9 +125,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Pak_NeedsItsExtension_AndTakesThePathFromAnExtendedRecord()
         {
-            IPacker packer = List("test.pak", Pak());
-            Assert.IsType<PakPacker>(packer);
-            Assert.Equal("PAK", packer.Format);
+            IPacker packer = List<PakPacker>("test.pak", Pak(), "PAK");
             AssertEntry(Assert.Single(packer.FileEntries), "A.TXT", "DOCS", Stamp.AddHours(-1));
         }
 
@@ -140,9 +145,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Lha_ListsLevel0Entries()
         {
-            IPacker packer = List("test.lzh", Lha("a.txt"));
-            Assert.IsType<LhaPacker>(packer);
-            Assert.Equal("LHA", packer.Format);
+            IPacker packer = List<LhaPacker>("test.lzh", Lha("a.txt"), "LHA");
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "", Stamp);
         }
 
@@ -174,9 +177,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Arj_ListsFileHeadersAfterTheMainHeader()
         {
-            IPacker packer = List("test.arj", Arj());
-            Assert.IsType<ArjPacker>(packer);
-            Assert.Equal("ARJ", packer.Format);
+            IPacker packer = List<ArjPacker>("test.arj", Arj(), "ARJ");
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
         }
 
@@ -201,9 +202,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Zoo_FollowsTheEntryChain()
         {
-            IPacker packer = List("test.zoo", Zoo());
-            Assert.IsType<ZooPacker>(packer);
-            Assert.Equal("ZOO", packer.Format);
+            IPacker packer = List<ZooPacker>("test.zoo", Zoo(), "ZOO");
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
         }
 
@@ -230,9 +229,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Rar4_ListsFileBlocksAndSkipsFolders()
         {
-            IPacker packer = List("test.rar", Rar4());
-            Assert.IsType<Rar4Packer>(packer);
-            Assert.Equal("RAR", packer.Format);
+            IPacker packer = List<Rar4Packer>("test.rar", Rar4(), "RAR");
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", Stamp);
             Assert.Equal("Normal", packer.FileEntries[0].PackMethod);
         }
@@ -263,9 +260,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Rar5_ListsFileHeaders()
         {
-            IPacker packer = List("test.rar", Rar5());
-            Assert.IsType<Rar5Packer>(packer);
-            Assert.Equal("RAR", packer.Format);
+            IPacker packer = List<Rar5Packer>("test.rar", Rar5(), "RAR");
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", DateTime.SpecifyKind(Stamp, DateTimeKind.Utc).ToLocalTime());
             Assert.Equal("Normal", packer.FileEntries[0].PackMethod);
         }
@@ -332,9 +327,7 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Zip_ListsCentralDirectoryWithoutFolders()
         {
-            IPacker packer = List("test.zip", Zip());
-            Assert.IsType<ZipPacker>(packer);
-            Assert.Equal("ZIP", packer.Format);
+            IPacker packer = List<ZipPacker>("test.zip", Zip(), "ZIP");
             Assert.Equal(2, packer.FileEntries.Count);
             FileEntry deflated = packer.FileEntries[0], stored = packer.FileEntries[1];
             Assert.Equal(new object[] { "a.txt", "docs", Deflatable.Length, "Deflated", Stamp },

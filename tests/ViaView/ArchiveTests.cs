@@ -31,7 +31,6 @@ namespace TalveTor.Tests.ViaView
             base.Dispose();
         }
 
-        BasePane Pane { get { return Find<BasePane>(Main).Single(); } }
         TreeList Entries { get { return Find<TreeList>(Pane).Single(); } }
         ByteViewer Viewer { get { return Find<ByteViewer>(Pane).Single(); } }
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraGrid;
 using DevExpress.XtraNavBar;
 using Microsoft.Win32;
@@ -60,19 +59,20 @@ namespace TalveTor.Tests.ViaView
             Application.DoEvents();
 
             var shown = new List<string>();
-            Dialog<TicDataForm>(() => Ribbon("Properties").PerformClick(), ticForm =>
+            Dialogs<TicDataForm>(() => Click("Properties"), ticForm =>
             {
-                Find<NavBarControl>(ticForm).Single().Groups.Cast<NavBarGroup>().SelectMany(g => g.ItemLinks.Cast<NavBarItemLink>()).Single(l => l.Caption == "Seen By").PerformClick();
+                Link(ticForm, "Seen By").PerformClick();
                 foreach (var row in Find<GridControl>(ticForm).Select(g => g.DataSource).OfType<IEnumerable<LineItemSimple>>().Single())
                     shown.Add(string.Join("|", row.Address, row.Keyword, row.NodeName));
-                Dialog<NodeDetailForm>(() => ((Button)Find<Control>(ticForm).Single(c => c.Text == button)).PerformClick(), form =>
+                Dialogs<NodeDetailForm>(() => ((Button)Find<Control>(ticForm).Single(c => c.Text == button)).PerformClick(), form =>
                 {
-                    var controls = Find<Control>(form).ToList();
                     foreach (var name in new[] { "lblAddress", "lblNodeName", "lblLocation", "lblSysopName", "lblPhoneNumber", "lblType", "lblBaudRate" })
-                        shown.Add(controls.Single(c => c.Name == name).Text);
+                        shown.Add(Label(form, name));
                     foreach (FlagItem flag in (IEnumerable)Find<GridControl>(form).Single().DataSource)
                         shown.Add(string.Join("|", flag.Prefix, flag.CategoryName, flag.Description, flag.Value));
+                    form.Close();
                 });
+                ticForm.Close();
             });
             return shown;
         }
@@ -114,10 +114,12 @@ namespace TalveTor.Tests.ViaView
             products.Load(Folder);
             new OleDbHelper(Configuration.Logger).Save(products.Items);
 
+            Link(Main, "About the product").PerformClick();
             Assert.Equal(new[] { "1A|Test Mailer|DOS/OS2|Mailer|Jane Doe|2:5020/52|1995|2001", "2B|" + tosser.Replace('_', ' ') + "|Win32|Tosser|John Doe|2:5020/1|1999|2003" },
-                Rows<ProductItem>("About the product").Select(p => string.Join("|", p.Code, p.ProductName, p.Platform, p.Type, p.Contact, p.Address, p.Assigned, p.Updated)));
+                Rows<ProductItem>().Select(p => string.Join("|", p.Code, p.ProductName, p.Platform, p.Type, p.Contact, p.Address, p.Assigned, p.Updated)));
 
-            var flags = Rows<FlagItem>("Interpret program flags");
+            Link(Main, "Interpret program flags").PerformClick();
+            var flags = Rows<FlagItem>();
             Assert.Equal(Configuration.FlagItems.Count, flags.Count);
             Assert.Contains("IBN|Internet capability|BinkP over TCP/IP, port 24554 unless given|IBN[:host][:port]|IBN:fido.example.org",
                 flags.Select(f => string.Join("|", f.Prefix, f.CategoryName, f.Description, f.Syntax, f.Example)));
@@ -130,10 +132,13 @@ namespace TalveTor.Tests.ViaView
             // The about box reads the running program's file. Started in the tests' domain, the program stops at its
             // licence check (there is no licence here) and is from then on the domain's entry assembly, as in a run.
             if (Assembly.GetEntryAssembly() == null)
-                Dialog<LicenseForm>(() => AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location), form => Assert.Equal("ViaView License", form.Text));
+                Assert.Equal(new[] { "ViaView License" }, Dialogs<LicenseForm>(() => AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location)));
             var shown = new List<string>();
-            Dialog<LicenseForm>(() => Ribbon("View application version, credits and licensing").PerformClick(),
-                form => shown.AddRange(new[] { form.Text }.Concat(new[] { "lblVersion", "lblLicense" }.Select(name => Find<Control>(form).Single(c => c.Name == name).Text))));
+            Dialogs<LicenseForm>(() => Click("View application version, credits and licensing"), form =>
+            {
+                shown.AddRange(new[] { form.Text, Label(form, "lblVersion"), Label(form, "lblLicense") });
+                form.Close();
+            });
 
             Assert.Equal(new[] { "About ViaView", "Version: 2.0.0\r\nCopyright (C) TalveTor Inc., 2004 - 2009",
                 "Product ID: \r\nProduct key: \r\nLicense: " + LicenseHelper.CaptionText(Configuration.License) + "\r\nRegistered to: \r\nRegistration number: " }, shown);
@@ -145,21 +150,18 @@ namespace TalveTor.Tests.ViaView
             Main.WindowState = FormWindowState.Normal;
             Main.Location = new System.Drawing.Point(40, 30);
             Main.Size = new System.Drawing.Size(900, 640);
-            Ribbon("Display").PerformClick();
-            Application.DoEvents();
-            var skins = (ToolStripDropDownItem)Ribbon("Color scheme");
+            Click("Display");
+            var skins = (ToolStripDropDownItem)Item(Main, "Color scheme");
             Assert.Contains("Black", skins.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
-            skins.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Black").PerformClick();
-            ((ToolStripDropDownItem)Ribbon("Folder pane style")).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Minimized").PerformClick();
+            Click("Color scheme", "Black");
+            Click("Folder pane style", "Minimized");
             Main.Ribbon.Minimized = true;
-            Ribbon("Help").PerformClick();
-            Application.DoEvents();
-            Ribbon("Help").PerformClick();
+            Click("Help", "Help");
             Assert.True(Main.Visible);
             Assert.True(Directory.Exists(Configuration.TempPath));
             string temp = Configuration.TempPath;
 
-            ((ToolStripDropDownItem)Ribbon("File")).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "E&xit").PerformClick();
+            Click("File", "Exit");
             Assert.False(Directory.Exists(temp));
 
             UserLookAndFeel.Default.SetSkinStyle("Default");
@@ -167,47 +169,11 @@ namespace TalveTor.Tests.ViaView
             // The position is restored too, but Mono centres a CenterScreen form as it shows it.
             Assert.Equal(new object[] { new System.Drawing.Size(900, 640), true, NavPaneState.Collapsed, true, "Black" },
                 new object[] { Main.Size, Main.Ribbon.Minimized, NavBar.OptionsNavPane.NavPaneState, NavBar.Visible, UserLookAndFeel.Default.SkinName });
-            Ribbon("Display").PerformClick();
-            Application.DoEvents();
-            skins = (ToolStripDropDownItem)Ribbon("Color scheme");
+            Click("Display");
+            skins = (ToolStripDropDownItem)Item(Main, "Color scheme");
             skins.ShowDropDown();
             skins.HideDropDown();
             Assert.Equal(new[] { "Black" }, skins.DropDownItems.Cast<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Text));
-        }
-
-        /// <summary>Opens a link of the miscellaneous group and gives the rows its pane's grid lists.</summary>
-        List<T> Rows<T>(string link)
-        {
-            NavBar.Groups.Cast<NavBarGroup>().Single(g => g.Caption == "Miscellaneous resources").ItemLinks.Cast<NavBarItemLink>().Single(l => l.Caption == link).PerformClick();
-            return ((IEnumerable)Find<GridControl>(Main).Single().DataSource).Cast<T>().ToList();
-        }
-
-        /// <summary>The first item of the ribbon's strips (a page's items before the page tabs) that shows this text.</summary>
-        ToolStripItem Ribbon(string text)
-        {
-            return Find<ToolStrip>(Find<RibbonControl>(Main).Single()).SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == text);
-        }
-
-        /// <summary>Runs open, which shows the modal dialog T; once it shows, look reads it and the dialog closes.</summary>
-        static void Dialog<T>(Action open, Action<T> look) where T : Form
-        {
-            Exception failure = null;
-            bool shown = false;
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                Application.Idle -= idle;
-                shown = true;
-                try { look(form); } catch (Exception ex) { failure = ex; }
-                form.Close();
-            };
-            Application.Idle += idle;
-            open();
-            Application.Idle -= idle;
-            if (failure != null) throw new Exception(failure.Message, failure);
-            Assert.True(shown, typeof(T).Name + " was not shown");
         }
     }
 }

@@ -6,8 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.XtraGrid;
-using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using TalveTor.Fts.Common.Types;
@@ -48,7 +46,7 @@ namespace TalveTor.Tests.ViaView
         [Fact]
         public void Options_OkSavesSettingsAndNetworks_CancelKeepsThem()
         {
-            Dialogs(() => Click("Change options..."), InTurn(options =>
+            Dialogs(() => Click("Change options..."), options =>
             {
                 Set(options, "ProductFilePath", Folder);
                 Set(options, "PurgeBeforeImport", false);
@@ -57,23 +55,26 @@ namespace TalveTor.Tests.ViaView
                     Set(options, kind + "UnpackExe", "/usr/bin/un" + kind);
                     Set(options, kind + "UnpackArgs", kind + " #a #b #c");
                 }
-                Later(options, () => { Press(options, "btnAdd"); Select(options, "AddedNet"); Press(options, "btnEdit"); Press(options, "btnOK"); });
-            }, add =>
-            {
-                Set(add, "NetworkName", "AddedNet");
-                Set(add, "DomainName", "testnet");
-                Set(add, "IncludeZones", "2");
-                Set(add, "NodeListPath", Folder);
-                Set(add, "NodeListName", "NODELIST");
-                Set(add, "PointListPath", "POINTS.TXT");
-                Set(add, "EchoListPath", "ECHO.LST");
-                Set(add, "FileListPath", "FILES.LST");
-                Press(add, "btnOK");
-            }, edit =>
-            {
-                Set(edit, "NetworkName", "EditedNet");
-                Press(edit, "btnOK");
-            }));
+                Dialogs(() => Press(options, "btnAdd"), add =>
+                {
+                    Set(add, "NetworkName", "AddedNet");
+                    Set(add, "DomainName", "testnet");
+                    Set(add, "IncludeZones", "2");
+                    Set(add, "NodeListPath", Folder);
+                    Set(add, "NodeListName", "NODELIST");
+                    Set(add, "PointListPath", "POINTS.TXT");
+                    Set(add, "EchoListPath", "ECHO.LST");
+                    Set(add, "FileListPath", "FILES.LST");
+                    Press(add, "btnOK");
+                });
+                Select(options, "AddedNet");
+                Dialogs(() => Press(options, "btnEdit"), edit =>
+                {
+                    Set(edit, "NetworkName", "EditedNet");
+                    Press(edit, "btnOK");
+                });
+                Press(options, "btnOK");
+            });
 
             var stored = Stored();
             Assert.Equal(Folder, stored.ProductFilePath);
@@ -100,12 +101,12 @@ namespace TalveTor.Tests.ViaView
             Assert.Contains("EditedNet", shownNetworks);
             Assert.Equal(Folder, Stored().ProductFilePath);
 
-            Dialogs(() => Click("Change options..."), InTurn(options => Later(options, () =>
+            Dialogs(() => Click("Change options..."), options =>
             {
                 Select(options, "EditedNet");
-                Press(options, "btnDelete");
+                Dialogs(() => Press(options, "btnDelete"), box => box.DialogResult = DialogResult.Yes);
                 Press(options, "btnOK");
-            }), Answer(DialogResult.Yes)));
+            });
             Assert.DoesNotContain("EditedNet", Stored().Networks.Select(n => n.NetworkName));
         }
 
@@ -132,7 +133,7 @@ namespace TalveTor.Tests.ViaView
 
             // The ribbon's import takes the newest nodelist, and ends once the database is compacted.
             Write("NODELIST.114", Nodelist.Concat(new[] { ",54,New_Node,Moscow,New_Sysop,-Unpublished-,300" }).ToArray());
-            var boxes = Dialogs(() => Click("Perform full import..."), InTurn(Answer(DialogResult.Yes), Answer(DialogResult.OK)));
+            var boxes = Dialogs(() => Click("Perform full import..."), box => box.DialogResult = DialogResult.Yes, box => box.DialogResult = DialogResult.OK);
             Assert.Equal("Import complete!", boxes.Last());
             Assert.Contains("2:5020/54", Addresses(network, true));
             Assert.Equal("NODELIST.114", Stored().Networks.Single(n => n.NetworkID == network.NetworkID).CompiledName);
@@ -164,7 +165,7 @@ namespace TalveTor.Tests.ViaView
             Open("TestNet", "File list");
             Assert.Equal(new[] { "TEST_FILES" }, Rows<FileListItem>().Select(f => f.AreaName));
 
-            NavBar.ActiveGroup = NavBar.Groups.Cast<NavBarGroup>().Single(g => g.Caption == "Network listings");
+            NavBar.ActiveGroup = Group("Network listings");
             Assert.Single(Find<NetworkGroupPane>(Main));
             Assert.Equal(new[] { "TestNet" }, Rows<NetworkItem>().Select(n => n.NetworkName));
         }
@@ -177,7 +178,7 @@ namespace TalveTor.Tests.ViaView
             var network = StartWithNetwork("ShortNet", Nodelist.Take(3).Concat(new[] { NodelistTests.TooFew }).Concat(Nodelist.Skip(3)).ToArray());
 
             Assert.Equal(new[] { "2:1/0", "2:5020/0", "2:5020/52", "2:5020/53" }, Addresses(network, true));
-            var boxes = Dialogs(() => Click("Perform full import..."), InTurn(Answer(DialogResult.Yes), Answer(DialogResult.OK)));
+            var boxes = Dialogs(() => Click("Perform full import..."), box => box.DialogResult = DialogResult.Yes, box => box.DialogResult = DialogResult.OK);
             Assert.Equal("Import complete!", boxes.Last());
             Assert.Empty(Addresses(empty, true));
             Assert.Empty(Addresses(empty, false));
@@ -241,12 +242,6 @@ namespace TalveTor.Tests.ViaView
             return target.GetType().GetProperty(name).GetValue(target, null);
         }
 
-        /// <summary>The rows of the grid that the open pane shows.</summary>
-        List<T> Rows<T>()
-        {
-            return ((IEnumerable)Find<GridControl>(Find<BasePane>(Main).Single()).Single(g => g.Visible).DataSource).Cast<T>().ToList();
-        }
-
         /// <summary>Clicks a list of a network in the "Network listings" group.</summary>
         void Open(string network, string list)
         {
@@ -255,24 +250,6 @@ namespace TalveTor.Tests.ViaView
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
             Application.DoEvents();
-        }
-
-        /// <summary>Hands each dialog in turn to the next handler.</summary>
-        static Action<Form> InTurn(params Action<Form>[] handlers)
-        {
-            var next = new Queue<Action<Form>>(handlers);
-            return dialog => next.Dequeue()(dialog);
-        }
-
-        static Action<Form> Answer(DialogResult result)
-        {
-            return dialog => dialog.DialogResult = result;
-        }
-
-        /// <summary>Runs steps after the current handler, so that a dialog they open goes to the next one.</summary>
-        static void Later(Form form, Action steps)
-        {
-            form.BeginInvoke(steps);
         }
 
         static void Set(Form form, string name, object value)

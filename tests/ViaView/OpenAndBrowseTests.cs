@@ -4,10 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraNavBar;
 using TalveTor.Tests.Compression;
 using Microsoft.Win32;
 using TalveTor.ViaView.Controls;
@@ -22,13 +20,7 @@ namespace TalveTor.Tests.ViaView
     /// <summary>Opening a file or folder (command line, Open File/Folder, Recent files) and the five file groups' panes.</summary>
     public class OpenAndBrowseTests : ProgramWindow
     {
-        BasePane Pane { get { return Find<BasePane>(Main).Single(); } }
         string Title { get { return Find<TitleBar>(Main).Single().Title; } }
-
-        NavBarGroup Group(string caption)
-        {
-            return NavBar.Groups.Cast<NavBarGroup>().Single(g => g.Caption == caption);
-        }
 
         /// <summary>
         /// The runner started again with this test file's full path as its first argument, which the window's OnLoad
@@ -86,7 +78,7 @@ namespace TalveTor.Tests.ViaView
             Main.LaunchFile(zip);
             Start(); // the list is read back from the registry
 
-            var open = Find<ToolStrip>(Main).SelectMany(s => s.Items.OfType<ToolStripDropDownItem>()).First(i => i.Text == "Open");
+            var open = (ToolStripDropDownItem)Item(Main, "Open");
             open.ShowDropDown();
             var recent = open.DropDownItems.OfType<ToolStripDropDownItem>().Single(i => i.Text == "Recent files");
             recent.ShowDropDown();
@@ -131,11 +123,7 @@ namespace TalveTor.Tests.ViaView
             NavBar.ActiveGroup = Group("Packet archive files");
             NavBar.ActiveGroup = Group("Other files/folders");
             Application.DoEvents();
-            var others = Find<GridControl>(Pane).Single();
-            Mouse(others, "OnMouseUp", MouseButtons.Right, p => ((LayoutView)others.MainView).CalcHitInfo(p).RowHandle == 1);
-            var popup = (PopupMenu)Pane.GetType().GetField("rawPopupMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Pane);
-            var menu = (ContextMenuStrip)typeof(PopupMenu).GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(popup);
-            menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Open notes.txt").PerformClick();
+            PopupItem(Pane, 1, "Open notes.txt").PerformClick();
             Application.DoEvents();
             Assert.IsType<RawPane>(Pane);
             Assert.Equal(Path.Combine(Folder, "notes.txt"), Main.FileStack.Single().FileName);

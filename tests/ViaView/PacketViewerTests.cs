@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using TalveTor.Fts.Common.Helpers;
 using TalveTor.Fts.Common.Packets;
@@ -26,15 +23,6 @@ namespace TalveTor.Tests.ViaView
     /// </summary>
     public class PacketViewerTests : ProgramWindow
     {
-        readonly List<Timer> timers = new List<Timer>();
-        Exception dialogFailure;
-
-        public override void Dispose()
-        {
-            timers.ForEach(t => t.Dispose());
-            base.Dispose();
-        }
-
         [Fact]
         public void PktPane_ListsPreviewsAndViewsMessages_PackedMsgFormShowsAndMovesThroughThem()
         {
@@ -78,7 +66,7 @@ namespace TalveTor.Tests.ViaView
             Assert.True(!split.Horizontal && split.PanelVisibility == SplitPanelVisibility.Both);
 
             var shown = new List<string>();
-            WhenShown<PackedMsgForm>(form =>
+            Dialogs<PackedMsgForm>(() => Mouse(tree, "OnDoubleClick", MouseButtons.Left), form =>
             {
                 // The date's "d" format is left to the runtime's binding (Mono shows the time too).
                 shown.Add(string.Join("|", new[] { "lblSubject", "lblFrom", "lblAreaName", "lblMsgType" }.Select(name => Label(form, name))));
@@ -86,25 +74,22 @@ namespace TalveTor.Tests.ViaView
                 shown.AddRange(Status(form));
                 foreach (var caption in new[] { "Content", "Index Info", "Control A", "Seen By", "Path" })
                 {
-                    NavBarLink(form, caption).PerformClick();
+                    Link(form, caption).PerformClick();
                     var memo = Find<MemoEdit>(form).SingleOrDefault();
                     var grid = Find<GridControl>(form).SingleOrDefault();
                     shown.Add(caption + ": " + (memo != null ? string.Join("/", memo.Lines) : ((System.Collections.IList)grid.DataSource).Count + " rows"));
                 }
-                RibbonItem(form, "Forward").PerformClick();
+                Click(form, "Forward");
                 shown.Add(Label(form, "lblSubject") + "|" + Label(form, "lblTo") + "|" + Label(form, "lblAttributes"));
                 shown.AddRange(Status(form).Take(1));
-                RibbonItem(form, "Back").PerformClick();
+                Click(form, "Back");
                 shown.Add(Label(form, "lblSubject"));
+                form.Close();
             });
-            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { EventArgs.Empty });
 
             // The ribbon's Properties opens the selected message too.
-            string title = null;
-            WhenShown<PackedMsgForm>(form => title = form.Text);
-            Click("Home", "Properties");
+            string title = Dialogs<PackedMsgForm>(() => Click("Home", "Properties")).Single();
 
-            Assert.Null(dialogFailure);
             Assert.Equal("Packed Message Viewer - " + file, title);
             Assert.Equal(new[]
             {
@@ -128,16 +113,13 @@ namespace TalveTor.Tests.ViaView
             var pane = Find<PktGroupPane>(Main).Single();
             var card = (PktDetailItem)((System.Collections.IList)Find<GridControl>(pane).Single().DataSource)[0];
 
-            string title = null;
-            WhenShown<Type2PlusForm>(form =>
+            string title = Dialogs<Type2PlusForm>(() => PopupItem(pane, 0, "P&ropertieshead&er").PerformClick(), form =>
             {
-                title = form.Text;
                 var password = Find<TextBox>(form).Single(b => b.Name == "Password");
                 Assert.Equal("PW", password.Text);
                 password.Text = "NEWPW";
                 Find<Button>(form).Single(b => b.Name == "btnOK").PerformClick();
-            });
-            PopupItem(pane, "P&ropertieshead&er").PerformClick();
+            }).Single();
             Assert.Equal("Packet header type 2+ - 0A1B2C3D.$$$", title);
             Assert.Equal("NEWPW", ReadHeader(file).Password);
             Assert.Equal("NEWPW", card.Password);
@@ -146,17 +128,16 @@ namespace TalveTor.Tests.ViaView
             var steps = new[] { Tuple.Create("Type2+", "Type2", typeof(Type2Form)), Tuple.Create("Type2", "Type22", typeof(Type22Form)), Tuple.Create("Type22", "Type2+", typeof(Type2PlusForm)) };
             foreach (var step in steps)
             {
+                var convert = (ToolStripMenuItem)PopupItem(pane, 0, "&Convert Packet Type");
+                var others = convert.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
+                var to = "&Convert from " + step.Item1 + " to " + step.Item2;
+                Assert.Equal(2, others.Count(o => o.StartsWith("&Convert from " + step.Item1 + " to ")));
                 string shown = null;
-                WhenShown<FieldDialog>(form =>
+                Dialogs<FieldDialog>(() => convert.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == to).PerformClick(), form =>
                 {
                     shown = form.GetType().Name;
                     Find<Button>(form).Single(b => b.Name == "btnOK").PerformClick();
                 });
-                var convert = (ToolStripMenuItem)PopupItem(pane, "&Convert Packet Type");
-                var others = convert.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
-                var to = "&Convert from " + step.Item1 + " to " + step.Item2;
-                Assert.Equal(2, others.Count(o => o.StartsWith("&Convert from " + step.Item1 + " to ")));
-                convert.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == to).PerformClick();
 
                 Assert.Equal(step.Item3.Name, shown);
                 var header = ReadHeader(file);
@@ -179,11 +160,11 @@ namespace TalveTor.Tests.ViaView
             File.WriteAllBytes(file, cut);
 
             var titles = new List<string>();
-            WhenShown<Form>(form => titles.Add(form.Text), form => !(form is MainForm));
-            PopupItem(pane, "P&ropertieshead&er").PerformClick();
-            WhenShown<Form>(form => titles.Add(form.Text), form => !(form is MainForm));
-            ((ToolStripMenuItem)PopupItem(pane, "&Convert Packet Type")).DropDownItems[0].PerformClick();
-            Assert.Null(dialogFailure);
+            Dialogs(() =>
+            {
+                PopupItem(pane, 0, "P&ropertieshead&er").PerformClick();
+                ((ToolStripMenuItem)PopupItem(pane, 0, "&Convert Packet Type")).DropDownItems[0].PerformClick();
+            }, box => { titles.Add(box.Text); box.Close(); });
             Assert.Equal(new[] { "Invalid packet header", "Invalid packet header" }, titles);
             Assert.Equal(cut, File.ReadAllBytes(file));
 
@@ -211,79 +192,12 @@ namespace TalveTor.Tests.ViaView
             }
         }
 
-        /// <summary>Right-clicks the first card of a group pane and gives the popup menu's item of that caption.</summary>
-        static ToolStripItem PopupItem(Control pane, string caption)
-        {
-            var grid = Find<GridControl>(pane).Single();
-            var view = (DevExpress.XtraGrid.Views.Layout.LayoutView)grid.MainView;
-            var point = Enumerable.Range(0, 400).Select(i => new System.Drawing.Point(5 + i % 20 * 10, 5 + i / 20 * 10)).First(p => view.CalcHitInfo(p).InCard);
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0) });
-            var popup = pane.GetType().GetField("pktPopupMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane);
-            var menu = (ContextMenuStrip)popup.GetType().GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(popup);
-            menu.Close();
-            return menu.Items.Cast<ToolStripItem>().Single(i => i.Text == caption);
-        }
-
         /// <summary>The values the column of the given caption shows, row by row.</summary>
         static List<object> Column(TreeList tree, string caption)
         {
             var column = tree.Columns.Single(c => c.Caption == caption && c.Visible);
             var rows = (System.Collections.IList)((BindingSource)tree.DataSource).List;
             return rows.Cast<object>().Select(row => column.FieldName.Split('.').Aggregate(row, (o, name) => o.GetType().GetProperty(name).GetValue(o))).ToList();
-        }
-
-        /// <summary>Clicks a ribbon item of the main window: the page's tab, then the item through its menus.</summary>
-        void Click(string page, params string[] path)
-        {
-            var strips = Find<ToolStrip>(Find<RibbonControl>(Main).Single()).ToList();
-            strips.SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == page && b.Owner.Items.OfType<ToolStripButton>().Any(h => h.Text == "Home")).PerformClick();
-            Application.DoEvents();
-            IEnumerable<ToolStripItem> items = strips.SelectMany(s => s.Items.Cast<ToolStripItem>()).Where(i => i.Available && !(i.Owner.Items.OfType<ToolStripButton>().Any(h => h.Text == "Home")));
-            ToolStripItem item = null;
-            foreach (var caption in path)
-            {
-                item = items.First(i => i.Text == caption);
-                items = item is ToolStripDropDownItem ? ((ToolStripDropDownItem)item).DropDownItems.Cast<ToolStripItem>() : null;
-            }
-            item.PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>Runs the action on the modal dialog of the given type once it shows, then closes it.</summary>
-        void WhenShown<T>(Action<T> action, Func<T, bool> match = null) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timers.Add(timer);
-            timer.Tick += (sender, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(match ?? (f => true));
-                if (form == null) return;
-                timer.Dispose();
-                try { action(form); }
-                catch (Exception ex) { dialogFailure = ex; }
-                if (!form.IsDisposed && form.DialogResult == DialogResult.None) form.Close();
-            };
-            timer.Start();
-        }
-
-        static string Label(Control form, string name)
-        {
-            return Find<Control>(form).Single(c => c.Name == name).Text;
-        }
-
-        static IEnumerable<string> Status(Control form)
-        {
-            return Find<StatusStrip>(form).SelectMany(s => s.Items.Cast<ToolStripItem>()).Select(i => i.Text).Where(t => t != string.Empty);
-        }
-
-        static NavBarItemLink NavBarLink(Control form, string caption)
-        {
-            return Find<NavBarControl>(form).Single().Groups.Cast<NavBarGroup>().SelectMany(g => g.ItemLinks.Cast<NavBarItemLink>()).Single(l => l.Caption == caption);
-        }
-
-        static ToolStripItem RibbonItem(Control form, string caption)
-        {
-            return Find<ToolStrip>(form).SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == caption);
         }
     }
 }

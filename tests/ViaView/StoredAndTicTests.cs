@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraNavBar;
@@ -33,12 +32,12 @@ namespace TalveTor.Tests.ViaView
 
             var tree = Find<TreeList>(Main).Single();
             Assert.Equal(1, tree.FocusedNode.Id);
-            Assert.Contains("2 stored incoming messages detected", StatusTexts());
-            ClickMenu("NMS message panel", "Complete");
+            Assert.Contains("2 stored incoming messages detected", Status(Main));
+            Click("NMS message panel", "Complete");
             Assert.Contains(Preview().Lines, l => l.EndsWith("\u0001MSGID: 2:5020/52.4 abcd"));
-            ClickMenu("NMS message panel", "No control lines");
+            Click("NMS message panel", "No control lines");
             Assert.Equal(new[] { "Stored text" }, Preview().Lines);
-            ClickMenu("NMS message panel", "Hexadecimal");
+            Click("NMS message panel", "Hexadecimal");
             Assert.Equal(File.ReadAllBytes(second), Preview().Data);
 
             var panes = OpenDialog<StoredMsgForm>(tree);
@@ -58,10 +57,10 @@ namespace TalveTor.Tests.ViaView
 
             Main.LaunchFile(tic);
 
-            Assert.Contains("1 TIC files detected", StatusTexts());
-            ClickMenu("TIC file panel", "Complete");
+            Assert.Contains("1 TIC files detected", Status(Main));
+            Click("TIC file panel", "Complete");
             Assert.Equal(File.ReadAllLines(tic), Preview().Lines);
-            ClickMenu("TIC file panel", "Hexadecimal");
+            Click("TIC file panel", "Hexadecimal");
             Assert.Equal(File.ReadAllBytes(tic), Preview().Data);
 
             var panes = OpenDialog<TicDataForm>(Find<TreeList>(Main).Single());
@@ -85,14 +84,14 @@ namespace TalveTor.Tests.ViaView
             File.WriteAllText(Path.Combine(Folder, "BAD00001.TIC"), "Area TESTAREA\r\nSize many\r\nFile TEST.ZIP\r\n");
 
             Main.LaunchFile(Path.Combine(Folder, "1.$MO"));
-            ClickMenu("NMS message panel", "Complete");
+            Click("NMS message panel", "Complete");
             var tree = Find<TreeList>(Main).Single();
             tree.SetFocusedNode(tree.Nodes[1]);
             Assert.Contains("* * *  C O R R U P T E D   F I L E  * * *", Preview().Lines);
             Assert.Contains("  Problem: Too short for a stored message: 100 bytes", Preview().Lines);
 
             Main.LaunchFile(Path.Combine(Folder, "BAD00001.TIC"));
-            ClickMenu("TIC file panel", "Complete");
+            Click("TIC file panel", "Complete");
             Assert.Contains("* * *  C O R R U P T E D   F I L E  * * *", Preview().Lines);
             Assert.Contains("Size many", Preview().Lines.Single(l => l.StartsWith("  Problem:")));
         }
@@ -102,20 +101,6 @@ namespace TalveTor.Tests.ViaView
             return Find<ByteViewer>(Main).Single(v => v.Visible);
         }
 
-        List<string> StatusTexts()
-        {
-            return Find<StatusStrip>(Main).SelectMany(s => s.Items.Cast<ToolStripItem>()).Select(i => i.Text).ToList();
-        }
-
-        /// <summary>Picks an item of a ribbon drop-down menu, as the user does.</summary>
-        void ClickMenu(string menu, string item)
-        {
-            Application.DoEvents();
-            var dropDown = Find<ToolStrip>(Main).SelectMany(s => s.Items.OfType<ToolStripDropDownItem>()).First(d => d.Text.Replace("&", "") == menu);
-            dropDown.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-            Application.DoEvents();
-        }
-
         /// <summary>
         /// Double-clicks the list's focused row; in the dialog that opens, clicks each navigation link and keeps
         /// the texts its pane then shows (memo lines, grid rows), by link caption, and the form's labels as "header".
@@ -123,12 +108,8 @@ namespace TalveTor.Tests.ViaView
         static Dictionary<string, List<string>> OpenDialog<T>(TreeList tree) where T : Form
         {
             var shown = new Dictionary<string, List<string>>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Dialogs<T>(() => Mouse(tree, "OnDoubleClick", MouseButtons.Left), form =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
                 shown["header"] = Find<Label>(form).Select(l => l.Text).ToList();
                 foreach (var link in Find<NavBarControl>(form).Single().Groups.Cast<NavBarGroup>().SelectMany(g => g.ItemLinks.Cast<NavBarItemLink>()))
                 {
@@ -136,10 +117,7 @@ namespace TalveTor.Tests.ViaView
                     shown[link.Caption] = Texts(Find<BaseMsgPane>(form).Single()).ToList();
                 }
                 form.Close();
-            };
-            timer.Start();
-            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { EventArgs.Empty });
-            timer.Dispose();
+            });
             return shown;
         }
 
