@@ -28,6 +28,7 @@ namespace TalveTor.Tests.ViaView
         {
             string file = Path.Combine(Folder, "0A1B2C3D.$$$");
             File.WriteAllBytes(file, PacketTests.PacketBytes("Type2+"));
+            File.WriteAllBytes(Path.Combine(Folder, "0B000000.$$$"), PacketTests.PacketBytes("Type2"));
             Main.LaunchFile(file);
             var pane = Find<PktPane>(Main).Single();
             var tree = Find<TreeList>(pane).Single();
@@ -102,6 +103,11 @@ namespace TalveTor.Tests.ViaView
                 "Net subject|2:5020/1.7|Private", "Message 2 of 2",
                 "Echo subject"
             }, shown);
+
+            // Another packet opens in the same pane, which previews its first message.
+            Link(Main, "0B000000.$$$").PerformClick();
+            Assert.Same(pane, Pane);
+            Assert.Contains("Hello echo", preview.Lines);
         }
 
         [Fact]
