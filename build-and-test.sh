@@ -8,7 +8,7 @@ rm -f "$out/ViaView.mdb"
 dotnet build ViaView.slnx -c Release -nologo -v q
 export MONO_IOMAP=all
 # The runner sits beside the tests, so that the program's code finds its database beside the "exe".
-cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* "$out/"
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* "$out/"
 set +e
 (cd "$out" && xvfb-run -a mono xunit.console.exe TalveTor.Tests.dll -noshadow) | tee /tmp/viaview-tests.txt
 status=${PIPESTATUS[0]}
