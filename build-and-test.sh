@@ -10,7 +10,10 @@ export MONO_IOMAP=all
 # The runner sits beside the tests, so that the program's code finds its database beside the "exe".
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* "$out/"
 set +e
-(cd "$out" && xvfb-run -a mono xunit.console.exe TalveTor.Tests.dll -noshadow) | tee /tmp/viaview-tests.txt
+# The windows under test read the runner's first argument as a file to open. The runner moves into
+# the tests' folder before the tests run, so a name relative to the folder above names no file
+# there, and each window starts with none open, as a plain start does.
+(cd "$out/.." && xvfb-run -a mono net48/xunit.console.exe net48/TalveTor.Tests.dll -noshadow) | tee /tmp/viaview-tests.txt
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E 'Total: [0-9]+' /tmp/viaview-tests.txt | tail -n 1)

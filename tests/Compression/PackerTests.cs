@@ -156,6 +156,20 @@ namespace TalveTor.Tests.Compression
             AssertListingFails<LhaPacker>("cut.lzh", archive.Take(archive.Length - 12).ToArray(), "");
         }
 
+        [Fact]
+        public void Lha_Level1FolderHeader_EndsInAPathSeparator()
+        {
+            byte[] archive = Bytes(w => {
+                w.Write((byte)27); w.Write((byte)0); w.Write(Text("-lh0-")); w.Write(18); w.Write(25); w.Write(DosStamp);
+                w.Write((byte)0x20); w.Write((byte)1); w.Write((byte)5); w.Write(Text("a.txt")); w.Write((ushort)0x1234); w.Write((byte)'U');
+                w.Write((ushort)8); w.Write((byte)2); w.Write(Text("docs")); w.Write((byte)0xFF); w.Write((ushort)0);
+                w.Write(Data); w.Write((byte)0);
+            });
+            FileEntry entry = Assert.Single(List<LhaPacker>("docs.lzh", archive, "LHA").FileEntries);
+            AssertEntry(entry, "a.txt", "docs" + Path.DirectorySeparatorChar, Stamp);
+            Assert.Equal(Path.Combine("docs", "a.txt"), entry.FullPath);
+        }
+
         static void ArjHeader(BinaryWriter w, byte[] body)
         {
             w.Write(new byte[] { 0x60, 0xEA }); w.Write((ushort)body.Length); w.Write(body); w.Write(0); w.Write((ushort)0);

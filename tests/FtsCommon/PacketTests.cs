@@ -81,6 +81,10 @@ namespace TalveTor.Tests.FtsCommon
                 Assert.Equal("2:5020/52", helper.Header.OrigAddress.ToString(FtsAddressFormat.ZoneNetNode));
                 Assert.Equal("2:5020/1", helper.Header.DestAddress.ToString(FtsAddressFormat.ZoneNetNode));
                 Assert.Equal("PW", helper.Header.Password);
+                // A 2.2 header's domain is printed after an '@', as the address's Parse reads it back.
+                string orig = helper.Header.OrigAddress.ToString();
+                Assert.Equal(type == "Type22" ? "2:5020/52@fidonet" : "2:5020/52", orig);
+                Assert.Equal(orig, new FtsAddress(orig).ToString());
                 Assert.Equal(type == "Type22" ? new DateTime(1900, 1, 1) : new DateTime(2024, 3, 5, 13, 45, 10), helper.Header.DateTime);
 
                 helper.LoadMessages(true);
@@ -120,6 +124,18 @@ namespace TalveTor.Tests.FtsCommon
                 Assert.Null(net.ControlLineProcessor.AreaLine);
                 Assert.Equal(new[] { "Hello netmail" }, net.LinesLessCtlA);
                 Assert.Empty(net.ControlLineProcessor.SeenByAddresses.Addresses);
+            }
+        }
+
+        [Fact]
+        public void LoadMessages_PacketCutInsideTheLastText_MarksThatMessageCorrupt()
+        {
+            byte[] bytes = PacketBytes("Type2");
+            using (var helper = new PackedMessageHelper(TestLog.Create(), new PackedProvider(new ProgramInfo())))
+            {
+                Assert.True(helper.Open(Save("cut.$$$", bytes.Take(bytes.Length - 5).ToArray())));
+                helper.LoadMessages(false);
+                Assert.Equal(new[] { false, true }, helper.Messages.Select(m => m.ReadDetails.IsCorrupt));
             }
         }
 

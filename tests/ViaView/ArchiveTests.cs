@@ -110,15 +110,18 @@ namespace TalveTor.Tests.ViaView
         }
 
         [Fact]
-        public void UnreadableArchive_ShowsTheProblem_AndItsBytes()
+        public void UnreadableArchive_AfterAnother_ShowsTheProblem_ItsBytes_AndNoneOfTheOthersEntries()
         {
             string file = null;
+            Open("test.zip", PackerTests.Zip());
             var messages = Dialogs(() => file = Open("secret.rar", PackerTests.Rar5Encrypted()));
 
             Assert.Equal(new[] { string.Format("Problem with the RAR container '{0}' (it might be password protected)", file) }, messages);
             Assert.IsType<ArcPane>(Pane);
             Assert.True(Viewer.Visible);
             Assert.Equal(File.ReadAllBytes(file), Viewer.Data);
+            Click("Native");
+            Assert.Empty((IList)Entries.DataSource);
         }
 
         [Fact]

@@ -23,15 +23,16 @@ namespace TalveTor.Tests.ViaView
         string Title { get { return Find<TitleBar>(Main).Single().Title; } }
 
         /// <summary>
-        /// The runner started again with this test file's full path as its first argument, which the window's OnLoad
-        /// reads as the file to open; the test then asserts in that run.
+        /// The runner started again in this test file's folder with its bare name as its first argument, which the
+        /// window's OnLoad reads as the file to open; the test then asserts in that run.
         /// </summary>
         [Fact]
         public void CommandLine_OpensTheFileItNamesInItsPane()
         {
             string self = typeof(OpenAndBrowseTests).Assembly.Location;
-            if (Environment.GetCommandLineArgs()[1] == self)
+            if (Environment.GetCommandLineArgs()[1] == Path.GetFileName(self))
             {
+                Assert.Equal(self, Main.FileStack.Single().FileName);
                 Assert.Equal("TalveTor.Tests.dll", Group("Other files/folders").SelectedLink.Caption);
                 Assert.IsType<RawPane>(Pane);
                 Assert.Contains("TalveTor.Tests.dll", Title);
@@ -39,7 +40,7 @@ namespace TalveTor.Tests.ViaView
             }
             // The dll opens in the hex view (Mono's text box is slow over a binary's text), as a user's choice kept.
             Singleton<ConfigManager>.Instance.SetValue(Path.Combine(ConfigManager.CONFIG_PANE_KEY, "RawPane"), "ViewerMode", (int)ViewerMode.Hex, RegistryValueKind.DWord);
-            var run = new ProcessStartInfo("mono", string.Format("xunit.console.exe \"{0}\" -noshadow -method {1}.{2}", self,
+            var run = new ProcessStartInfo("mono", string.Format("xunit.console.exe \"{0}\" -noshadow -method {1}.{2}", Path.GetFileName(self),
                 typeof(OpenAndBrowseTests).FullName, MethodBase.GetCurrentMethod().Name))
             { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Path.GetDirectoryName(self) };
             using (var child = Process.Start(run))

@@ -113,9 +113,15 @@ namespace TalveTor.Tests.ViaView
         [Fact]
         public void PktGroupPane_PropertiesHeaderWritesAnEditedField_ConvertPacketTypeConvertsToEachOtherType()
         {
-            string file = Path.Combine(Folder, "0A1B2C3D.$$$");
+            string file = Path.Combine(Folder, "0A1B2C3D.$$$"), other = Path.Combine(Folder, "0B000000.$$$");
             File.WriteAllBytes(file, PacketTests.PacketBytes("Type2+"));
-            Main.LaunchFile(Folder, true);
+            File.WriteAllBytes(other, PacketTests.PacketBytes("Type2"));
+            // Both packets are viewed first, and the header is written after the viewer has let go of each.
+            Main.LaunchFile(file);
+            Main.LaunchFile(other);
+            NavBar.ActiveGroup = Group("Packet archive files");
+            NavBar.ActiveGroup = Group("Unread messages in packets");
+            Application.DoEvents();
             var pane = Find<PktGroupPane>(Main).Single();
             var card = (PktDetailItem)((System.Collections.IList)Find<GridControl>(pane).Single().DataSource)[0];
 

@@ -190,8 +190,8 @@ namespace TalveTor.Fts.Common.Helpers
                 message.Attribute = (MessageAttribute)reader.ReadUInt16();
                 message.Cost = reader.ReadUInt16();
                 message.DateTime = PropertyHelper.FtsDateTimeStringToDateTime(PropertyHelper.DecodeBytes(reader.ReadBytes(20)));
-                // The fixed header is 32 bytes: seven 16-bit fields (14) plus the 20-byte date.
-                position += 32;
+                // The fixed header is 34 bytes: seven 16-bit fields (14) plus the 20-byte date.
+                position += 34;
                 message.ReadDetails.ToNameOffset = position;
                 bool done = false;
                 StringBuilder sb = new StringBuilder();
@@ -210,9 +210,7 @@ namespace TalveTor.Fts.Common.Helpers
                             {
                                 message.ToName = PropertyHelper.DecodeBytes(ms.ToArray());
                                 state = MessageLoadState.FmName;
-                                // The offsets set here are two bytes past the byte that ends the
-                                // field.
-                                message.ReadDetails.FmNameOffset = position + 2;
+                                message.ReadDetails.FmNameOffset = position;
                                 ms.SetLength(0);
                             }
                             else if (ms.Length >= 36)
@@ -227,7 +225,7 @@ namespace TalveTor.Fts.Common.Helpers
                             {
                                 message.FmName = PropertyHelper.DecodeBytes(ms.ToArray());
                                 state = MessageLoadState.Subject;
-                                message.ReadDetails.SubjectOffset = position + 2;
+                                message.ReadDetails.SubjectOffset = position;
                                 ms.SetLength(0);
                             }
                             else if (ms.Length >= 36)
@@ -242,7 +240,7 @@ namespace TalveTor.Fts.Common.Helpers
                             {
                                 message.Subject = PropertyHelper.DecodeBytes(ms.ToArray());
                                 state = MessageLoadState.Text;
-                                message.ReadDetails.TextOffset = position + 2;
+                                message.ReadDetails.TextOffset = position;
                                 ms.SetLength(0);
                             }
                             else if (ms.Length >= 72)
@@ -280,7 +278,7 @@ namespace TalveTor.Fts.Common.Helpers
                 // TextLen counts the terminating zero byte, which is why LoadMessageLines reads
                 // one byte fewer.
                 message.ReadDetails.TextLen = ms.Length;
-                message.ReadDetails.IsCorrupt = false;
+                message.ReadDetails.IsCorrupt = !done;
 
                 if (loadBody)
                 {

@@ -194,9 +194,9 @@ namespace TalveTor.Fts.Common.Types
                 case FtsAddressFormat.ImpliedZoneNetNodePoint: return string.Format("{0}:{1}/{2}.{3}", (Zone <= 0 ? 1 : Zone), Net, Node, Point);
                 case FtsAddressFormat.ImpliedZoneNetNodePointOptional: return string.Format("{0}:{1}/{2}{3}", (Zone <= 0 ? 1 : Zone), Net, Node, Point > 0 ? '.' + Convert.ToString(Point) : String.Empty);
                 case FtsAddressFormat.DNSDistributedNodelist: return string.Format("{0}{1}{2}:{3}/{4}.{0}", Point > 0 ? 'p' + Convert.ToString(Point) + '.' : String.Empty, Node, Net, (Zone <= 0 ? 1 : Zone), String.IsNullOrEmpty(Domain) ? DEFAULT_DOMAIN : Domain);
-                // Auto form: zone and point are left out when zero, and the domain is appended
-                // after them followed by a trailing '@'.
-                default: return string.Format("{0}{1}/{2}{3}{4}", Zone > 0 ? Zone + ":" : string.Empty, Net, Node, Point > 0 ? "." + Point : string.Empty, string.IsNullOrEmpty(Domain) ? string.Empty : Domain + '@');
+                // Auto form: zone and point are left out when zero, and the domain follows them
+                // after an '@', as Parse reads it.
+                default: return string.Format("{0}{1}/{2}{3}{4}", Zone > 0 ? Zone + ":" : string.Empty, Net, Node, Point > 0 ? "." + Point : string.Empty, string.IsNullOrEmpty(Domain) ? string.Empty : '@' + Domain);
             }
         }
 

@@ -41,10 +41,10 @@ namespace TalveTor.IO.Compression.Lha
                     case 0x00 : // Common
                         break;
                     case 0x01 : // File Name
-                        FileName = PropertyHelper.DecodeBytes(rawdata).Replace('ÿ', '\\');
+                        FileName = PropertyHelper.DecodeBytes(rawdata).Replace('\u00A0', Path.DirectorySeparatorChar);
                         break;
                     case 0x02 : // Folder Name
-                        FilePath = PropertyHelper.DecodeBytes(rawdata).Replace('ÿ', '\\');
+                        FilePath = PropertyHelper.DecodeBytes(rawdata).Replace('\u00A0', Path.DirectorySeparatorChar);
                         break;
                     case 0x39 : // Old Unknown
                         break;

@@ -296,7 +296,7 @@ namespace TalveTor.ViaView.Controls
                             fix = 88;
                         }
 
-                        g.DrawString(i.ToString("", CultureInfo.InvariantCulture), HEADER_FONT, foreBrush, (float)fix + 23 * i, labelPositionY);
+                        g.DrawString(i.ToString("X", CultureInfo.InvariantCulture), HEADER_FONT, foreBrush, (float)fix + 23 * i, labelPositionY);
                     }
 
                     //текст
@@ -315,9 +315,9 @@ namespace TalveTor.ViaView.Controls
 
         private void DrawAddress(Graphics g, int startLine, int line, long offset = 0)
         {
-            // Address of the line's first byte: startLine 3, line 2, 16 columns and offset 0 give
-            // 80.
-            string address = ((startLine + line) * columnCount + offset).ToString("", CultureInfo.InvariantCulture);
+            // Address of the line's first byte in hex: startLine 3, line 2, 16 columns and offset 0
+            // give 00000050.
+            string address = ((startLine + line) * columnCount + offset).ToString("X8", CultureInfo.InvariantCulture);
             Brush textBrush = new SolidBrush(edit.ForeColor);
             try
             {
@@ -335,7 +335,7 @@ namespace TalveTor.ViaView.Controls
             StringBuilder sBuilder = new StringBuilder(lineBuffer.Length * 3 + 1);
             for (int i = 0; i < lineBuffer.Length; i++)
             {
-                sBuilder.Append(lineBuffer[i].ToString("", CultureInfo.InvariantCulture));
+                sBuilder.Append(lineBuffer[i].ToString("X2", CultureInfo.InvariantCulture));
                 sBuilder.Append(" ");
                 // With 16 columns this adds a second space after column 7, splitting the row into
                 // two groups of eight.

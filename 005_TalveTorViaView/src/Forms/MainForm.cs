@@ -176,7 +176,7 @@ namespace TalveTor.ViaView.Forms
 			// Argument 0 is the executable path, so a second argument is a file or a folder to open.
 			if (cmdLine.Length > 1)
 			{
-				LaunchFile(cmdLine[1], Directory.Exists(cmdLine[1]));
+				LaunchFile(Path.GetFullPath(cmdLine[1]), Directory.Exists(cmdLine[1]));
 			}
 			//might we have a startup path
 			else if (!string.IsNullOrEmpty(Configuration.Settings.StartupPath)

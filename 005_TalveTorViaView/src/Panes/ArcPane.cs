@@ -72,8 +72,6 @@ namespace TalveTor.ViaView.Panes {
       if (Packer != null) {
         try {
           Packer.LoadFileEntries(fileName);
-          treeList.DataSource = Packer.FileEntries;
-          treeList.RefreshDataSource();
         }
         catch (Exception ex) {
           Configuration.Logger.LogError(ex, "Cant read arch {0} file '{1}'", Packer.Format, fileName);
@@ -83,6 +81,10 @@ namespace TalveTor.ViaView.Panes {
           ViewerMode = ViewerMode.Hex;
         }
       }
+      // The tree shows the entries of the archive now open, read in full or in part, and never
+      // a previous archive's.
+      treeList.DataSource = Packer != null ? Packer.FileEntries : null;
+      treeList.RefreshDataSource();
       AssignTitle();
       MainForm.siStatus.Caption = string.Format("{0} files", Packer != null ? Packer.FileEntries.Count : 0);
       treeList.Select();

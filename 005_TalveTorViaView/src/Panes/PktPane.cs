@@ -518,7 +518,9 @@ namespace TalveTor.ViaView.Panes
             }
 
             this.ReadingPaneSupported = true;
-            // A fresh helper is created on every activation. Deactivate closes it.
+            // A fresh helper is created on every activation, after the previous one's packet is
+            // closed. Deactivate closes the last one.
+            this.PackedHelper?.Close();
             this.PackedHelper = new PackedMessageHelper(Configuration.Logger, new PackedProvider(new ProgramInfo()));
 
             // If Open fails, no messages are loaded and the grid binds to whatever Messages holds.
