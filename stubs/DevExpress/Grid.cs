@@ -78,15 +78,9 @@ namespace DevExpress.XtraGrid.Columns
 {
     public enum FilterPopupMode { Default, CheckedList, DateSmart, DateRanges }
 
-    /// <summary>A bound field. Visible and VisibleIndex go together: a visible column has an index of 0 or more.</summary>
-    public class GridColumn : Component
+    public class GridColumn : BoundColumn
     {
-        int visibleIndex = -1;
-
-        public string Caption { get; set; }
-        public string FieldName { get; set; }
-        public string Name { get; set; }
-        public int Width { get; set; } = 75;
+        public FormatInfo DisplayFormat { get { return ValueFormat; } }
         public ColumnSortMode SortMode { get; set; }
         public string FieldNameSortGroup { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
@@ -95,31 +89,12 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnOptions OptionsColumn { get; } = new ColumnOptions();
         public FilterOptions OptionsFilter { get; } = new FilterOptions();
 
-        public bool Visible
+        internal override RowsPainter.Column ToPainter()
         {
-            get { return visibleIndex >= 0; }
-            set { if (value != Visible) visibleIndex = value ? int.MaxValue : -1; }
-        }
-
-        public int VisibleIndex
-        {
-            get { return visibleIndex; }
-            set { visibleIndex = value; }
-        }
-
-        internal virtual string Format(object value)
-        {
-            return value == null ? string.Empty : value.ToString();
-        }
-
-        internal RowsPainter.Column ToPainter()
-        {
-            return new RowsPainter.Column
-            {
-                Source = this, Caption = Caption ?? FieldName, FieldName = FieldName, Width = Width, Format = Format,
-                SortField = string.IsNullOrEmpty(FieldNameSortGroup) ? FieldName : FieldNameSortGroup,
-                CanSort = OptionsColumn.AllowSort != DefaultBoolean.False
-            };
+            var column = base.ToPainter();
+            if (!string.IsNullOrEmpty(FieldNameSortGroup)) column.SortField = FieldNameSortGroup;
+            column.CanSort = OptionsColumn.AllowSort != DefaultBoolean.False;
+            return column;
         }
 
         public class ColumnOptions
@@ -142,14 +117,8 @@ namespace DevExpress.XtraGrid.Columns
     public class LayoutViewColumn : GridColumn
     {
         public string CustomizationCaption { get; set; }
-        public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public LayoutViewField LayoutViewField { get; set; }
         public FieldOptions OptionsField { get; } = new FieldOptions();
-
-        internal override string Format(object value)
-        {
-            return DisplayFormat.Format(value);
-        }
 
         public class FieldOptions
         {
@@ -243,7 +212,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public class BehaviorOptions
         {
-            public bool Editable { get; set; } = true;
+            public bool Editable { get; set; }
         }
     }
 }
@@ -306,11 +275,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void RaiseDoubleClick()
         {
             if (DoubleClick != null) DoubleClick(this, EventArgs.Empty);
-        }
-
-        public class SelectionOptions
-        {
-            public bool EnableAppearanceFocusedCell { get; set; }
         }
 
         public class ViewOptions

@@ -118,7 +118,6 @@ namespace DevExpress.XtraNavBar
 
     public class NavBarGroup : Component
     {
-        internal NavBarControl Owner;
         NavBarItemLink selectedLink;
         bool expanded;
         string caption;
@@ -136,16 +135,12 @@ namespace DevExpress.XtraNavBar
         public string Caption { get { return caption; } set { caption = value; Changed(); } }
         public NavBarImage GroupCaptionUseImage { get; set; }
         public NavBarGroupStyle GroupStyle { get; set; }
-        public int LargeImageIndex { get; set; } = -1;
+        public int LargeImageIndex { get; set; }
         public int SmallImageIndex { get; set; } = -1;
         public string Name { get; set; }
         public NavBarGroupControlContainer ControlContainer { get; set; }
         public LinkCollection ItemLinks { get; private set; }
-
-        public NavBarControl NavBar
-        {
-            get { return Owner; }
-        }
+        public NavBarControl NavBar { get; internal set; }
 
         /// <summary>In a navigation pane, expanding a group makes it the active one.</summary>
         public bool Expanded
@@ -510,7 +505,7 @@ namespace DevExpress.XtraNavBar
 
             protected override void InsertItem(int index, NavBarGroup group)
             {
-                group.Owner = navBar;
+                group.NavBar = navBar;
                 base.InsertItem(index, group);
                 navBar.Changed();
             }

@@ -10,6 +10,36 @@ using System.Windows.Forms;
 
 namespace DevExpress
 {
+    /// <summary>A bound field of a grid view or tree list. Visible and VisibleIndex go together: a visible column has an index of 0 or more.</summary>
+    public abstract class BoundColumn : Component
+    {
+        int visibleIndex = -1;
+        // A grid column shows it as DisplayFormat, a tree list column as Format.
+        internal readonly Utils.FormatInfo ValueFormat = new Utils.FormatInfo();
+
+        public string Caption { get; set; }
+        public string FieldName { get; set; }
+        public string Name { get; set; }
+        public int Width { get; set; } = 75;
+
+        public bool Visible
+        {
+            get { return visibleIndex >= 0; }
+            set { if (value != Visible) visibleIndex = value ? int.MaxValue : -1; }
+        }
+
+        public int VisibleIndex
+        {
+            get { return visibleIndex; }
+            set { visibleIndex = value; }
+        }
+
+        internal virtual RowsPainter.Column ToPainter()
+        {
+            return new RowsPainter.Column { Source = this, Caption = Caption ?? FieldName, FieldName = FieldName, SortField = FieldName, Width = Width, Format = ValueFormat.Format };
+        }
+    }
+
     /// <summary>Draws the rows of a list on a scrollable host. A row is always named by its index in the list.</summary>
     internal sealed class RowsPainter
     {
@@ -17,9 +47,9 @@ namespace DevExpress
         {
             internal object Source;
             internal string Caption, FieldName, SortField;
-            internal int Width = 75;
+            internal int Width;
             internal bool CanSort = true;
-            internal Func<object, string> Format = value => value == null ? string.Empty : value.ToString();
+            internal Func<object, string> Format;
             internal Rectangle Field;
             internal int CaptionWidth;
         }

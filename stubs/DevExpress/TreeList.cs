@@ -25,14 +25,14 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public int Id { get; private set; }
-        public TreeListNode ParentNode { get; internal set; }
+        internal TreeListNode ParentNode { get; set; }
 
         public ReadOnlyCollection<TreeListNode> Nodes
         {
             get { return Children.AsReadOnly(); }
         }
 
-        public int Level
+        internal int Level
         {
             get { return ParentNode == null ? 0 : ParentNode.Level + 1; }
         }
@@ -41,29 +41,11 @@ namespace DevExpress.XtraTreeList.Nodes
 
 namespace DevExpress.XtraTreeList.Columns
 {
-    public class TreeListColumn : Component
+    public class TreeListColumn : BoundColumn
     {
-        int visibleIndex = -1;
-
-        public string Caption { get; set; }
-        public string FieldName { get; set; }
-        public string Name { get; set; }
-        public int Width { get; set; } = 75;
-        public FormatInfo Format { get; } = new FormatInfo();
+        public FormatInfo Format { get { return ValueFormat; } }
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public SummaryItemType RowFooterSummary { get; set; }
-
-        public bool Visible
-        {
-            get { return visibleIndex >= 0; }
-            set { if (value != Visible) visibleIndex = value ? int.MaxValue : -1; }
-        }
-
-        public int VisibleIndex
-        {
-            get { return visibleIndex; }
-            set { visibleIndex = value; }
-        }
     }
 }
 
@@ -213,10 +195,7 @@ namespace DevExpress.XtraTreeList
 
         void Prepare()
         {
-            painter.Columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Select(c => new RowsPainter.Column
-            {
-                Source = c, Caption = c.Caption ?? c.FieldName, FieldName = c.FieldName, SortField = c.FieldName, Width = c.Width, Format = c.Format.Format
-            }).ToList();
+            painter.Columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Select(c => c.ToPainter()).ToList();
         }
 
         /// <summary>
@@ -278,13 +257,8 @@ namespace DevExpress.XtraTreeList
 
         public class BehaviorOptions
         {
-            public bool Editable { get; set; } = true;
+            public bool Editable { get; set; }
             public bool PopulateServiceColumns { get; set; }
-        }
-
-        public class SelectionOptions
-        {
-            public bool EnableAppearanceFocusedCell { get; set; }
         }
 
         public class ViewOptions

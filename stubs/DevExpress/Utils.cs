@@ -1,6 +1,7 @@
 // Stands in for DevExpress Utils, Data, LookAndFeel, Skins, XtraSplashScreen and XtraWaitForm (appearance and
 // format bags, image collections, tooltip controller, look-and-feel, wait form), on System.Windows.Forms.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -58,6 +59,11 @@ namespace DevExpress.Utils
         }
     }
 
+    public class SelectionOptions
+    {
+        public bool EnableAppearanceFocusedCell { get; set; }
+    }
+
     public class ImageCollectionStreamer
     {
     }
@@ -70,8 +76,8 @@ namespace DevExpress.Utils
             if (container != null) container.Add(this);
         }
 
-        public ImageItems Images { get; } = new ImageItems();
-        public Size ImageSize { get; set; } = new Size(16, 16);
+        public List<Image> Images { get; } = new List<Image>();
+        public Size ImageSize { get; set; }
         // The designer streams carry no images here; the program fills the collection at run time.
         public ImageCollectionStreamer ImageStream { get; set; }
 
@@ -91,14 +97,6 @@ namespace DevExpress.Utils
             if (collection != null) return index < collection.Images.Count ? collection.Images[index] : null;
             return list != null && index < list.Images.Count ? list.Images[index] : null;
         }
-
-        public class ImageItems : Collection<Image>
-        {
-            public void AddRange(Image[] images)
-            {
-                foreach (var image in images) Add(image);
-            }
-        }
     }
 
     /// <summary>A tooltip's title and text lines: stored values (hover tips are not shown).</summary>
@@ -115,7 +113,7 @@ namespace DevExpress.Utils
 
             public ToolTipItem Add(string text)
             {
-                var item = new ToolTipItem { Text = text };
+                var item = new ToolTipItem();
                 Add(item);
                 return item;
             }
@@ -124,8 +122,6 @@ namespace DevExpress.Utils
 
     public class ToolTipItem
     {
-        internal string Text;
-
         public Image Image { get; set; }
     }
 
@@ -275,7 +271,7 @@ namespace DevExpress.XtraSplashScreen
         public void ShowWaitForm()
         {
             if (waitForm != null) return;
-            waitForm = (typeof(Form).IsAssignableFrom(waitFormType) ? Activator.CreateInstance(waitFormType) as Form : null) ?? new Form { Text = "Please wait..." };
+            waitForm = (Form)Activator.CreateInstance(waitFormType);
             waitForm.StartPosition = FormStartPosition.CenterScreen;
             waitForm.ShowInTaskbar = false;
             waitForm.Show();
