@@ -1,12 +1,10 @@
 // Stand-in for the Jet engine's COM class JRO.JetEngine (Jet and Replication Objects), which can't be had here: its
 // CompactDatabase, done on SQLite through Mono.Data.Sqlite. Mono has no COM, so it is created directly, not by ProgID.
 using System.Data.OleDb;
-using System.Runtime.InteropServices;
 using Mono.Data.Sqlite;
 
 namespace JRO
 {
-    [ProgId("JRO.JetEngine")]
     public class JetEngine
     {
         /// <summary>

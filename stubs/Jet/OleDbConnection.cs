@@ -34,7 +34,7 @@ namespace System.Data.OleDb
             string file = Convert.ToString(new DbConnectionStringBuilder { ConnectionString = connectionString }["Data Source"]);
             const string dataDirectory = "|DataDirectory|";
             if (!file.StartsWith(dataDirectory, StringComparison.OrdinalIgnoreCase)) return file;
-            string folder = AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory;
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
             return Path.Combine(folder, file.Substring(dataDirectory.Length).TrimStart('\\', '/'));
         }
     }

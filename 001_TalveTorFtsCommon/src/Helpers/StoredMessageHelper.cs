@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using TalveTor.Fts.Common.Interfaces;
 using TalveTor.Fts.Common.Messages;
@@ -22,7 +23,6 @@ namespace TalveTor.Fts.Common.Helpers
         public StoredMessageHelper(ILogger logger, IStoredProvider storedProvider)
         {
             Logger = logger;
-            StoredProvider = storedProvider;
             Messages = new List<StoredMessage>();
         }
 
@@ -85,9 +85,7 @@ namespace TalveTor.Fts.Common.Helpers
                 if (loadBody)
                 {
                     // The text ends at the first zero byte; lines end with CR, a LF after it is soft.
-                    string text = cp437.GetString(data, HeaderSize, data.Length - HeaderSize);
-                    int end = text.IndexOf('\0');
-                    text = (end > -1 ? text.Substring(0, end) : text).Replace("\n", string.Empty);
+                    string text = PropertyHelper.DecodeBytes(data.Skip(HeaderSize).ToArray()).Replace("\n", string.Empty);
                     message.Lines.AddRange(text.TrimEnd('\r').Split('\r'));
                     message.ControlLineProcessor.Extract(false);
                 }
@@ -134,8 +132,6 @@ namespace TalveTor.Fts.Common.Helpers
         }
 
         protected ILogger Logger { get; private set; }
-
-        protected IStoredProvider StoredProvider { get; private set; }
 
         public List<StoredMessage> Messages { get; private set; }
     }

@@ -20,8 +20,7 @@ namespace TalveTor.Fts.Common.Types
 
       DNSDistributedNodelist,
 
-      // Names other parts use: "2:5020/52" with the point only when set, and all four numbers.
+      // Name 002 uses: "2:5020/52", with the point only when set.
       Pretty = ImpliedZoneNetNodePointOptional,
-      WithFour = ZoneNetNodePoint,
   }
 }

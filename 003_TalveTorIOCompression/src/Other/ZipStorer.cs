@@ -14,7 +14,7 @@ namespace TalveTor.IO.Compression.Other {
 
         public static ZipStorer Open(string path, FileAccess access) {
             var stream = new FileStream(path, FileMode.Open, access, FileShare.Read);
-            return new ZipStorer { archive = new ZipArchive(stream, access == FileAccess.Read ? ZipArchiveMode.Read : ZipArchiveMode.Update) };
+            return new ZipStorer { archive = new ZipArchive(stream, ZipArchiveMode.Read) };
         }
 
         public List<ZipFileEntry> ReadCentralDir() {

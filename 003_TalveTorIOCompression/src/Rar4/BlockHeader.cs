@@ -14,10 +14,10 @@ namespace TalveTor.IO.Compression.Rar4
         public const byte FileType = 0x74;
         public const byte EndType = 0x7B;
 
-        public virtual void Read(BinaryReader reader)
+        public void Read(BinaryReader reader)
         {
             this.Start = reader.BaseStream.Position;
-            this.Crc = reader.ReadUInt16();
+            reader.ReadUInt16(); // header CRC
             this.Type = reader.ReadByte();
             this.Flags = reader.ReadUInt16();
             this.Size = reader.ReadUInt16();
@@ -36,7 +36,6 @@ namespace TalveTor.IO.Compression.Rar4
         }
 
         public long Start { get; private set; }
-        public ushort Crc { get; private set; }
         public byte Type { get; private set; }
         public ushort Flags { get; private set; }
         public ushort Size { get; private set; }
@@ -52,13 +51,13 @@ namespace TalveTor.IO.Compression.Rar4
         public void Read(BinaryReader reader, BlockHeader block)
         {
             this.UnpackedSize = reader.ReadInt32();
-            this.HostOS = reader.ReadByte();
+            reader.ReadByte(); // host OS
             this.FileCrc = reader.ReadInt32();
             this.DateTime = FileHelper.DosFileDateToDateTime(reader.ReadInt32());
-            this.UnpackVersion = reader.ReadByte();
+            reader.ReadByte(); // version to unpack
             this.Method = reader.ReadByte();
             ushort nameSize = reader.ReadUInt16();
-            this.Attributes = reader.ReadUInt32();
+            reader.ReadUInt32(); // attributes
             // Flag 0x0100: high 32 bits of both sizes follow.
             if ((block.Flags & 0x0100) != 0)
                 reader.ReadBytes(8);
@@ -68,12 +67,9 @@ namespace TalveTor.IO.Compression.Rar4
         }
 
         public int UnpackedSize { get; private set; }
-        public byte HostOS { get; private set; }
         public int FileCrc { get; private set; }
         public DateTime DateTime { get; private set; }
-        public byte UnpackVersion { get; private set; }
         public byte Method { get; private set; }
-        public uint Attributes { get; private set; }
         public string FileName { get; private set; }
         public bool IsDirectory { get; private set; }
     }

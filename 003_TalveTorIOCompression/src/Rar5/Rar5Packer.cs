@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using TalveTor.Fts.Common.Helpers;
 using TalveTor.IO.Compression.Common;
 using TalveTor.IO.Compression.Rar4;
 using TalveTor.Logging;
@@ -53,7 +54,7 @@ namespace TalveTor.IO.Compression.Rar5
             DateTime dateTime = DateTime.MinValue;
             // File flag 0x0002: Unix modification time in the header; else a time record may hold it.
             if ((header.FileFlags.Value & 0x0002) != 0)
-                dateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(header.ModificationTime).ToLocalTime();
+                dateTime = TicHelper.Utc1970.AddSeconds(header.ModificationTime).ToLocalTime();
             else if (header.ExtraAreas.FileTime != null)
                 dateTime = header.ExtraAreas.FileTime.ModificationTime;
             // Bits 7 to 9 of the compression information hold the method, 0 (stored) to 5 (best).

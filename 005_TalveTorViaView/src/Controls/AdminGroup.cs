@@ -12,9 +12,6 @@ namespace TalveTor.ViaView.Controls
     {
         #region Constructor
 
-        public AdminGroup() : base()
-        {
-        }
         public AdminGroup(string caption, int smallImageIndex, Type paneType) : base(caption, smallImageIndex, paneType)
         {
         }

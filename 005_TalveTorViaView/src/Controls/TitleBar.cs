@@ -5,14 +5,12 @@ using DevExpress.XtraEditors;
 namespace TalveTor.ViaView.Controls
 {
     /// <summary>
-    /// The bar above the open pane that shows its title in bold, with an optional tooltip. Its
+    /// The bar above the open pane that shows its title in bold. Its
     /// Appearance back color is used when Options.UseBackColor is set.
     /// </summary>
     public class TitleBar : XtraUserControl
     {
         private readonly Label titleLabel;
-        private readonly System.Windows.Forms.ToolTip toolTip;
-        private string toolTipText;
 
         public TitleBar()
         {
@@ -26,8 +24,6 @@ namespace TalveTor.ViaView.Controls
                 ForeColor = SystemColors.HighlightText
             };
             Controls.Add(titleLabel);
-            toolTip = new System.Windows.Forms.ToolTip();
-            toolTipText = string.Empty;
         }
 
         public string Title
@@ -36,34 +32,15 @@ namespace TalveTor.ViaView.Controls
             set { titleLabel.Text = value; }
         }
 
-        public string ToolTip
-        {
-            get { return toolTipText; }
-            set
-            {
-                toolTipText = value ?? string.Empty;
-                toolTip.SetToolTip(titleLabel, toolTipText);
-            }
-        }
+        public string ToolTip { get; set; }
 
-        public string ToolTipTitle
-        {
-            get { return toolTip.ToolTipTitle; }
-            set { toolTip.ToolTipTitle = value ?? string.Empty; }
-        }
+        public string ToolTipTitle { get; set; }
 
         protected override void OnCreateControl()
         {
             if (Appearance.Options.UseBackColor)
                 BackColor = Appearance.BackColor;
             base.OnCreateControl();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-                toolTip.Dispose();
-            base.Dispose(disposing);
         }
     }
 }

@@ -297,14 +297,14 @@ namespace TalveTor.ViaView.Helpers
                     if (isNode)
                     {
                         query = String.Format(
-                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],(SELECT KeywordName FROM Keyword WHERE KeywordID=[Nodelist].[Keyword]) " +
-                            "FROM [Nodelist] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2}", address.Zone, address.Net, address.Node);
+                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],[KeywordName] " +
+                            "FROM [NodelistView] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2}", address.Zone, address.Net, address.Node);
                     }
                     else
                     {
                         query = String.Format(
-                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],(SELECT KeywordName FROM Keyword WHERE KeywordID=[Nodelist].[Keyword]) " +
-                            "FROM [Nodelist] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2} AND [APoint]={3}", address.Zone, address.Net, address.Node, address.Point);
+                            "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],[KeywordName] " +
+                            "FROM [NodelistView] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2} AND [APoint]={3}", address.Zone, address.Net, address.Node, address.Point);
                     }
 
                     OleDbCommand cmd = new OleDbCommand(query, conn);
@@ -392,8 +392,8 @@ namespace TalveTor.ViaView.Helpers
                     // With no addresses the WHERE clause is left empty. The statement then fails,
                     // the error is logged, and an empty list is returned.
                     string query = String.Format(
-                        "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],(SELECT KeywordName FROM Keyword WHERE KeywordID=[Nodelist].[Keyword]) " +
-                        "FROM [Nodelist] WHERE {0}", condition);
+                        "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],[KeywordName] " +
+                        "FROM [NodelistView] WHERE {0}", condition);
 
                     OleDbCommand cmd = new OleDbCommand(query, conn);
                     OleDbDataReader reader = cmd.ExecuteReader();

@@ -1,19 +1,14 @@
-using System;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using TalveTor.ViaView.Controls;
 using TalveTor.ViaView.Helpers;
-using TalveTor.ViaView.Models;
 
 namespace TalveTor.ViaView.Panes
 {
     /// <summary>
     /// Pane of the "Network listings" group: one row per configured network with its list files and
-    /// when each was last imported. Double-clicking a network opens its node list, as its Node list
-    /// option in the group does.
+    /// when each was last imported.
     /// </summary>
     public class NetworkGroupPane : BasePane
     {
@@ -46,20 +41,6 @@ namespace TalveTor.ViaView.Panes
             AppHelp.ResetShowHelp(gridControl1);
             SaveToRegistry(gridView1);
             base.Deactivate();
-        }
-
-        private void gridView1_DoubleClick(object sender, EventArgs e)
-        {
-            GridHitInfo hitInfo = gridView1.CalcHitInfo(gridControl1.PointToClient(Cursor.Position));
-            if (hitInfo.InRow)
-            {
-                Details.ActiveParameters = new SelectionParameters
-                {
-                    NetworkItem = gridView1.GetRow(hitInfo.RowHandle) as NetworkItem,
-                    NetworkOption = NetworkOption.NodeList
-                };
-                MainForm.OpenPane(typeof(NodeListPane));
-            }
         }
 
         protected override void Dispose(bool disposing)
@@ -103,7 +84,6 @@ namespace TalveTor.ViaView.Panes
             this.gridView1.OptionsView.ColumnAutoWidth = false;
             this.gridView1.OptionsView.ShowGroupPanel = false;
             this.gridView1.OptionsView.ShowIndicator = false;
-            this.gridView1.DoubleClick += new EventHandler(this.gridView1_DoubleClick);
             // 
             // gridControl1
             // 

@@ -10,23 +10,22 @@ namespace TalveTor.Logging.Loggers
     public class TextFileLogger : ILogger
     {
         readonly object sync = new object();
+        readonly string path;
+        readonly LogLevel level;
         StreamWriter writer;
 
         public TextFileLogger(string path, LogLevel level)
         {
-            Path = path;
-            Level = level;
+            this.path = path;
+            this.level = level;
         }
-
-        public string Path { get; private set; }
-        public LogLevel Level { get; private set; }
 
         public void Start()
         {
             lock (sync)
             {
                 if (writer == null)
-                    writer = new StreamWriter(Path, true) { AutoFlush = true };
+                    writer = new StreamWriter(path, true) { AutoFlush = true };
             }
         }
 
@@ -49,7 +48,7 @@ namespace TalveTor.Logging.Loggers
 
         void Write(LogLevel level, Exception ex, string format, object[] args)
         {
-            if (level < Level)
+            if (level < this.level)
                 return;
             string message = args == null || args.Length == 0 ? format : String.Format(format, args);
             lock (sync)
