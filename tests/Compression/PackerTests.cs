@@ -17,6 +17,7 @@ using TalveTor.IO.Compression.Rar5;
 using TalveTor.IO.Compression.Zip;
 using TalveTor.IO.Compression.Zoo;
 using TalveTor.Logging;
+using TalveTor.Tests.FtsCommon;
 using Xunit;
 
 namespace TalveTor.Tests.Compression
@@ -25,25 +26,20 @@ namespace TalveTor.Tests.Compression
     /// The archive viewer's jobs: find the packer for a file, list its entries, extract a ZIP entry.
     /// Each archive is written here byte by byte; every entry holds 10 packed bytes of 25 original ones.
     /// </summary>
-    public class PackerTests : IDisposable
+    public class PackerTests : TempFolder
     {
         internal static readonly DateTime Stamp = new DateTime(2024, 1, 15, 12, 34, 56);
         const ushort DosDate = (44 << 9) | (1 << 5) | 15, DosTime = (12 << 11) | (34 << 5) | 28;
         const int DosStamp = (DosDate << 16) | DosTime;
         static readonly byte[] Data = Encoding.ASCII.GetBytes("0123456789");
 
-        readonly string folder = Path.Combine(Path.GetTempPath(), "arc-" + Guid.NewGuid());
         readonly RecordingLogger log = new RecordingLogger();
         IPacker detected;
-
-        public PackerTests() { Directory.CreateDirectory(folder); }
-        public void Dispose() { Directory.Delete(folder, true); }
 
         /// <summary>As the archive pane does: detect the format on a stream, then list the file by name.</summary>
         IPacker List(string name, byte[] bytes)
         {
-            string file = Path.Combine(folder, name);
-            File.WriteAllBytes(file, bytes);
+            string file = Save(name, bytes);
             using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read))
                 detected = new PackerHelper(log).DetermineFormat(stream);
             if (detected != null) detected.LoadFileEntries(file);
@@ -354,14 +350,12 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void ZipStorer_ExtractsStoredAndDeflatedEntries()
         {
-            string file = Path.Combine(folder, "test.zip");
-            File.WriteAllBytes(file, Zip());
-            using (ZipStorer zip = ZipStorer.Open(file, FileAccess.Read))
+            using (ZipStorer zip = ZipStorer.Open(Save("test.zip", Zip()), FileAccess.Read))
             {
                 List<ZipStorer.ZipFileEntry> dir = zip.ReadCentralDir();
                 foreach (var item in new[] { Tuple.Create("docs/a.txt", Deflatable), Tuple.Create("b.txt", Plain) })
                 {
-                    string target = Path.Combine(folder, Path.GetFileName(item.Item1));
+                    string target = Path.Combine(Folder, Path.GetFileName(item.Item1));
                     zip.ExtractFile(dir.Find(x => x.FilenameInZip == item.Item1), target);
                     Assert.Equal(item.Item2, File.ReadAllBytes(target));
                 }

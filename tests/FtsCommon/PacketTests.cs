@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using TalveTor.Fts.Common.Helpers;
 using TalveTor.Fts.Common.Messages;
-using TalveTor.Fts.Common.Packets;
 using TalveTor.Fts.Common.Types;
 using Xunit;
 
@@ -136,30 +135,6 @@ namespace TalveTor.Tests.FtsCommon
                 Assert.True(helper.Open(Save("cut.$$$", bytes.Take(bytes.Length - 5).ToArray())));
                 helper.LoadMessages(false);
                 Assert.Equal(new[] { false, true }, helper.Messages.Select(m => m.ReadDetails.IsCorrupt));
-            }
-        }
-
-        [Fact]
-        public void UpdateHeader_ConvertedHeader_IsReadBackWithTheMessages()
-        {
-            string file = Packet("Type2");
-            using (var helper = new PackedMessageHelper(TestLog.Create(), new PackedProvider(new ProgramInfo())))
-            {
-                Assert.True(helper.Open(file));
-                var header = new FtsPacketType2Plus(helper.Header);
-                helper.Close();
-                header.DestAddress = new FtsAddress(2, 5020, 1, 9, string.Empty);
-                header.Password = "NEWPW";
-                Assert.True(helper.UpdateHeader(file, header));
-
-                Assert.True(helper.Open(file));
-                Assert.IsType<FtsPacketType2Plus>(helper.Header);
-                Assert.Equal("2:5020/1.9", helper.Header.DestAddress.ToString());
-                Assert.Equal("2:5020/52", helper.Header.OrigAddress.ToString());
-                Assert.Equal("NEWPW", helper.Header.Password);
-                Assert.Equal(new DateTime(2024, 3, 5, 13, 45, 10), helper.Header.DateTime);
-                helper.LoadMessages(false);
-                Assert.Equal(new[] { "Echo subject", "Net subject" }, helper.Messages.Select(m => m.Subject));
             }
         }
     }

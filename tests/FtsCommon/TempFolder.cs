@@ -13,12 +13,19 @@ namespace TalveTor.Tests.FtsCommon
         internal static readonly Encoding Cp437 = Encoding.GetEncoding(437);
 
         protected TempFolder() { Directory.CreateDirectory(Folder); }
-        public void Dispose() { Directory.Delete(Folder, true); }
+        public virtual void Dispose() { Directory.Delete(Folder, true); }
 
         protected string Save(string name, byte[] data)
         {
             string file = Path.Combine(Folder, name);
             File.WriteAllBytes(file, data);
+            return file;
+        }
+
+        protected string Write(string name, params string[] lines)
+        {
+            string file = Path.Combine(Folder, name);
+            File.WriteAllLines(file, lines);
             return file;
         }
 

@@ -7,6 +7,7 @@ using TalveTor.Fts.Nodelist.Models;
 using TalveTor.Logging;
 using TalveTor.Logging.Enums;
 using TalveTor.Logging.Loggers;
+using TalveTor.Tests.FtsCommon;
 using Xunit;
 
 namespace TalveTor.Tests.Nodelist
@@ -15,7 +16,7 @@ namespace TalveTor.Tests.Nodelist
     /// Nodelist and pointlist import as 005's ImportHelper runs it: the newest numbered nodelist, then
     /// NodelistHelper.Load and PointlistHelper.Load, each line parsed by LineItem and written back by ToString.
     /// </summary>
-    public class NodelistTests : IDisposable
+    public class NodelistTests : TempFolder
     {
         internal const string Zone = "Zone,2,Test_Zone,Somewhere,Zone_Coord,-Unpublished-,300,CM";
         internal const string Host = "Host,5020,Test_Net,Moscow,Net_Coord,7-495-000-0000,9600,CM,XA";
@@ -24,29 +25,20 @@ namespace TalveTor.Tests.Nodelist
             + "INA:bbs.example.org,IEM:sysop@example.org,XYZ,U,ENC,MYFLAG";
         internal const string Private = "Pvt,53,Private_Node,Moscow,Jane_Doe,-Unpublished-,9600,IBN,IP:bbs.example.org";
 
-        internal const string TooFew = ",56,Too_Few,Moscow";
+        const string TooFew = ",56,Too_Few,Moscow";
         internal const string Boss = "Boss,2:5020/52", PointOne = ",1,Point_One,Moscow,Jane_Doe,-Unpublished-,9600,MO";
 
-        readonly string folder = Path.Combine(Path.GetTempPath(), "nl-" + Guid.NewGuid());
         readonly string logFile;
         readonly ILogger log;
 
         public NodelistTests()
         {
-            Directory.CreateDirectory(folder);
-            logFile = Path.Combine(folder, "test.log");
+            logFile = Path.Combine(Folder, "test.log");
             log = new TextFileLogger(logFile, LogLevel.Trace);
             log.Start();
         }
 
-        public void Dispose() { log.Stop(); Directory.Delete(folder, true); }
-
-        string Write(string name, params string[] lines)
-        {
-            string file = Path.Combine(folder, name);
-            File.WriteAllLines(file, lines);
-            return file;
-        }
+        public override void Dispose() { log.Stop(); base.Dispose(); }
 
         string LogText() { log.Stop(); return File.ReadAllText(logFile); }
 
@@ -118,7 +110,7 @@ namespace TalveTor.Tests.Nodelist
                 .Concat(bad).Concat(new[] { ",59,Good_Node,Moscow,X,-Unpublished-,300" }).ToArray())));
 
             Assert.Equal(new[] { "2:1/0", "2:5020/0", "2:5020/59" }, helper.Items.Select(i => i.Address.ToString()));
-            Assert.False(helper.Load(Path.Combine(folder, "NODELIST.999")));
+            Assert.False(helper.Load(Path.Combine(Folder, "NODELIST.999")));
             string text = LogText();
             Assert.All(bad, line => Assert.Contains("<" + line + ">", text));
             Assert.Contains("NODELIST.999", text);
@@ -152,10 +144,10 @@ namespace TalveTor.Tests.Nodelist
             for (int i = 0; i < names.Length; i++)
                 File.SetLastWriteTime(Write(names[i], ";A"), day.AddDays(i * 7));
             // The older nodelist has been read since: reading does not make it the newest.
-            File.SetLastAccessTime(Path.Combine(folder, "NODELIST.100"), DateTime.Now.AddHours(1));
+            File.SetLastAccessTime(Path.Combine(Folder, "NODELIST.100"), DateTime.Now.AddHours(1));
 
-            Assert.Equal(Path.Combine(folder, "NODELIST.107"), helper.GetMostRecentFileName(folder, "NODELIST"));
-            Assert.Equal(string.Empty, helper.GetMostRecentFileName(Path.Combine(folder, "none"), "NODELIST"));
+            Assert.Equal(Path.Combine(Folder, "NODELIST.107"), helper.GetMostRecentFileName(Folder, "NODELIST"));
+            Assert.Equal(string.Empty, helper.GetMostRecentFileName(Path.Combine(Folder, "none"), "NODELIST"));
         }
     }
 }

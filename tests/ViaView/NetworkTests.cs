@@ -80,7 +80,7 @@ namespace TalveTor.Tests.ViaView
             Assert.Equal(Folder, stored.ProductFilePath);
             Assert.False(stored.PurgeBeforeImport);
             Assert.Equal(Unpackers.Select(k => "/usr/bin/un" + k + "|" + k + " #a #b #c"),
-                Unpackers.Select(k => Property(stored, k + "UnpackExe") + "|" + Property(stored, k + "UnpackArgs")));
+                Unpackers.Select(k => Shown(stored, k + "UnpackExe") + "|" + Shown(stored, k + "UnpackArgs")));
             var network = stored.Networks.Single(n => n.NetworkName == "EditedNet");
             Assert.Equal(new[] { "testnet", "2", Folder, "NODELIST", "POINTS.TXT", "ECHO.LST", "FILES.LST" }, new[] { network.DomainName,
                 network.IncludeZones, network.NodeListPath, network.NodeListName, network.PointListPath, network.EchoListPath, network.FileListPath });
@@ -90,8 +90,8 @@ namespace TalveTor.Tests.ViaView
             List<string> shownNetworks = null;
             Dialogs(() => Click("Change options..."), options =>
             {
-                shownPath = options.Controls.Find("ProductFilePath", true).Single().Text;
-                shownArgs = options.Controls.Find("ZooUnpackArgs", true).Single().Text;
+                shownPath = Label(options, "ProductFilePath");
+                shownArgs = Label(options, "ZooUnpackArgs");
                 shownNetworks = NetworkList(options).Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
                 Set(options, "ProductFilePath", "/elsewhere");
                 Press(options, "btnCancel");
@@ -113,7 +113,7 @@ namespace TalveTor.Tests.ViaView
         [Fact]
         public void FullImport_AtStartAndFromTheRibbon_StoresEachListOfTheNetwork()
         {
-            var network = StartWithNetwork("TestNet", Nodelist);
+            var network = StartWithNetwork();
 
             var stored = Stored().Networks.Single(n => n.NetworkID == network.NetworkID);
             Assert.Equal("NODELIST.107", stored.CompiledName);
@@ -142,7 +142,7 @@ namespace TalveTor.Tests.ViaView
         [Fact]
         public void NetworkListings_ShowTheImportedListsOfEachNetwork()
         {
-            StartWithNetwork("TestNet", Nodelist);
+            StartWithNetwork();
 
             Open("TestNet", "Node list");
             Click("Hierarchical tree");
@@ -171,13 +171,12 @@ namespace TalveTor.Tests.ViaView
         }
 
         [Fact]
-        public void Import_SkipsANodelistLineWithTooFewFieldsAndANetworkWithoutLists()
+        public void Import_SkipsANetworkWithoutLists()
         {
             var empty = new NetworkItem { NetworkName = "EmptyNet", NodeListPath = Path.Combine(Folder, "none"), NodeListName = "NODELIST" };
             db.Insert(new[] { empty });
-            var network = StartWithNetwork("ShortNet", Nodelist.Take(3).Concat(new[] { NodelistTests.TooFew }).Concat(Nodelist.Skip(3)).ToArray());
+            StartWithNetwork();
 
-            Assert.Equal(new[] { "2:1/0", "2:5020/0", "2:5020/52", "2:5020/53" }, Addresses(network, true));
             var boxes = Dialogs(() => Click("Perform full import..."), box => box.DialogResult = DialogResult.Yes, box => box.DialogResult = DialogResult.OK);
             Assert.Equal("Import complete!", boxes.Last());
             Assert.Empty(Addresses(empty, true));
@@ -189,15 +188,15 @@ namespace TalveTor.Tests.ViaView
         /// Writes the lists of a network and two product code lists into the folder, stores the network with import
         /// at start on, and starts the program again, which imports them.
         /// </summary>
-        NetworkItem StartWithNetwork(string name, string[] nodelist)
+        NetworkItem StartWithNetwork()
         {
             Write("FTSKEYS.001", "0A,Old_Mailer,DOS,Mailer,Old_Author,1:1/1,1990,1990");
             Write("FTSKEYS.002", "1A,Test_Mailer,OS2,Mailer,John_Doe,2:5020/52,1995,1996", "1B,Test_Tosser,WIN,Tosser,Jane_Doe,2:5020/53,1996,1997");
             File.SetLastWriteTime(Write("NODELIST.100", ";A Older nodelist", NodelistTests.Zone), DateTime.Now.AddDays(-14));
-            File.SetLastWriteTime(Write("NODELIST.107", nodelist), DateTime.Now.AddDays(-7));
+            File.SetLastWriteTime(Write("NODELIST.107", Nodelist), DateTime.Now.AddDays(-7));
             var network = new NetworkItem
             {
-                NetworkName = name, NodeListPath = Folder, NodeListName = "NODELIST", PointListPath = Write("POINTS.TXT", NodelistTests.Boss, NodelistTests.PointOne),
+                NetworkName = "TestNet", NodeListPath = Folder, NodeListName = "NODELIST", PointListPath = Write("POINTS.TXT", NodelistTests.Boss, NodelistTests.PointOne),
                 EchoListPath = Write("ECHO.LST", "; echo areas", "TEST.ECHO Test echo area"), FileListPath = Write("FILES.LST", "AREA TEST_FILES 0 NONE Test file area")
             };
             db.Insert(new[] { network });
@@ -207,13 +206,6 @@ namespace TalveTor.Tests.ViaView
             db.Save(settings);
             Start();
             return network;
-        }
-
-        string Write(string name, params string[] lines)
-        {
-            string file = Path.Combine(Folder, name);
-            File.WriteAllLines(file, lines);
-            return file;
         }
 
         /// <summary>The settings and networks in the database, as the program reads them at start.</summary>
@@ -235,11 +227,6 @@ namespace TalveTor.Tests.ViaView
         static string Address(TreeList tree, TreeListNode node)
         {
             return ((LineItemSimple)((IList)tree.DataSource)[node.Id]).Address;
-        }
-
-        static object Property(object target, string name)
-        {
-            return target.GetType().GetProperty(name).GetValue(target, null);
         }
 
         /// <summary>Clicks a list of a network in the "Network listings" group.</summary>

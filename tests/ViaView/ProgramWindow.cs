@@ -28,14 +28,12 @@ namespace TalveTor.Tests.ViaView
     /// <summary>
     /// The main window, created directly as a test may (behind the licence check), on a folder of sample files.
     /// </summary>
-    public abstract class ProgramWindow : IDisposable
+    public abstract class ProgramWindow : TempFolder
     {
-        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "vv-" + Guid.NewGuid());
         protected MainForm Main { get; private set; }
 
         protected ProgramWindow()
         {
-            Directory.CreateDirectory(Folder);
             Start();
         }
 
@@ -56,12 +54,12 @@ namespace TalveTor.Tests.ViaView
             Application.DoEvents();
         }
 
-        public virtual void Dispose()
+        public override void Dispose()
         {
             Main.Close();
             Main.Dispose();
             Application.DoEvents();
-            Directory.Delete(Folder, true);
+            base.Dispose();
         }
 
         /// <summary>Writes the sample files: a packet, a stored message, a TIC file, a ZIP and a text file.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -128,7 +127,7 @@ namespace TalveTor.Tests.ViaView
                     yield return line;
             foreach (var grid in Find<GridControl>(parent).Where(g => g.DataSource != null))
                 foreach (var row in (IEnumerable)ListBindingHelper.GetList(grid.DataSource))
-                    yield return string.Join(" ", grid.MainView.Columns.Select(c => Convert.ToString(TypeDescriptor.GetProperties(row)[c.FieldName].GetValue(row)))).TrimEnd();
+                    yield return string.Join(" ", grid.MainView.Columns.Select(c => Shown(row, c.FieldName))).TrimEnd();
         }
     }
 }
