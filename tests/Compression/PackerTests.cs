@@ -166,6 +166,20 @@ namespace TalveTor.Tests.Compression
             Assert.Equal(Path.Combine("docs", "a.txt"), entry.FullPath);
         }
 
+        [Fact]
+        public void Lha_Level2Header_ListsNameFolderSizesAndUnixDate()
+        {
+            int unixStamp = (int)(Stamp.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            byte[] archive = Bytes(w => {
+                w.Write((ushort)51); w.Write(Text("-lh0-")); w.Write(10); w.Write(25); w.Write(unixStamp); w.Write((byte)0x20); w.Write((byte)2);
+                w.Write((ushort)0x1234); w.Write((byte)'U'); w.Write((ushort)5); w.Write((byte)0); w.Write((ushort)0xABCD);
+                w.Write((ushort)12); w.Write((byte)1); w.Write(Text("notes.txt")); w.Write((ushort)8); w.Write((byte)2); w.Write(Text("docs")); w.Write((byte)0xFF);
+                w.Write((ushort)0); w.Write(Data); w.Write((byte)0);
+            });
+            FileEntry entry = Assert.Single(List<LhaPacker>("level2.lzh", archive, "LHA").FileEntries);
+            AssertEntry(entry, "notes.txt", "docs" + Path.DirectorySeparatorChar, Stamp);
+        }
+
         static void ArjHeader(BinaryWriter w, byte[] body)
         {
             w.Write(new byte[] { 0x60, 0xEA }); w.Write((ushort)body.Length); w.Write(body); w.Write(0); w.Write((ushort)0);

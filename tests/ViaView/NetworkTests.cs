@@ -140,6 +140,15 @@ namespace TalveTor.Tests.ViaView
         }
 
         [Fact]
+        public void NodeLookup_FindsAPointImportedFromThePointList()
+        {
+            StartWithNetwork();
+
+            LineItemSimple point = db.Find(new FtsAddress("2:5020/52.1"));
+            Assert.Equal("2:5020/52.1 Point One Point", point.Address + " " + point.NodeName + " " + point.Keyword);
+        }
+
+        [Fact]
         public void NetworkListings_ShowTheImportedListsOfEachNetwork()
         {
             StartWithNetwork();
@@ -196,7 +205,7 @@ namespace TalveTor.Tests.ViaView
             File.SetLastWriteTime(Write("NODELIST.107", Nodelist), DateTime.Now.AddDays(-7));
             var network = new NetworkItem
             {
-                NetworkName = "TestNet", NodeListPath = Folder, NodeListName = "NODELIST", PointListPath = Write("POINTS.TXT", NodelistTests.Boss, NodelistTests.PointOne),
+                NetworkName = "TestNet", NodeListPath = Folder, NodeListName = "NODELIST", PointListPath = Write("POINTS.TXT", NodelistTests.Boss, "Point" + NodelistTests.PointOne),
                 EchoListPath = Write("ECHO.LST", "; echo areas", "TEST.ECHO Test echo area"), FileListPath = Write("FILES.LST", "AREA TEST_FILES 0 NONE Test file area")
             };
             db.Insert(new[] { network });

@@ -39,7 +39,7 @@ namespace TalveTor.Tests.ViaView
             Click("NMS message panel", "Hexadecimal");
             Assert.Equal(File.ReadAllBytes(second), Preview().Data);
 
-            var panes = OpenDialog<StoredMsgForm>(tree);
+            var panes = OpenDialog<StoredMsgForm>(() => Click("Properties"));
             foreach (var field in new[] { "Stored Author <2:5020/52.4>", "Sysop <2:5030/1>", "Private, Local" })
                 Assert.Contains(field, panes["header"]);
             Assert.Contains(panes["header"], l => l.Contains("2024") && l.EndsWith("13:45:10"));
@@ -62,7 +62,8 @@ namespace TalveTor.Tests.ViaView
             Click("TIC file panel", "Hexadecimal");
             Assert.Equal(File.ReadAllBytes(tic), Preview().Data);
 
-            var panes = OpenDialog<TicDataForm>(Find<TreeList>(Main).Single());
+            var tree = Find<TreeList>(Main).Single();
+            var panes = OpenDialog<TicDataForm>(() => Mouse(tree, "OnDoubleClick", MouseButtons.Left));
             foreach (var field in new[] { "Replaces TEST*.ZIP", "Crc 1A2B3C4D", "Magic TEST", "Pw SECRET", "Lfile Test-File.zip", "Date 1700000000", "Pgp none", "Area TESTAREA" })
                 Assert.Contains(field, string.Join("\n", panes["header"]));
             Assert.Equal(File.ReadAllLines(tic), panes["Content"]);
@@ -101,13 +102,13 @@ namespace TalveTor.Tests.ViaView
         }
 
         /// <summary>
-        /// Double-clicks the list's focused row; in the dialog that opens, clicks each navigation link and keeps
+        /// Opens the list's focused row (by Properties or a double-click); in the dialog, clicks each navigation link and keeps
         /// the texts its pane then shows (memo lines, grid rows), by link caption, and the form's labels as "header".
         /// </summary>
-        static Dictionary<string, List<string>> OpenDialog<T>(TreeList tree) where T : Form
+        static Dictionary<string, List<string>> OpenDialog<T>(Action open) where T : Form
         {
             var shown = new Dictionary<string, List<string>>();
-            Dialogs<T>(() => Mouse(tree, "OnDoubleClick", MouseButtons.Left), form =>
+            Dialogs<T>(open, form =>
             {
                 shown["header"] = Find<Label>(form).Select(l => l.Text).ToList();
                 foreach (var link in Find<NavBarControl>(form).Single().Groups.Cast<NavBarGroup>().SelectMany(g => g.ItemLinks.Cast<NavBarItemLink>()))

@@ -72,7 +72,7 @@ namespace TalveTor.IO.Compression.Lha
         public int CompressedSize { [MethodImpl(MethodImplOptions.NoInlining)] get { return compressedSize; } [MethodImpl(MethodImplOptions.NoInlining)] set { compressedSize = value; } }
         public int UncompressedSize { [MethodImpl(MethodImplOptions.NoInlining)] get { return uncompressedSize; } }
         public int Date { [MethodImpl(MethodImplOptions.NoInlining)] get { return date; } }
-        public DateTime DateTime { [MethodImpl(MethodImplOptions.NoInlining)] get { return FileHelper.DosFileDateToDateTime(date); } }
+        public virtual DateTime DateTime { [MethodImpl(MethodImplOptions.NoInlining)] get { return FileHelper.DosFileDateToDateTime(date); } }
         public byte Attribute { [MethodImpl(MethodImplOptions.NoInlining)] get { return attribute; } }
         public byte LevelIdentifier { [MethodImpl(MethodImplOptions.NoInlining)] get { return levelIdentifier; } }
         public string FileName { [MethodImpl(MethodImplOptions.NoInlining)] get { return fileName; } [MethodImpl(MethodImplOptions.NoInlining)] set { fileName = value; } }

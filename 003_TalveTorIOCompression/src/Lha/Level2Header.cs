@@ -25,13 +25,14 @@ namespace TalveTor.IO.Compression.Lha
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ReadInternal(BinaryReader reader)
         {
-            base.ReadInternal(reader);
+            // A level-2 header has no level-0 name field: its name and folder are in extended headers.
+            Reset();
             FileCrc = reader.ReadUInt16();
             OsID = (char)reader.ReadByte();
             while(reader.BaseStream.Position < reader.BaseStream.Length - 1)
             {
+                // Level 2's packed size does not count the extended headers.
                 ushort size = reader.ReadUInt16();
-                CompressedSize -= size;
                 if (size == 0x0000)
                     return;
                 byte type = reader.ReadByte();
@@ -54,6 +55,9 @@ namespace TalveTor.IO.Compression.Lha
                 }
             }
         }
+
+        // Level 2 stores the time as Unix seconds (UTC).
+        public override DateTime DateTime { [MethodImpl(MethodImplOptions.NoInlining)] get { return TicHelper.Utc1970.AddSeconds(Date).ToLocalTime(); } }
 
         public char OsID { [MethodImpl(MethodImplOptions.NoInlining)] get { return osID; } [MethodImpl(MethodImplOptions.NoInlining)] set { osID = value; } }
     }

@@ -27,7 +27,7 @@ CREATE INDEX NodelistNetwork ON Nodelist (NetworkID);
 CREATE INDEX NodelistNumber ON Nodelist (AZone, ANet, ANode, APoint);
 CREATE INDEX NodelistAddress ON Nodelist ([Address]);
 
-CREATE TABLE NodelistEx (NodelistExID INTEGER PRIMARY KEY AUTOINCREMENT, NetworkID LONG, ParentID LONG,
+CREATE TABLE NodelistEx (NodelistID INTEGER PRIMARY KEY AUTOINCREMENT, NetworkID LONG, ParentID LONG,
     [Address] VARCHAR(23), AZone LONG, ANet LONG, ANode LONG, APoint LONG, Keyword LONG, NodeName VARCHAR(60),
     Location VARCHAR(60), SysOpName VARCHAR(60), PhoneNumber VARCHAR(60), BaudRate VARCHAR(15), [Flags] VARCHAR(255));
 CREATE INDEX NodelistExNetwork ON NodelistEx (NetworkID);
@@ -36,7 +36,7 @@ CREATE INDEX NodelistExNetwork ON NodelistEx (NetworkID);
 -- through an updatable Jet query does.
 CREATE VIEW Pointlist AS SELECT * FROM NodelistEx;
 CREATE TRIGGER PointlistDelete INSTEAD OF DELETE ON Pointlist
-BEGIN DELETE FROM NodelistEx WHERE NodelistExID = OLD.NodelistExID; END;
+BEGIN DELETE FROM NodelistEx WHERE NodelistID = OLD.NodelistID; END;
 
 CREATE TABLE Echolist (EcholistID INTEGER PRIMARY KEY AUTOINCREMENT, NetworkID LONG, AreaName VARCHAR(50),
     [Description] VARCHAR(80));

@@ -285,7 +285,7 @@ namespace TalveTor.ViaView.Helpers
             {
                 // A point number of zero means a node lookup. In that case APoint is left out of
                 // the filter, so a row with the same zone, net and node but any point number can
-                // match.
+                // match. Any other point is looked up in the point list.
                 bool isNode = (address.Point == 0);
 
                 using (OleDbConnection conn = CreateConnection())
@@ -304,7 +304,7 @@ namespace TalveTor.ViaView.Helpers
                     {
                         query = String.Format(
                             "SELECT [NodelistID],[NetworkID],[ParentID],[Address],[AZone],[ANet],[ANode],[APoint],[Keyword],[NodeName],[Location],[SysOpName],[PhoneNumber],[BaudRate],[Flags],[KeywordName] " +
-                            "FROM [NodelistView] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2} AND [APoint]={3}", address.Zone, address.Net, address.Node, address.Point);
+                            "FROM [PointlistView] WHERE [AZone]={0} AND [ANet]={1} AND [ANode]={2} AND [APoint]={3}", address.Zone, address.Net, address.Node, address.Point);
                     }
 
                     OleDbCommand cmd = new OleDbCommand(query, conn);

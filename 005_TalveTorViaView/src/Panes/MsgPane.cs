@@ -499,8 +499,8 @@ namespace TalveTor.ViaView.Panes
 					this.PreviewerMode = MsgPreviewerMode.Hex;
 					break;
 
-				case "save_as":
-					// Save As opens the same dialog as a double click.
+				case "iProperties":
+					// Properties opens the same dialog as a double click.
 					this.treeList_DoubleClick(this.treeList, System.EventArgs.Empty);
 					break;
 			}
