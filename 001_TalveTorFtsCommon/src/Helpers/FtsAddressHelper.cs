@@ -107,7 +107,7 @@ namespace TalveTor.Fts.Common.Helpers
         /// addresses.Add(new FtsAddress("3:641/135.3"));
         /// addresses.Add(new FtsAddress("3:641/1"));
         /// string output = Condense();
-        /// returns "3:640/123 456 600 601 602 3:641/135 .1 .2 .3 1";
+        /// returns "3:640/123 456 600 601 602 641/135.1 135.2 135.3 1";
         /// </example>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Condense(List<FtsAddress> items)
@@ -121,13 +121,16 @@ namespace TalveTor.Fts.Common.Helpers
                 // The first item is always written in full so the reader has a zone and net to
                 // inherit from.
                 if (i == 0 || address.Zone != prev.Zone)
-                    addr = address.ToString(FtsAddressFormat.ZoneNetNode);
+                    addr = String.Format("{0}:{1}/{2}", address.Zone, address.Net,
+                        address.ToString(FtsAddressFormat.NodePointOptional));
                 else if (address.Net != prev.Net)
-                    addr = address.ToString(FtsAddressFormat.NetNode);
-                else if (address.Node != prev.Node)
+                    addr = String.Format("{0}/{1}", address.Net,
+                        address.ToString(FtsAddressFormat.NodePointOptional));
+                else if (address.ToString(FtsAddressFormat.NodePointOptional) !=
+                    prev.ToString(FtsAddressFormat.NodePointOptional))
                     addr = address.ToString(FtsAddressFormat.NodePointOptional);
-                // An item equal in zone, net and node to the previous one produces an empty string
-                // and is skipped, so point-only differences under the same node are dropped.
+                // An item equal in zone, net, node and point to the previous one produces an
+                // empty string and is skipped.
                 if (!String.IsNullOrEmpty(addr))
                     sb.AppendFormat(" {0}", addr);
                 // The comparison is always against the item just before, so the input order
