@@ -134,7 +134,7 @@ namespace TalveTor.Fts.Common.Helpers
             ss = second
              */
             
-            return value.ToString("dd MMM yy : HH:mm:ss");
+            return value.ToString("dd MMM yy : HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -161,13 +161,12 @@ namespace TalveTor.Fts.Common.Helpers
                 }
                 else {
                     // Collapses one double space, as in a day padded to " 5", so Split does not
-                    // make an empty token; the " : " separator still yields one empty token, which
-                    // the index order below expects to be absent, so fields land where the parse
-                    // assumes.
+                    // make an empty token; the empty tokens left by the " : " separator are dropped
+                    // by Split, so fields land where the parse assumes.
                     value = value.Replace("  ", " ");
                 }
 
-                tokens = value.Split(new char[] { ' ', ':' });
+                tokens = value.Split(new char[] { ' ', ':' }, StringSplitOptions.RemoveEmptyEntries);
 
                 // Each field is clamped rather than rejected; any parse error stops at that field
                 // and the later ones keep their defaults.
