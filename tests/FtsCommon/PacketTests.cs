@@ -108,7 +108,9 @@ namespace TalveTor.Tests.FtsCommon
                 Assert.Equal("2:5020/52", lines.OriginLine.FromAddress.ToString());
                 Assert.Equal("CP866", lines.ChrsLine.Identifier);
                 Assert.Equal(2, lines.ChrsLine.Level);
-                Assert.Equal(new[] { "\u0001MSGID: 2:5020/52 1a2b3c4d", "\u0001PID: TestPid 1.0", "\u0001PATH: 5020/52" },
+                Assert.Equal("2:5020/52", lines.MsgidLine.OriginAddress);
+                Assert.Equal(0x1a2b3c4d, lines.MsgidLine.SerialNumber);
+                Assert.Equal(new[] { "\u0001PID: TestPid 1.0", "\u0001PATH: 5020/52" },
                     lines.CtlALines.Select(l => l.ToString(false)));
                 Assert.Equal(new[] { "5020/1", "5020/52", "5030/7" }, lines.SeenByAddresses.Addresses.Select(a => a.ToString(FtsAddressFormat.NetNode)));
                 Assert.Equal(new[] { "5020/52" }, lines.PathAddresses.Addresses.Select(a => a.ToString(FtsAddressFormat.NetNode)));

@@ -62,7 +62,7 @@ namespace TalveTor.Fts.Common.Messages
                 case "JESUS":
                     return new JesusLine(value);
                 case "MSGID":
-                    return new MessageIdLine(value);
+                    return new MsgidLine(value);
                 case "MOOD":
                     return new MoodLine(value);
                 // Reached only when the prefix itself ends in a colon, as "MSGID:" does not after

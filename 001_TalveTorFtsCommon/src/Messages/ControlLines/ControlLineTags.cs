@@ -19,10 +19,10 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
     public partial class GpthLine { public GpthLine() : base("GPTH") { } }
     public partial class IntlLine { public IntlLine() : base("INTL", false) { } }
     public partial class JesusLine { public JesusLine() : base("JESUS") { } }
-    public partial class MessageIdLine { public MessageIdLine() : base("MSGID") { } }
+    public partial class MessageIdLine { public MessageIdLine() : base("MSGID", false) { } }
     public partial class MoodLine { public MoodLine() : base("MOOD") { } }
-    // "^AMSGID addr serial": the colon form is MessageIdLine's, so each tag segment stays unique.
-    public partial class MsgidLine { public MsgidLine() : base("MSGID", false) { } }
+    // "^AMSGID: addr serial": the form without the colon is MessageIdLine's, so each tag segment stays unique.
+    public partial class MsgidLine { public MsgidLine() : base("MSGID") { } }
     public partial class NewsgroupsLine { public NewsgroupsLine() : base("NEWSGROUPS") { } }
     public partial class NoteLine { public NoteLine() : base("NOTE") { } }
     public partial class NpthLine { public NpthLine() : base("NPTH") { } }
