@@ -227,6 +227,7 @@ namespace TalveTor.Fts.Common.Messages
         var tear = new TearLine();
         var seenby = new SeenByLine();
         var path = new PathLine();
+        var pathLines = new List<PathLine>();
 
         // read backwards to find ORIGIN, TEAR and PATH and SEEN-BY
 
@@ -239,15 +240,15 @@ namespace TalveTor.Fts.Common.Messages
             // add SEE-BY address but do not add line to control-A lines as SEE-BY lines serve only forwarding reasons
 
             SeenByAddresses.AddAddress(new SeenByLine(Parent.Lines[li]));
-            // Continue keeps scanning upward, so every trailing SEEN-BY or PATH line is collected,
-            // in bottom-to-top order.
+            // Continue keeps scanning upward, so every trailing SEEN-BY or PATH line is collected;
+            // PATH lines are added in top-to-bottom order after the scan.
             continue;
           }
           else if (path.TagMatches(Parent.Lines[li]))
           {
             // add PATH address but do not add line to control-A lines as PATH lines serve only forwarding reasons
 
-            PathAddresses.AddAddress(new PathLine(Parent.Lines[li]));
+            pathLines.Insert(0, new PathLine(Parent.Lines[li]));
             continue;
           }
           else if (origin.TagMatches(Parent.Lines[li]))
@@ -276,6 +277,11 @@ namespace TalveTor.Fts.Common.Messages
             // 7 and EndOfTextIndex 8.
             break;
           }
+        }
+
+        foreach (var pl in pathLines)
+        {
+          PathAddresses.AddAddress(pl);
         }
 
         // store index behind last line of message body
