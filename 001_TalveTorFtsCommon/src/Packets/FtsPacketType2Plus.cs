@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using TalveTor.Fts.Common.Consts;
 using TalveTor.Fts.Common.Exceptions;
@@ -340,13 +341,13 @@ namespace TalveTor.Fts.Common.Packets
         {
             // The minor byte is padded to two digits. Major 2 with minor 5 gives "2.05", which
             // yields 2.05.
-            get { return Convert.ToDouble(string.Format("{0}.{1}", ProdRevisionMajor, ProdRevisionMinor.ToString().PadLeft(2, '0'))); }
+            get { return Convert.ToDouble(string.Format("{0}.{1}", ProdRevisionMajor, ProdRevisionMinor.ToString().PadLeft(2, '0')), CultureInfo.InvariantCulture); }
             set
             {
-                // "#.##" keeps at most two decimals. 2.05 becomes "2.05", so major is 2 and minor
-                // is 5. A value with no fraction gives one part, so minor is 0. The minor part is
+                // "0.00" always keeps two decimals. 2.05 becomes "2.05", so major is 2 and minor
+                // is 5. A value with no fraction gives "00", so minor is 0. The minor part is
                 // capped at 99.
-                string[] arrayRev = value.ToString("#.##").Split('.');
+                string[] arrayRev = value.ToString("0.00", CultureInfo.InvariantCulture).Split('.');
                 ProdRevisionMajor = Convert.ToByte(arrayRev[0]);
                 ProdRevisionMinor = (arrayRev.Length > 1) ? Math.Min((byte)99, Convert.ToByte(arrayRev[1])) : (byte)0;
             }
@@ -370,7 +371,7 @@ namespace TalveTor.Fts.Common.Packets
         public ushort OrigZone { get { return _origZone; } set { _origZone = PropertyHelper.CheckUShortValue(value, "OrigZone", FtsConst.AddressMinZone, FtsConst.AddressMaxZone); } }
         public ushort DestZone { get { return _destZone; } set { _destZone = PropertyHelper.CheckUShortValue(value, "DestZone", FtsConst.AddressMinZone, FtsConst.AddressMaxZone); } }
         public ushort OrigPoint { get { return _origPoint; } set { _origPoint = PropertyHelper.CheckUShortValue(value, "OrigPoint", FtsConst.AddressMinPoint, FtsConst.AddressMaxPoint); } }
-        public ushort DestPoint { get { return _destPoint; } set { _destPoint = PropertyHelper.CheckUShortValue(value, "DestPoint", FtsConst.AddressMinZone, FtsConst.AddressMaxZone); } }
+        public ushort DestPoint { get { return _destPoint; } set { _destPoint = PropertyHelper.CheckUShortValue(value, "DestPoint", FtsConst.AddressMinPoint, FtsConst.AddressMaxPoint); } }
         public int ProdData { get { return _prodData; } set { _prodData = value; } }
 
         #endregion
