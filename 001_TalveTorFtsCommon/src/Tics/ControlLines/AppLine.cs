@@ -53,7 +53,7 @@ namespace TalveTor.Fts.Common.Tics.ControlLines
         protected override void ComposeText()
         {
             // Always writes the separating blank, so an empty Information leaves a trailing space.
-            Text = string.Format($"{Application} {Information}");
+            Text = $"{Application} {Information}";
         }
     }
 }
