@@ -30,18 +30,18 @@ namespace TalveTor.Fts.Common.Tics.ControlLines
             if (list.Count > 1)
             {
                 // FTN "Thu, 17 Mar 2011 06:30:13 GMT" or "11/03/17 06:30:13 GMT" or hex timestamp
-                if (list[1].StartsWith("Thu, "))
+                if (list[1].Length == 4 && list[1].EndsWith(","))
                 {
-                    // The date pieces are taken from fixed offsets in the token, so a differently
-                    // laid out token yields a wrong date or an out-of-range exception.
-                    var sdate = string.Format("{0}/{1}/{2} {3}:{4}:{5}{6}", list[1].Substring(3, 2), list[1].Substring(5, 2), list[1].Substring(1, 2), list[1].Substring(7, 2), list[1].Substring(9, 2), list[1].Substring(11, 2), list.Count > 2 ? list[2].Substring(3) : string.Empty);
+                    // The textual date, led by any weekday name, is parsed as a whole from the
+                    // tokens that follow the address.
+                    var sdate = string.Join(" ", list.GetRange(1, list.Count - 1));
                     // InvariantCulture parsing keeps the result independent of the machine's
                     // regional settings.
                     Date = DateTime.Parse(sdate, CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    // Any second token that does not start with "Thu, " is handed to the hex
+                    // Any second token that does not start with a weekday name is handed to the hex
                     // timestamp reader, which may throw on other text.
                     Date = TicHelper.HexToUtcDateTime(list[1]);
                 }
