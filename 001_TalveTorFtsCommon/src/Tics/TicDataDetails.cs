@@ -68,7 +68,7 @@ namespace TalveTor.Fts.Common.Tics
             // each label unchanged.
             var sb = new StringBuilder();
 
-            sb.AppendLine(string.Format("TIC Details Valid: {0}", IsCorrupt));
+            sb.AppendLine(string.Format("TIC Details Valid: {0}", !IsCorrupt));
             sb.AppendLine(string.Format("TIC Details Total Size: {0}", Size));
             sb.AppendLine(string.Format("TIC Details Status Message: {0}", StatusMessage));
 
