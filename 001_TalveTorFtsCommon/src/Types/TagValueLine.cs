@@ -52,7 +52,7 @@ namespace TalveTor.Fts.Common.Types
         public virtual bool TagMatches(string value)
         {
             // The match ignores case, so "tag: " and "TAG: " are both accepted.
-            bool test = !string.IsNullOrEmpty(value) && value.StartsWith(TagSegment, true, null);
+            bool test = !string.IsNullOrEmpty(value) && value.StartsWith(TagSegment.TrimEnd(), true, null);
 
             return test;
         }
