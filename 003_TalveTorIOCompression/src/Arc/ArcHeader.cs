@@ -147,9 +147,9 @@ namespace TalveTor.IO.Compression.Arc
             }
             set
             {
-                // The setter does not add the hour back, so writing a value and reading it returns
-                // one hour less.
-                int dateCombined = FileHelper.DateTimeToDosFileDate(value);
+                // The setter adds the hour back, so writing a value and reading it returns
+                // the same time.
+                int dateCombined = FileHelper.DateTimeToDosFileDate(value.AddHours(1));
                 this.date = (UInt16)(dateCombined >> 16);
                 // Takes the low 16 bits of the combined value as the time word.
                 this.time = BitConverter.ToUInt16(BitConverter.GetBytes(dateCombined), 0);
