@@ -138,6 +138,10 @@ namespace TalveTor.IO.Compression.Rar5 {
                             Locator = new LocatorRecord(record);
                             Locator.Read(reader);
                             break;
+
+                        default:
+                            reader.BaseStream.Seek(record.Size.Value - record.Type.BytesRead, SeekOrigin.Current);
+                            break;
                     }
 
                     sizeRead += reader.BaseStream.Position - posBefore;
@@ -424,6 +428,11 @@ namespace TalveTor.IO.Compression.Rar5 {
                         // This record is only stored and its Read is not called here.
                         case (long) RecordType.ServiceData:
                             ExtraAreas.ServiceData = new ServiceDataRecord(record);
+                            reader.BaseStream.Seek(record.Size.Value - record.Type.BytesRead, SeekOrigin.Current);
+                            break;
+
+                        default:
+                            reader.BaseStream.Seek(record.Size.Value - record.Type.BytesRead, SeekOrigin.Current);
                             break;
                     }
 
