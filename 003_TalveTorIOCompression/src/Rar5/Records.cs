@@ -126,12 +126,13 @@ namespace TalveTor.IO.Compression.Rar5 {
             Flags.Read(reader);
             // KDFCount is a single raw byte, not a VariableInt like the two fields before it.
             KDFCount = reader.ReadByte();
-            // Fixed sizes: 16 bytes of salt, 16 of IV and 12 of check value, read in this order
+            // Fixed sizes: 16 bytes of salt, 16 of IV and, when Flags bit 0x0001 is set, 12 of
+            // check value, read in this order
             // right after KDFCount. ReadBytes returns a shorter array at end of stream instead of
             // throwing, so these lengths are not guaranteed.
             Salt = reader.ReadBytes(16);
             IV = reader.ReadBytes(16);
-            CheckValue = reader.ReadBytes(12);
+            CheckValue = ((Flags.Value & 0x0001) != 0) ? reader.ReadBytes(12) : new byte[0];
         } //--
         #endregion
     } // ENCD! -------------------------------------------------- 
