@@ -17,6 +17,7 @@ namespace TalveTor.ViaView.Controls
         {
             bindingSource = new BindingSource();
             this.OriginalSelectedLink = null;
+            bindingSource.ListChanged += new ListChangedEventHandler(bindingSource_ListChanged);
         }
 
         public CustomNavBarGroup(string caption
@@ -29,8 +30,7 @@ namespace TalveTor.ViaView.Controls
             SmallImageIndex = smallImageIndex;
             PaneType = paneType;
 
-            // Only this constructor subscribes to ListChanged, so a group made with the
-            // parameterless one never fills its entries from the data source.
+            // Subscribing to ListChanged lets the group fill its entries from the data source.
             bindingSource.ListChanged += new ListChangedEventHandler(bindingSource_ListChanged);
         }
 
@@ -88,7 +88,25 @@ namespace TalveTor.ViaView.Controls
                         break;
                     }
                 case ListChangedType.ItemDeleted:
-                    break;
+                    {
+                        NavBarItem removed = null;
+
+                        foreach (NavBarItemLink link in ItemLinks)
+                        {
+                            if (!bindingSource.List.Contains(link.Item.Tag))
+                            {
+                                removed = link.Item;
+                                break;
+                            }
+                        }
+
+                        if (removed != null)
+                        {
+                            NavBar.Items.Remove(removed);
+                        }
+
+                        break;
+                    }
                 case ListChangedType.ItemMoved:
                     break;
                 case ListChangedType.Reset:
