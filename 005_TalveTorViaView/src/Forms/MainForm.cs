@@ -89,6 +89,7 @@ namespace TalveTor.ViaView.Forms
 			{
 				XtraMessageBox.Show("Could not create temporary path or path was not empty!");
 				Close();
+				return;
 			}
 
 			AppHelp = new AppHelpHelper();
