@@ -331,7 +331,7 @@ namespace TalveTor.ViaView.Helpers
                         int w = Convert.ToInt32(parts[2]);
                         int h = Convert.ToInt32(parts[3]);
 
-                        if (x < screen.WorkingArea.Size.Width || y < screen.WorkingArea.Size.Height)
+                        if (x < screen.WorkingArea.Size.Width && y < screen.WorkingArea.Size.Height)
                         {
                             form.Location = new System.Drawing.Point(x, y);
                         }
