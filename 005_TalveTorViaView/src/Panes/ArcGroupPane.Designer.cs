@@ -51,14 +51,17 @@ namespace TalveTor.ViaView.Panes
             this.arcPopupMenu.Manager = manager;
             gridControl1.DataSource = MainForm.Details.PackedArcs;
 
-            arcOpenFile = new BarButtonItem(manager, "&Open");
-            arcOpenFile.Name = "arcOpenFile";
-            arcOpenFile.ImageIndex = 3;
-            
-            // Put other items into popup menu
-            arcPopupMenu.AddItems(new BarItem[] { 
-                arcOpenFile
-            });
+            if (arcOpenFile == null)
+            {
+                arcOpenFile = new BarButtonItem(manager, "&Open");
+                arcOpenFile.Name = "arcOpenFile";
+                arcOpenFile.ImageIndex = 3;
+                
+                // Put other items into popup menu
+                arcPopupMenu.AddItems(new BarItem[] { 
+                    arcOpenFile
+                });
+            }
             
             gridControl1.Select();
             AssignTitle();
