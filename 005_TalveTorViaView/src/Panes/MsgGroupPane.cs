@@ -51,12 +51,15 @@ namespace TalveTor.ViaView.Panes
 
 
             this.gridControl1.DataSource = MainForm.Details.StoredMsgs;
-             this.msgOpenFile = new BarButtonItem(barManager, FormText.BtnOpen);
+            if (this.msgOpenFile == null)
+            {
+                this.msgOpenFile = new BarButtonItem(barManager, FormText.BtnOpen);
 
-            this.msgOpenFile.Name = "msgOpenFile";
-            this.msgOpenFile.ImageIndex = 3;
-            this.msgPopupMenu.AddItems(new BarItem[] {
-            this.msgOpenFile});
+                this.msgOpenFile.Name = "msgOpenFile";
+                this.msgOpenFile.ImageIndex = 3;
+                this.msgPopupMenu.AddItems(new BarItem[] {
+                this.msgOpenFile});
+            }
 
             // when activated, focus on the grid control
             gridControl1.Select();
