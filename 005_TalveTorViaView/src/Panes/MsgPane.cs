@@ -360,6 +360,11 @@ namespace TalveTor.ViaView.Panes
 			//
 			this.ReadingPaneSupported = true;
 
+			// Events
+			//
+			this.treeList.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(this.treeList_FocusedNodeChanged);
+			this.treeList.FocusedNodeChanged += new FocusedNodeChangedEventHandler(this.treeList_FocusedNodeChanged);
+
 			// Data
 			//
 			this.StoredHelper = new StoredMessageHelper(this.Configuration.Logger, new StoredProvider(new ProgramInfo()));
