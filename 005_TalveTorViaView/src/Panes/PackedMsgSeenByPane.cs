@@ -73,6 +73,11 @@ namespace TalveTor.ViaView.Panes
         private void Binding_CurrentChanged(object sender, EventArgs e)
         {
             var message = Binding.Current as PackedMessage;
+            if (message == null)
+            {
+                gridControl1.DataSource = new List<LineItemSimple>();
+                return;
+            }
             var address = new List<FtsAddress>();
 
             foreach (var addr in message.ControlLineProcessor.SeenByAddresses.Addresses)
