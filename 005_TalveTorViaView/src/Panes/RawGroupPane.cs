@@ -87,24 +87,27 @@ namespace TalveTor.ViaView.Panes
             // Set up bindings
             gridControl1.DataSource = MainForm.Details.OtherFiles;
 
-            rawOpenFile = new BarButtonItem(manager, "");
-            rawOpenFile.Name = "rawOpenFile";
-            rawOpenFile.ImageIndex = 1;
+            if (rawOpenFile == null)
+            {
+                rawOpenFile = new BarButtonItem(manager, "");
+                rawOpenFile.Name = "rawOpenFile";
+                rawOpenFile.ImageIndex = 1;
 
-            rawProperties = new BarButtonItem(manager, "Properties...");
-            rawProperties.Name = "rawProperties";
-            rawProperties.ImageIndex = 3;
+                rawProperties = new BarButtonItem(manager, "Properties...");
+                rawProperties.Name = "rawProperties";
+                rawProperties.ImageIndex = 3;
 
-            // The buttons are created after the ribbon manager is known, since a BarButtonItem has
-            // to belong to the same manager as the popup menu that shows it.
-            rawPopupMenu.AddItems(new BarItem[]{
-                rawOpenFile,
-                rawProperties
-            });
+                // The buttons are created after the ribbon manager is known, since a BarButtonItem has
+                // to belong to the same manager as the popup menu that shows it.
+                rawPopupMenu.AddItems(new BarItem[]{
+                    rawOpenFile,
+                    rawProperties
+                });
 
-            // Links exist only after AddItems, so this line must follow it; it draws a separator
-            // above Properties.
-            rawProperties.Links[0].BeginGroup = true;
+                // Links exist only after AddItems, so this line must follow it; it draws a separator
+                // above Properties.
+                rawProperties.Links[0].BeginGroup = true;
+            }
             AssignTitle();
         }
         /// <summary>
@@ -151,10 +154,9 @@ namespace TalveTor.ViaView.Panes
             DevExpress.XtraGrid.Views.Layout.ViewInfo.LayoutViewHitInfo hi = layoutView.CalcHitInfo(e.Location);
             if(hi.InCard)
             {
-                // The card's RowHandle is used directly as an index into OtherFiles, which holds
-                // only while the view keeps the list's order with no sorting, grouping or
-                // filtering; the columns turn these off for that reason.
-                FileDetailItem f = MainForm.Details.OtherFiles[hi.HitCard.RowHandle];
+                // The card's RowHandle is resolved through the view, so the file stays correct
+                // whatever order the view shows the cards in.
+                FileDetailItem f = layoutView.GetRow(hi.HitCard.RowHandle) as FileDetailItem;
                 MainForm.LaunchFile(f.FileName, false);
             }
         }
@@ -170,10 +172,10 @@ namespace TalveTor.ViaView.Panes
                 DevExpress.XtraGrid.Views.Layout.ViewInfo.LayoutViewHitInfo hi = layoutView.CalcHitInfo(e.Location);
                 if (hi.InCard)
                 {
-                    // Same RowHandle-to-index rule as the double-click handler; the hit file is
+                    // Same RowHandle lookup as the double-click handler; the hit file is
                     // stored on the menu item's Tag so the Open command knows which file to launch
                     // after the menu closes.
-                    FileDetailItem f = MainForm.Details.OtherFiles[hi.HitCard.RowHandle];
+                    FileDetailItem f = layoutView.GetRow(hi.HitCard.RowHandle) as FileDetailItem;
                     rawOpenFile.Caption = string.Format("Open {0}", f.JustFileName);
                     rawOpenFile.Tag = f;
                     rawPopupMenu.ShowPopup(MousePosition);
@@ -194,7 +196,7 @@ namespace TalveTor.ViaView.Panes
                 DevExpress.XtraGrid.Views.Layout.ViewInfo.LayoutViewHitInfo grp = layoutView.CalcHitInfo(gridControl1.PointToClient(MousePosition));
                 if (grp.InCard)
                 {
-                    FileDetailItem f = MainForm.Details.OtherFiles[grp.HitCard.RowHandle];
+                    FileDetailItem f = layoutView.GetRow(grp.HitCard.RowHandle) as FileDetailItem;
                     e.Title = string.Format("File : {0}", f.JustFileName);
                     e.SuperTip = ToolTipHelper.CreateSuperToolTip(e.Title, "Double-click to open file.");
                 }
@@ -235,7 +237,7 @@ namespace TalveTor.ViaView.Panes
             // icon for that file.
             if (e.Column.Name == "colImage")
             {
-                FileDetailItem f = Details.OtherFiles[e.RowHandle];
+                FileDetailItem f = layoutView.GetRow(e.RowHandle) as FileDetailItem;
                 Icon icon = Configuration.CachedIcons.GetIcon(f.FileName, TalveTor.Shared.Helpers.ShellIconSize.LargeIcon);
                 // If no icon is found the cell stays blank, because Handled is still set and the
                 // file path text is never drawn.
