@@ -44,6 +44,11 @@ namespace TalveTor.ViaView.Panes
 	    void Binding_CurrentChanged(object sender, EventArgs e)
 	    {
             var ticData = Binding.Current as TicData;
+            if (ticData == null)
+            {
+                gridControl1.DataSource = new List<LineItemSimple>();
+                return;
+            }
 
             var items = new List<FtsAddress>();
             foreach (var item in ticData.SeenbyLines)
