@@ -72,11 +72,14 @@ namespace TalveTor.ViaView.Panes
 			this.gridControl1.DataSource = this.MainForm.Details.TicFiles;
 
 			// create bar button for node popup menu
-			this.ticOpenFile = new BarButtonItem(mainBarManager, Constants.TIC_OPEN_STR);
-			this.ticOpenFile.Name = "ticOpenFile";
-			this.ticOpenFile.ImageIndex = 1;
+			if (this.ticOpenFile == null)
+			{
+				this.ticOpenFile = new BarButtonItem(mainBarManager, Constants.TIC_OPEN_STR);
+				this.ticOpenFile.Name = "ticOpenFile";
+				this.ticOpenFile.ImageIndex = 1;
 
-			this.ticPopupMenu.AddItems(ticOpenFile);
+				this.ticPopupMenu.AddItems(ticOpenFile);
+			}
 
 			this.gridControl1.Select();
 
