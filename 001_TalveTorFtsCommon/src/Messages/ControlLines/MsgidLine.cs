@@ -62,7 +62,7 @@ namespace TalveTor.Fts.Common.Messages.ControlLines
         protected override void ComposeText()
         {
             // The serial is written as eight uppercase hex digits, so 255 becomes "000000FF".
-            Text = string.Format($"msgid {OriginAddress} {SerialNumber:X08}");
+            Text = $"msgid {OriginAddress} {SerialNumber:X08}";
         }
 
     }
