@@ -266,15 +266,18 @@ namespace TalveTor.Tests.Compression
 
         static readonly byte[] Rar5Signature = Text("Rar!\x1A\x07\x01\0");
 
-        internal static byte[] Rar5()
+        /// <summary>One file, docs/a.txt; an extra record given here goes in its header's extra area.</summary>
+        internal static byte[] Rar5(params byte[] extra)
         {
             uint unixTime = (uint)new DateTimeOffset(Stamp, TimeSpan.Zero).ToUnixTimeSeconds();
             return Bytes(w => {
                 w.Write(Rar5Signature);
                 Rar5Header(w, 1, 0, 0);
                 Rar5Header(w, Bytes(b => {
-                    b.Write(new byte[] { 2, 2, 10, 6, 25, 0x20 }); b.Write(unixTime); b.Write(0x12345678);
-                    b.Write(new byte[] { 0x80, 0x03, 0, 10 }); b.Write(Text("docs/a.txt"));
+                    b.Write(new byte[] { 2, (byte)(extra.Length > 0 ? 3 : 2) });
+                    if (extra.Length > 0) b.Write((byte)extra.Length);
+                    b.Write(new byte[] { 10, 6, 25, 0x20 }); b.Write(unixTime); b.Write(0x12345678);
+                    b.Write(new byte[] { 0x80, 0x03, 0, 10 }); b.Write(Text("docs/a.txt")); b.Write(extra);
                 }));
                 w.Write(Data);
                 Rar5Header(w, 5, 0, 0);
@@ -287,6 +290,14 @@ namespace TalveTor.Tests.Compression
             IPacker packer = List<Rar5Packer>("test.rar", Rar5(), "RAR");
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", DateTime.SpecifyKind(Stamp, DateTimeKind.Utc).ToLocalTime());
             Assert.Equal("Normal", packer.FileEntries[0].PackMethod);
+        }
+
+        [Fact]
+        public void Rar5_SkipsAnExtraRecordItDoesNotRead()
+        {
+            // A service data record: size 3 (type and two bytes of data), type 7.
+            IPacker packer = List<Rar5Packer>("test.rar", Rar5(3, 7, 1, 2), "RAR");
+            AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", DateTime.SpecifyKind(Stamp, DateTimeKind.Utc).ToLocalTime());
         }
 
         internal static byte[] Rar5Encrypted()

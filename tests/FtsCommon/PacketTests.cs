@@ -129,6 +129,16 @@ namespace TalveTor.Tests.FtsCommon
         }
 
         [Fact]
+        public void Extract_KeepsThePathLinesInTheirOrder()
+        {
+            var message = new PackedMessage();
+            message.Lines.AddRange(new[] { "AREA:TEST.ECHO", "Hello", "SEEN-BY: 5020/1", "\u0001PATH: 5020/52 1", "\u0001PATH: 5030/7" });
+            message.ControlLineProcessor.Extract(false);
+            Assert.Equal(new[] { "5020/52", "5020/1", "5030/7" },
+                message.ControlLineProcessor.PathAddresses.Addresses.Select(a => a.ToString(FtsAddressFormat.NetNode)));
+        }
+
+        [Fact]
         public void LoadMessages_PacketCutInsideTheLastText_MarksThatMessageCorrupt()
         {
             byte[] bytes = PacketBytes("Type2");

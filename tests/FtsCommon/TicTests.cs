@@ -61,6 +61,15 @@ namespace TalveTor.Tests.FtsCommon
         }
 
         [Fact]
+        public void LoadTic_PathLineWithATextualDate()
+        {
+            var tic = Helper().LoadTic(Save("text.tic", Cp437.GetBytes("Area TESTAREA\r\nFile TEST.ZIP\r\nPath 2:5020/52 Sat, 18 Nov 2023 10:00:00 GMT\r\n")));
+
+            Assert.False(tic.ReadDetails.IsCorrupt, tic.ReadDetails.StatusMessage);
+            Assert.Equal(new DateTime(2023, 11, 18, 10, 0, 0), tic.PathLines.Single().Date.ToUniversalTime());
+        }
+
+        [Fact]
         public void LoadTic_BadLineMarksItCorrupt()
         {
             var tic = Helper().LoadTic(Save("bad.tic", Cp437.GetBytes("Area TESTAREA\r\nSize many\r\nFile TEST.ZIP\r\n")));
