@@ -57,12 +57,7 @@ namespace TalveTor.Tests.ViaView
             WriteSamples();
             string zip = Path.Combine(Folder, "files.zip");
 
-            Dialogs(() => Click("Open File/Folder"), dialog => {
-                var fileDialog = (FileDialog)dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                Func<string, object> control = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog);
-                ((ComboBox)control("fileNameComboBox")).Text = zip;
-                ((Button)control("openSaveButton")).PerformClick();
-            });
+            OpenFromTheDialog(zip);
 
             Assert.IsType<ArcPane>(Pane);
             Assert.Equal(zip, Main.FileStack.Single().FileName);

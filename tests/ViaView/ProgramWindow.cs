@@ -203,6 +203,17 @@ namespace TalveTor.Tests.ViaView
             return Dialogs<Form>(action, answers);
         }
 
+        /// <summary>Opens a file as the user does: Open File/Folder, its name typed in the dialog, then Open.</summary>
+        protected void OpenFromTheDialog(string file)
+        {
+            Dialogs(() => Click("Open File/Folder"), dialog => {
+                var fileDialog = (FileDialog)dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                Func<string, object> control = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog);
+                ((ComboBox)control("fileNameComboBox")).Text = file;
+                ((Button)control("openSaveButton")).PerformClick();
+            });
+        }
+
         /// <summary>Raises a mouse event (e.g. "OnMouseDoubleClick") on a control at the first point where at holds, if given.</summary>
         protected static void Mouse(Control control, string handler, MouseButtons button, Func<Point, bool> at = null)
         {

@@ -49,6 +49,21 @@ namespace TalveTor.Tests.ViaView
         }
 
         [Fact]
+        public void StoredMessages_OpenedAgainFromTheDialog_PreviewFollowsTheFocusedMessage()
+        {
+            string first = Path.Combine(Folder, "1.$MO"), second = Path.Combine(Folder, "2.$MO");
+            File.WriteAllBytes(first, StoredMessageTests.Stored("First Author", "First", 0, 0, "First text\r"));
+            File.WriteAllBytes(second, StoredMessageTests.Stored("Second Author", "Second", 0, 0, "Second text\r"));
+            Main.LaunchFile(first);
+
+            OpenFromTheDialog(second);
+            Click("NMS message panel", "No control lines");
+            var tree = Find<TreeList>(Main).Single();
+            tree.SetFocusedNode(tree.Nodes[0]);
+            Assert.Equal(new[] { "First text" }, Preview().Lines);
+        }
+
+        [Fact]
         public void TicFiles_ListedPreviewedAndOpenedWithEveryPane()
         {
             WriteSamples();
