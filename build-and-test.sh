@@ -9,6 +9,9 @@ dotnet build ViaView.slnx -c Release -nologo -v q
 export MONO_IOMAP=all
 # The runner sits beside the tests, so that the program's code finds its database beside the "exe".
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* "$out/"
+# Mono's file dialog keeps the names typed in earlier runs and offers them while a name is typed,
+# which the Open dialog's tests don't expect; each run starts without them, as on a new machine.
+rm -f "$HOME/.mono/mwf_config"
 set +e
 # The windows under test read the runner's first argument as a file to open. The runner moves into
 # the tests' folder before the tests run, so a name relative to the folder above names no file
