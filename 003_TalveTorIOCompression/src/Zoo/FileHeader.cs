@@ -13,39 +13,33 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public FileHeader()
 		{
-			((System.Func<bool>)(() =>
-				{
-					bool result = default(bool);
-					result = true;
-					EntryType = 0;
-					Method = 0;
-					NextEntryPosition = 0;
-					HeaderPosition = 0;
-					Date = 0;
-					Time = 0;
-					FileCrc = 0;
-					UncompressedSize = 0;
-					CompressedSize = 0;
-					MajorVersion = 0;
-					MinorVersion = 0;
-					IsDeleted = false;
-					CommentOffset = 0;
-					CommentLength = 0;
-					Comment = string.Empty;
-					FileName = string.Empty;
-					VariablePartLength = 0;
-					TimeZone = 0;
-					HeaderCrc = 0;
-					LongFileNameLength = 0;
-					PathLength = 0;
-					LongFileName = string.Empty;
-					Path = string.Empty;
-					SystemID = 0;
-					Attributes = 0;
-					VersionFlags = 0;
-					FileVersion = 0;
-					return result;
-				}))();
+			EntryType = 0;
+			Method = 0;
+			NextEntryPosition = 0;
+			HeaderPosition = 0;
+			Date = 0;
+			Time = 0;
+			FileCrc = 0;
+			UncompressedSize = 0;
+			CompressedSize = 0;
+			MajorVersion = 0;
+			MinorVersion = 0;
+			IsDeleted = false;
+			CommentOffset = 0;
+			CommentLength = 0;
+			Comment = string.Empty;
+			FileName = string.Empty;
+			VariablePartLength = 0;
+			TimeZone = 0;
+			HeaderCrc = 0;
+			LongFileNameLength = 0;
+			PathLength = 0;
+			LongFileName = string.Empty;
+			Path = string.Empty;
+			SystemID = 0;
+			Attributes = 0;
+			VersionFlags = 0;
+			FileVersion = 0;
 		}
 		#region Реквизиты
 		/// <summary>
@@ -250,32 +244,27 @@ namespace TalveTor.IO.Compression.Zoo
 		/// DateTime.MinValue without calling the helper.
 		/// </summary>
 		public DateTime DateTime { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		get{return ((System.Func<DateTime>)(() =>
-					{
-						DateTime result = default(DateTime);
-						result = Date > 0 ? (FileHelper.DosFileDateToDateTime((Date << 16) + Time)) : DateTime.MinValue;
-						return result;
-					}))();} }
+		get{ return Date > 0 ? (FileHelper.DosFileDateToDateTime((Date << 16) + Time)) : DateTime.MinValue; } }
 		public string PackMethodText { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		get{return ((System.Func<string>)(() =>
-					{
-						string result = default(string);
-						// Only methods 1 and 2 have names. Every other byte, including 0, is
-						// reported as "Unknown".
-						switch (Method)
-						{
-							case 0x01:
-							result = "Store/Stowed";
-							break;
-							case 0x02:
-							result = "LZD-Store/Advanced Stowed";
-							break;
-							default:
-							result = "Unknown";
-							break;
-						}
-						return result;
-					}))();} }
+		get
+		{
+			string result;
+			// Only methods 1 and 2 have names. Every other byte, including 0, is
+			// reported as "Unknown".
+			switch (Method)
+			{
+				case 0x01:
+				result = "Store/Stowed";
+				break;
+				case 0x02:
+				result = "LZD-Store/Advanced Stowed";
+				break;
+				default:
+				result = "Unknown";
+				break;
+			}
+			return result;
+		} }
 		#endregion
 		#region Перегруженные методы
 		/// <summary>
@@ -284,40 +273,34 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Reset()
 		{
-			((System.Func<bool>)(() =>
-					{
-						bool result = default(bool);
-						result = true;
-						base.Reset();
-						EntryType = 0;
-						Method = 0;
-						NextEntryPosition = 0;
-						HeaderPosition = 0;
-						Date = 0;
-						Time = 0;
-						FileCrc = 0;
-						UncompressedSize = 0;
-						CompressedSize = 0;
-						MajorVersion = 0;
-						MinorVersion = 0;
-						IsDeleted = false;
-						CommentOffset = 0;
-						CommentLength = 0;
-						Comment = string.Empty;
-						FileName = string.Empty;
-						VariablePartLength = 0;
-						TimeZone = 0;
-						HeaderCrc = 0;
-						LongFileNameLength = 0;
-						PathLength = 0;
-						LongFileName = string.Empty;
-						Path = string.Empty;
-						SystemID = 0;
-						Attributes = 0;
-						VersionFlags = 0;
-						FileVersion = 0;
-						return result;
-					}))();
+			base.Reset();
+			EntryType = 0;
+			Method = 0;
+			NextEntryPosition = 0;
+			HeaderPosition = 0;
+			Date = 0;
+			Time = 0;
+			FileCrc = 0;
+			UncompressedSize = 0;
+			CompressedSize = 0;
+			MajorVersion = 0;
+			MinorVersion = 0;
+			IsDeleted = false;
+			CommentOffset = 0;
+			CommentLength = 0;
+			Comment = string.Empty;
+			FileName = string.Empty;
+			VariablePartLength = 0;
+			TimeZone = 0;
+			HeaderCrc = 0;
+			LongFileNameLength = 0;
+			PathLength = 0;
+			LongFileName = string.Empty;
+			Path = string.Empty;
+			SystemID = 0;
+			Attributes = 0;
+			VersionFlags = 0;
+			FileVersion = 0;
 		}
 		/// <summary>
 		/// Чтение файловой записи
@@ -326,76 +309,70 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void ReadInternal(BinaryReader reader)
 		{
-			((System.Func<bool>)(() =>
+			base.ReadInternal(reader);
+			this.Signature = reader.ReadBytes(4);
+			EntryType = reader.ReadByte();
+			Method = reader.ReadByte();
+			// The signature, type, method and next-offset fields come before this point and
+			// are always read. Everything after them exists only in a real entry.
+			NextEntryPosition = reader.ReadInt32();
+			// A zero next-offset marks the terminating entry. The method returns here with
+			// every later field left at its previous value, so callers should Reset first if
+			// they reuse an instance.
+			if (NextEntryPosition == 0)
 			{
-				bool result = default(bool);
-				result = true;
-				base.ReadInternal(reader);
-				this.Signature = (result ? (reader.ReadBytes(4)) : new byte[0]);
-				EntryType = (result ? (reader.ReadByte()) : (byte)0);
-				Method = (result ? (reader.ReadByte()) : (byte)0);
-				// The signature, type, method and next-offset fields come before this point and
-				// are always read. Everything after them exists only in a real entry.
-				NextEntryPosition = (result ? (reader.ReadInt32()) : 0);
-				// A zero next-offset marks the terminating entry. The method returns here with
-				// every later field left at its previous value, so callers should Reset first if
-				// they reuse an instance.
-				if (result && (NextEntryPosition == 0))
-				{
-					return result;
-				}
-				// HeaderPosition is read from the data and stored. The code does not compare it
-				// with the actual stream position.
-				HeaderPosition = (result ? (reader.ReadInt32()) : 0);
-				Date = (!result ? default(ushort) : reader.ReadUInt16());
-				Time = (!result ? default(ushort) : reader.ReadUInt16());
-				FileCrc = (!result ? default(ushort) : reader.ReadUInt16());
-				UncompressedSize = (result ? (reader.ReadInt32()) : 0);
-				CompressedSize = (result ? (reader.ReadInt32()) : 0);
-				MajorVersion = (result ? (reader.ReadByte()) : (byte)0);
-				MinorVersion = (result ? (reader.ReadByte()) : (byte)0);
-				// Only the exact value 0x01 counts as deleted. Any other byte, including 2 or
-				// 0xFF, gives false.
-				IsDeleted = (result ? reader.ReadByte() == 0x01 : false);
-				FileStructure = (result ? (reader.ReadByte()) : (byte)0);
-				CommentOffset = (result ? (reader.ReadInt32()) : 0);
-				CommentLength = (result ? (reader.ReadUInt16()) : (ushort)0);
-				// The short name is always a fixed 13-byte field. Any padding in it is not
-				// trimmed.
-				FileName = (result ? (PropertyHelper.DecodeBytes(reader.ReadBytes(13))) : default(string));
-				VariablePartLength = (result ? (reader.ReadUInt16()) : (ushort)0);
-				// The extended block is read only when its declared length is nonzero. Its fields
-				// are read in a fixed order, and the length value is not used to skip over unknown
-				// extra bytes. If the declared length is 0x2D but fewer fields exist, the stream
-				// will misalign.
-				if (result && VariablePartLength > 0)
-				{
-					TimeZone = (result ? (reader.ReadByte()) : (byte)0);
-					HeaderCrc = (result ? (reader.ReadUInt16()) : (ushort)0);
-					// These two lengths are single bytes, so the long name and the path are each
-					// at most 255 bytes. A length of 0 reads no bytes and decodes an empty array.
-					LongFileNameLength = (result ? (reader.ReadByte()) : (byte)0);
-					PathLength = (result ? (reader.ReadByte()) : (byte)0);
-					// The name and path bytes are read immediately after both length bytes. The
-					// order is name first, then path.
-					LongFileName = (result ? (PropertyHelper.DecodeBytes(reader.ReadBytes(LongFileNameLength))) : default(string));
-					Path = (result ? (PropertyHelper.DecodeBytes(reader.ReadBytes(PathLength))) : default(string));
-					SystemID = (result ? (reader.ReadUInt16()) : (ushort)0);
-					Attributes = (result ? (reader.ReadUInt32()) : (uint)0);
-					VersionFlags = (result ? (reader.ReadUInt16()) : (ushort)0);
-					FileVersion = (result ? (reader.ReadUInt16()) : (ushort)0);
-				}
-				// This is the same jump-and-return as in the master header. CommentOffset is
-				// absolute, and the saved position keeps the reader right after the header fields.
-				if (result && (CommentOffset > 0 && CommentLength > 0))
-				{
-					long saveReaderPosition = reader.BaseStream.Position;
-					reader.BaseStream.Seek(CommentOffset, SeekOrigin.Begin);
-					Comment = (result ? (PropertyHelper.DecodeBytes(reader.ReadBytes(CommentLength))) : default(string));
-					reader.BaseStream.Seek(saveReaderPosition, SeekOrigin.Begin);
-				}
-				return result;
-			}))();
+				return;
+			}
+			// HeaderPosition is read from the data and stored. The code does not compare it
+			// with the actual stream position.
+			HeaderPosition = reader.ReadInt32();
+			Date = reader.ReadUInt16();
+			Time = reader.ReadUInt16();
+			FileCrc = reader.ReadUInt16();
+			UncompressedSize = reader.ReadInt32();
+			CompressedSize = reader.ReadInt32();
+			MajorVersion = reader.ReadByte();
+			MinorVersion = reader.ReadByte();
+			// Only the exact value 0x01 counts as deleted. Any other byte, including 2 or
+			// 0xFF, gives false.
+			IsDeleted = reader.ReadByte() == 0x01;
+			FileStructure = reader.ReadByte();
+			CommentOffset = reader.ReadInt32();
+			CommentLength = reader.ReadUInt16();
+			// The short name is always a fixed 13-byte field. Any padding in it is not
+			// trimmed.
+			FileName = PropertyHelper.DecodeBytes(reader.ReadBytes(13));
+			VariablePartLength = reader.ReadUInt16();
+			// The extended block is read only when its declared length is nonzero. Its fields
+			// are read in a fixed order, and the length value is not used to skip over unknown
+			// extra bytes. If the declared length is 0x2D but fewer fields exist, the stream
+			// will misalign.
+			if (VariablePartLength > 0)
+			{
+				TimeZone = reader.ReadByte();
+				HeaderCrc = reader.ReadUInt16();
+				// These two lengths are single bytes, so the long name and the path are each
+				// at most 255 bytes. A length of 0 reads no bytes and decodes an empty array.
+				LongFileNameLength = reader.ReadByte();
+				PathLength = reader.ReadByte();
+				// The name and path bytes are read immediately after both length bytes. The
+				// order is name first, then path.
+				LongFileName = PropertyHelper.DecodeBytes(reader.ReadBytes(LongFileNameLength));
+				Path = PropertyHelper.DecodeBytes(reader.ReadBytes(PathLength));
+				SystemID = reader.ReadUInt16();
+				Attributes = reader.ReadUInt32();
+				VersionFlags = reader.ReadUInt16();
+				FileVersion = reader.ReadUInt16();
+			}
+			// This is the same jump-and-return as in the master header. CommentOffset is
+			// absolute, and the saved position keeps the reader right after the header fields.
+			if (CommentOffset > 0 && CommentLength > 0)
+			{
+				long saveReaderPosition = reader.BaseStream.Position;
+				reader.BaseStream.Seek(CommentOffset, SeekOrigin.Begin);
+				Comment = PropertyHelper.DecodeBytes(reader.ReadBytes(CommentLength));
+				reader.BaseStream.Seek(saveReaderPosition, SeekOrigin.Begin);
+			}
 		}
 		/// <summary>
 		/// Чтение файловой записи
@@ -404,20 +381,14 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Read(BinaryReader reader)
 		{
-			((System.Func<bool>)(() =>
+			base.Read(reader);
+			// This seek runs only when the next-offset is positive. On the terminating entry
+			// the stream stays where header reading stopped, so a caller loop can test
+			// NextEntryPosition == 0 to stop.
+			if (NextEntryPosition > 0)
 			{
-				bool result = default(bool);
-				result = true;
-				base.Read(reader);
-				// This seek runs only when the next-offset is positive. On the terminating entry
-				// the stream stays where header reading stopped, so a caller loop can test
-				// NextEntryPosition == 0 to stop.
-				if (result && NextEntryPosition > 0)
-				{
-					reader.BaseStream.Seek(NextEntryPosition, SeekOrigin.Begin);
-				}
-				return result;
-			}))();
+				reader.BaseStream.Seek(NextEntryPosition, SeekOrigin.Begin);
+			}
 		}
 		#endregion
 	}

@@ -13,20 +13,16 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MasterHeader()
 		{
-			((System.Func<bool>)(() =>
-			{
-				HeaderText = string.Empty;
-				OffsetStart = 0;
-				OffsetStartNegative = 0;
-				ArchiverVersion = 0;
-				MinimumVersion = 0;
-				ArchiveType = 0;
-				CommentOffset = 0;
-				CommentLength = 0;
-				Version = 0;
-				Comment = string.Empty;
-				return true;
-			}))();
+			HeaderText = string.Empty;
+			OffsetStart = 0;
+			OffsetStartNegative = 0;
+			ArchiverVersion = 0;
+			MinimumVersion = 0;
+			ArchiveType = 0;
+			CommentOffset = 0;
+			CommentLength = 0;
+			Version = 0;
+			Comment = string.Empty;
 		}
 		#region Реквизиты
 		/// <summary>
@@ -107,23 +103,17 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Reset()
 		{
-			((System.Func<bool>)(() =>
-					{
-						bool result = default(bool);
-						result = true;
-						base.Reset();
-						HeaderText = string.Empty;
-						OffsetStart = 0;
-						OffsetStartNegative = 0;
-						ArchiverVersion = 0;
-						MinimumVersion = 0;
-						ArchiveType = 0;
-						CommentOffset = 0;
-						CommentLength = 0;
-						Version = 0;
-						Comment = string.Empty;
-						return result;
-					}))();
+			base.Reset();
+			HeaderText = string.Empty;
+			OffsetStart = 0;
+			OffsetStartNegative = 0;
+			ArchiverVersion = 0;
+			MinimumVersion = 0;
+			ArchiveType = 0;
+			CommentOffset = 0;
+			CommentLength = 0;
+			Version = 0;
+			Comment = string.Empty;
 		}
 		/// <summary>
 		/// Чтение файловой записи
@@ -132,45 +122,39 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void ReadInternal(BinaryReader reader)
 		{
-			((System.Func<bool>)(() =>
-					{
-						bool result = default(bool);
-						result = true;
-						base.ReadInternal(reader);
-						// The text field is always 20 bytes, whatever its content. Trailing 0x1A
-						// padding is trimmed, but any other padding stays in HeaderText.
-						string readed = result ? (PropertyHelper.DecodeBytes(reader.ReadBytes(20))) : default(string);
-						HeaderText = readed.TrimEnd('\x1A');
-						// The signature follows the text block. Nothing here compares it against
-						// an expected value.
-						this.Signature = (result ? (reader.ReadBytes(4)) : new byte[0]);
-						OffsetStart = (result ? (reader.ReadInt32()) : 0);
-						// This is read and stored as it stands. It is never checked against
-						// OffsetStart.
-						OffsetStartNegative = (result ? (reader.ReadInt32()) : 0);
-						ArchiverVersion = (result ? (reader.ReadByte()) : (byte)0);
-						MinimumVersion = (result ? (reader.ReadByte()) : (byte)0);
-						ArchiveType = (result ? (reader.ReadByte()) : (byte)0);
-						CommentOffset = (result ? (reader.ReadInt32()) : 0);
-						CommentLength = (result ? (reader.ReadUInt16()) : (ushort)0);
-						Version = (result ? (reader.ReadByte()) : (byte)0);
-						// The comment is loaded only when both its offset and its length are
-						// positive. Otherwise Comment keeps whatever value it had before, which is
-						// empty after construction or Reset.
-						if (result && (CommentOffset > 0 && CommentLength > 0))
-						{
-							// Reading the comment means jumping elsewhere in the stream. The
-							// position is saved here and restored below so that callers still see
-							// the stream just past the fixed header fields.
-							long saveReaderPosition = reader.BaseStream.Position;
-							// CommentOffset is taken from the start of the stream, not relative to
-							// this header. That means the stream must be seekable.
-							reader.BaseStream.Seek(CommentOffset, SeekOrigin.Begin);
-							Comment = (result ? (PropertyHelper.DecodeBytes(reader.ReadBytes(CommentLength))) : default(string));
-							reader.BaseStream.Seek(saveReaderPosition, SeekOrigin.Begin);
-						}
-						return result;
-					}))();
+			base.ReadInternal(reader);
+			// The text field is always 20 bytes, whatever its content. Trailing 0x1A
+			// padding is trimmed, but any other padding stays in HeaderText.
+			string rawHeaderText = PropertyHelper.DecodeBytes(reader.ReadBytes(20));
+			HeaderText = rawHeaderText.TrimEnd('\x1A');
+			// The signature follows the text block. Nothing here compares it against
+			// an expected value.
+			this.Signature = reader.ReadBytes(4);
+			OffsetStart = reader.ReadInt32();
+			// This is read and stored as it stands. It is never checked against
+			// OffsetStart.
+			OffsetStartNegative = reader.ReadInt32();
+			ArchiverVersion = reader.ReadByte();
+			MinimumVersion = reader.ReadByte();
+			ArchiveType = reader.ReadByte();
+			CommentOffset = reader.ReadInt32();
+			CommentLength = reader.ReadUInt16();
+			Version = reader.ReadByte();
+			// The comment is loaded only when both its offset and its length are
+			// positive. Otherwise Comment keeps whatever value it had before, which is
+			// empty after construction or Reset.
+			if (CommentOffset > 0 && CommentLength > 0)
+			{
+				// Reading the comment means jumping elsewhere in the stream. The
+				// position is saved here and restored below so that callers still see
+				// the stream just past the fixed header fields.
+				long saveReaderPosition = reader.BaseStream.Position;
+				// CommentOffset is taken from the start of the stream, not relative to
+				// this header. That means the stream must be seekable.
+				reader.BaseStream.Seek(CommentOffset, SeekOrigin.Begin);
+				Comment = PropertyHelper.DecodeBytes(reader.ReadBytes(CommentLength));
+				reader.BaseStream.Seek(saveReaderPosition, SeekOrigin.Begin);
+			}
 		}
 		/// <summary>
 		/// Чтение файловой записи
@@ -179,17 +163,11 @@ namespace TalveTor.IO.Compression.Zoo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Read(BinaryReader reader)
 		{
-			((System.Func<bool>)(() =>
-			{
-				bool result = default(bool);
-				result = true;
-				base.Read(reader);
-				// This runs after base.Read, so the stream always ends at OffsetStart, however
-				// many bytes the header used. An OffsetStart of 0 rewinds the stream to the
-				// beginning.
-				reader.BaseStream.Seek(OffsetStart, SeekOrigin.Begin);
-				return result;
-			}))();
+			base.Read(reader);
+			// This runs after base.Read, so the stream always ends at OffsetStart, however
+			// many bytes the header used. An OffsetStart of 0 rewinds the stream to the
+			// beginning.
+			reader.BaseStream.Seek(OffsetStart, SeekOrigin.Begin);
 		}
 		#endregion
 	}
