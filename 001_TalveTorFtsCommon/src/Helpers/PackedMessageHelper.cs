@@ -300,12 +300,12 @@ namespace TalveTor.Fts.Common.Helpers
             ushort packedType = 2;
             ushort testField = Convert.ToUInt16(message.Attribute);
             writer.Write(packedType);
-            writer.Write((ushort)message.OriginAddress.Node);
-            writer.Write((ushort)message.DestinationAddress.Node);
-            writer.Write((ushort)message.OriginAddress.Net);
-            writer.Write((ushort)message.DestinationAddress.Net);
+            writer.Write(message.OriginAddress.Node);
+            writer.Write(message.DestinationAddress.Node);
+            writer.Write(message.OriginAddress.Net);
+            writer.Write(message.DestinationAddress.Net);
             writer.Write(testField);
-            writer.Write((ushort)message.Cost);
+            writer.Write(message.Cost);
             // The date, names and subject are written as zero-terminated strings; the date's
             // length must match the 20 bytes Read expects.
             writer.Write(PropertyHelper.EncodeString(PropertyHelper.FtsDateTimeString(message.DateTime) + '\0'));

@@ -53,7 +53,7 @@ namespace TalveTor.Fts.Common.Helpers
 
       // Rounds to whole seconds, so 0.5 s and more rounds away from the value; a non-UTC kind
       // throws.
-      return Convert.ToInt64(((TimeSpan)(value - Utc1970)).TotalSeconds).ToString();
+      return Convert.ToInt64((value - Utc1970).TotalSeconds).ToString();
     }
 
     public static string DateTimeToPathString(DateTime value)

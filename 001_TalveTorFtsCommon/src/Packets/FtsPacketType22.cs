@@ -262,7 +262,7 @@ namespace TalveTor.Fts.Common.Packets
             {
                 // The domain is decoded from the 8 domain bytes, so a longer domain comes back cut
                 // to what fits.
-                return new FtsAddress((UInt16)OrigZone, (UInt16)OrigNet, (UInt16)OrigNode, (UInt16)OrigPoint, this.OriginDomain);
+                return new FtsAddress(OrigZone, OrigNet, OrigNode, OrigPoint, this.OriginDomain);
             }
             set
             {
@@ -282,7 +282,7 @@ namespace TalveTor.Fts.Common.Packets
         {
             get
             {
-                return new FtsAddress((UInt16)DestZone, (UInt16)DestNet, (UInt16)DestNode, (UInt16)DestPoint, this.DestinationDomain);
+                return new FtsAddress(DestZone, DestNet, DestNode, DestPoint, this.DestinationDomain);
             }
 
             set

@@ -104,26 +104,26 @@ namespace TalveTor.ViaView.Panes
             if (pktOpenFile == null)
             {
                 pktOpenFile = new DevExpress.XtraBars.BarButtonItem(manager, "O&pen File");
-                ((DevExpress.XtraBars.BarItem)(this.pktOpenFile)).Name = "pktOpenFile";
-                ((DevExpress.XtraBars.BarItem)(this.pktOpenFile)).ImageIndex = 3;
+                this.pktOpenFile.Name = "pktOpenFile";
+                this.pktOpenFile.ImageIndex = 3;
                 pktFmDetails = new DevExpress.XtraBars.BarButtonItem(manager, "P&acket From Node Details");
-                ((DevExpress.XtraBars.BarItem)(this.pktFmDetails)).Name = "pktFmDetails";
-                ((DevExpress.XtraBars.BarItem)(this.pktFmDetails)).ImageIndex = -1;
+                this.pktFmDetails.Name = "pktFmDetails";
+                this.pktFmDetails.ImageIndex = -1;
 
                 pktToDetails = new DevExpress.XtraBars.BarButtonItem(manager, "Pa&cket To Node Details");
-                ((DevExpress.XtraBars.BarItem)(this.pktToDetails)).Name = "pktToDetails";
-                ((DevExpress.XtraBars.BarItem)(this.pktToDetails)).ImageIndex = -1;
+                this.pktToDetails.Name = "pktToDetails";
+                this.pktToDetails.ImageIndex = -1;
                 pktProperties = new DevExpress.XtraBars.BarButtonItem(manager, "P&ropertieshead&er");
-                ((DevExpress.XtraBars.BarItem)(this.pktProperties)).Name = "pktProperties";
-                ((DevExpress.XtraBars.BarItem)(this.pktProperties)).ImageIndex = 4;
+                this.pktProperties.Name = "pktProperties";
+                this.pktProperties.ImageIndex = 4;
                 pktConvert = new DevExpress.XtraBars.BarSubItem(manager, "&Convert Packet Type");
-                ((DevExpress.XtraBars.BarItem)(this.pktConvert)).Name = "pktConvert";
+                this.pktConvert.Name = "pktConvert";
                 pktConvert1 = new BarButtonItemEx(manager, "Convert from X to Y");
-                ((DevExpress.XtraBars.BarItem)(this.pktConvert1)).Name = "pktConvert1";
-                ((DevExpress.XtraBars.BarItem)(this.pktConvert1)).ImageIndex = -1;
+                this.pktConvert1.Name = "pktConvert1";
+                this.pktConvert1.ImageIndex = -1;
                 pktConvert2 = new BarButtonItemEx(manager, "Convert from X to Y");
-                ((DevExpress.XtraBars.BarItem)(this.pktConvert2)).Name = "pktConvert2";
-                ((DevExpress.XtraBars.BarItem)(this.pktConvert2)).ImageIndex = -1;
+                this.pktConvert2.Name = "pktConvert2";
+                this.pktConvert2.ImageIndex = -1;
                 pktConvert.AddItems(new DevExpress.XtraBars.BarItem[] {
                 this.pktConvert1,
                 this.pktConvert2});
@@ -134,9 +134,9 @@ namespace TalveTor.ViaView.Panes
                 this.pktToDetails,
                 this.pktConvert,
                 this.pktProperties});
-                ((DevExpress.XtraBars.BarItemLink)(this.pktFmDetails.Links[0])).BeginGroup = true;
-                ((DevExpress.XtraBars.BarItemLink)(this.pktProperties.Links[0])).BeginGroup = true;
-                ((DevExpress.XtraBars.BarItemLink)(this.pktConvert.Links[0])).BeginGroup = true;
+                this.pktFmDetails.Links[0].BeginGroup = true;
+                this.pktProperties.Links[0].BeginGroup = true;
+                this.pktConvert.Links[0].BeginGroup = true;
             }
 
             gridControl1.Select();

@@ -113,7 +113,7 @@ namespace TalveTor.ViaView.Panes
 				case "ticOpenFile": // open file
 					// The Tag is set by gridControl1_MouseUp just before the popup opens, so this
 					// always opens the file of the card that was right-clicked.
-					MainForm.LaunchFile((((DevExpress.XtraBars.BarItem)this.ticOpenFile).Tag as FileDetailItem).FileName, false);
+					MainForm.LaunchFile((this.ticOpenFile.Tag as FileDetailItem).FileName, false);
 					break;
 			}
 		}
@@ -213,7 +213,6 @@ namespace TalveTor.ViaView.Panes
 		{
 			if (e.Column.Name == "colImage")
 			{
-				FileDetailItem item = this.Details.TicFiles[e.RowHandle] as FileDetailItem;
 				Image image = global::TalveTor.ViaView.Properties.Resources.TIC_32x32;
 				// Every card is drawn with the same fixed icon at its natural size, anchored at
 				// the field's top-left corner. Handled stops the grid from also drawing the bound
