@@ -49,7 +49,7 @@ namespace TalveTor.Fts.Common.Helpers
         /// Code page 437 maps every byte to a character, so message text decodes without loss or
         /// exceptions.
         /// </summary>
-        private static Encoding icefBenc = Encoding.GetEncoding(437);
+        private static Encoding cp437Encoding = Encoding.GetEncoding(437);
 
         public PacketMode Mode { get; protected set; }
 
@@ -88,7 +88,7 @@ namespace TalveTor.Fts.Common.Helpers
 
             // Closing this reader also closes the stream passed in, so callers must not use it
             // afterwards.
-            StreamReader sr = new StreamReader(stream, icefBenc);
+            StreamReader sr = new StreamReader(stream, cp437Encoding);
 
             try
             {
@@ -176,8 +176,8 @@ namespace TalveTor.Fts.Common.Helpers
             message.ReadDetails.MarkerOffset = position;
             // Every message must begin with the value 2; otherwise nothing more is read and the
             // message stays corrupt.
-            ushort packetType = reader.ReadUInt16();
-            if (packetType == 2)
+            ushort messageType = reader.ReadUInt16();
+            if (messageType == 2)
             {
                 ushort origNode = reader.ReadUInt16();
                 ushort destNode = reader.ReadUInt16();
@@ -297,14 +297,14 @@ namespace TalveTor.Fts.Common.Helpers
         protected virtual void Write(BinaryWriter writer, PackedMessage message)
         {
             // Every message is written with the marker value 2, the value Read requires.
-            ushort packedType = 2;
-            ushort testField = Convert.ToUInt16(message.Attribute);
-            writer.Write(packedType);
+            ushort messageType = 2;
+            ushort attributeWord = Convert.ToUInt16(message.Attribute);
+            writer.Write(messageType);
             writer.Write(message.OriginAddress.Node);
             writer.Write(message.DestinationAddress.Node);
             writer.Write(message.OriginAddress.Net);
             writer.Write(message.DestinationAddress.Net);
-            writer.Write(testField);
+            writer.Write(attributeWord);
             writer.Write(message.Cost);
             // The date, names and subject are written as zero-terminated strings; the date's
             // length must match the 20 bytes Read expects.
@@ -357,7 +357,7 @@ namespace TalveTor.Fts.Common.Helpers
                 Reader.BaseStream.Seek(offset, SeekOrigin.Begin);
                 // Zero bytes are turned into vertical tabs so that they stay visible in the lines
                 // and do not end the string.
-                StringReader sr = new StringReader(icefBenc.GetString(Reader.ReadBytes((int)count)).Replace('\0', '\u000B'));
+                StringReader sr = new StringReader(cp437Encoding.GetString(Reader.ReadBytes((int)count)).Replace('\0', '\u000B'));
                 while (sr.Peek() >= 0)
                     results.Add(sr.ReadLine());
             }

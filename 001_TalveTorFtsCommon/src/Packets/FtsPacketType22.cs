@@ -127,11 +127,11 @@ namespace TalveTor.Fts.Common.Packets
                     // Offset 16 is the sum of four 2-byte address fields and the 8 reserved bytes,
                     // so the version words are read at their place in the layout.
                     reader.BaseStream.Seek(16, System.IO.SeekOrigin.Begin);
-                    UInt16 PktVersion = reader.ReadUInt16();
-                    UInt16 PktSubVersion = reader.ReadUInt16();
+                    UInt16 subVersion = reader.ReadUInt16();
+                    UInt16 version = reader.ReadUInt16();
                     // Any read failure falls through and is reported as "not this type" rather
                     // than thrown.
-                    return PktSubVersion == 2 && PktVersion == 2;
+                    return version == 2 && subVersion == 2;
                 }
                 catch
                 {

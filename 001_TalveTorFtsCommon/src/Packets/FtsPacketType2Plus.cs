@@ -108,14 +108,14 @@ namespace TalveTor.Fts.Common.Packets
                 try
                 {
                     reader.BaseStream.Seek(18, SeekOrigin.Begin);
-                    ushort tempUShort = reader.ReadUInt16();
+                    ushort packetVersion = reader.ReadUInt16();
                     reader.BaseStream.Seek(40, SeekOrigin.Begin);
-                    ushort pktVersion = reader.ReadUInt16();
-                    reader.BaseStream.Seek(44, SeekOrigin.Begin);
                     ushort capWordValid = reader.ReadUInt16();
+                    reader.BaseStream.Seek(44, SeekOrigin.Begin);
+                    ushort capWord = reader.ReadUInt16();
                     // Swap is applied to the word read from offset 40 before comparing it with the
                     // word from offset 44.
-                    return tempUShort == 2 && capWordValid > 0 && capWordValid == PropertyHelper.Swap(pktVersion);
+                    return packetVersion == 2 && capWord > 0 && capWord == PropertyHelper.Swap(capWordValid);
                 }
                 catch
                 {

@@ -1321,12 +1321,12 @@ namespace TalveTor.ViaView.Helpers
 
             // The Jet engine (JRO.JetEngine) does the compaction. Mono has no COM, so the class is
             // created directly rather than from its ProgID.
-            object objADOX       = Activator.CreateInstance(typeof(JRO.JetEngine));
+            object jetEngine       = Activator.CreateInstance(typeof(JRO.JetEngine));
             object[] parameters  = new object[] {connectionString, String.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:Engine Type=5", targetFileName)};
 
             // The engine is late-bound through reflection. CompactDatabase takes the live
             // connection string and a Jet 4.0 target string, in that order.
-            objADOX.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objADOX, parameters);
+            jetEngine.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, jetEngine, parameters);
 
             // The delete must come before the move, because File.Move throws if the destination
             // already exists. Between these two calls the database exists only under the temporary
@@ -1339,9 +1339,9 @@ namespace TalveTor.ViaView.Helpers
             // A COM engine is released explicitly so its reference count drops now rather than
             // at some later garbage collection. This method has no try/finally, so an exception
             // above skips the release and propagates to the caller.
-            if (System.Runtime.InteropServices.Marshal.IsComObject(objADOX)) System.Runtime.InteropServices.Marshal.ReleaseComObject(objADOX);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(jetEngine)) System.Runtime.InteropServices.Marshal.ReleaseComObject(jetEngine);
             
-            objADOX = null;
+            jetEngine = null;
         }
     }
 }
