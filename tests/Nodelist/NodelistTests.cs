@@ -13,7 +13,7 @@ using Xunit;
 namespace TalveTor.Tests.Nodelist
 {
     /// <summary>
-    /// Nodelist and pointlist import as 005's ImportHelper runs it: the newest numbered nodelist, then
+    /// Nodelist and pointlist import as the viewer's ImportHelper runs it: the newest numbered nodelist, then
     /// NodelistHelper.Load and PointlistHelper.Load, each line parsed by LineItem and written back by ToString.
     /// </summary>
     public class NodelistTests : TempFolder

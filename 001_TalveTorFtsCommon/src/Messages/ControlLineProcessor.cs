@@ -152,8 +152,6 @@ namespace TalveTor.Fts.Common.Messages
     {
       if (source != null)
       {
-        // AreaLine here is the Messages.ControlLines type, whose string constructor is not shown;
-        // the constructor shown below belongs to the Tics namespace.
         this.AreaLine = source.AreaLine != null ? new AreaLine(source.AreaLine.ToString()) : null;
         this.MsgidLine = source.MsgidLine != null ? new MsgidLine(source.MsgidLine.ToString()) : null;
         this.IntlLine = source.IntlLine != null ? new IntlLine(source.IntlLine.ToString()) : null;

@@ -20,7 +20,7 @@ namespace TalveTor.Fts.Common.Types
 
       DNSDistributedNodelist,
 
-      // Name 002 uses: "2:5020/52", with the point only when set.
+      // Name the nodelist parts use: "2:5020/52", with the point only when set.
       Pretty = ImpliedZoneNetNodePointOptional,
   }
 }

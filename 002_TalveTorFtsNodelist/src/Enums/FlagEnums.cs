@@ -3,7 +3,7 @@ using System;
 namespace TalveTor.Fts.Nodelist.Enums
 {
     // Bit sets of the plain nodelist flags that FlagsField parses. Each member is named after its
-    // flag text, which 005 looks up in its flag catalogue; the mail hours, whose text starts with
+    // flag text, which the viewer looks up in its flag catalogue; the mail hours, whose text starts with
     // '#' or '!', are named Pound_nn and Bang_nn. Declaration order is the order ToString writes.
 
     [Flags]

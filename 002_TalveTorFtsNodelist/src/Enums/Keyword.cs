@@ -2,7 +2,7 @@ namespace TalveTor.Fts.Nodelist.Enums
 {
     /// <summary>
     /// The keyword of a nodelist line. Names are the nodelist words (KeywordField parses them
-    /// case-sensitively) and values index KeywordField's text table; 005 stores the value, so the
+    /// case-sensitively) and values index KeywordField's text table; the viewer stores the value, so the
     /// numbering stays fixed.
     /// </summary>
     public enum Keyword
