@@ -105,7 +105,7 @@ namespace TalveTor.Fts.Common.Helpers
                 case ".$MO":
                     // A missing ".$MO" file skips the size test and is classed only by whether its
                     // name parses as a number.
-                    if (fi.Exists && fi.Length < 190)
+                    if (fi.Exists && fi.Length < StoredMessageHelper.HeaderSize)
                         return FileNameType.Other;
                     int tmp = 0;
                     return Int32.TryParse(Path.GetFileNameWithoutExtension(fileName), out tmp) ? FileNameType.MessageFile : FileNameType.TemporaryFile;

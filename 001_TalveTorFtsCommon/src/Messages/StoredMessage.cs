@@ -79,7 +79,7 @@ namespace TalveTor.Fts.Common.Messages {
             get {
                 // Adds a fixed 190-byte header and one trailing terminator byte to the body size.
                 // For example, a body of 4 gives 195.
-                return 190 + base.Size + 1;
+                return StoredMessageHelper.HeaderSize + base.Size + 1;
             }
         }
 

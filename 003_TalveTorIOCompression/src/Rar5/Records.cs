@@ -6,6 +6,7 @@ using System.Security;
 using System.IO;
 using System.Security.Principal;
 using TalveTor.Logging;
+using TalveTor.Fts.Common.Helpers;
 using System.Runtime.CompilerServices;
 
 namespace TalveTor.IO.Compression.Rar5 {
@@ -472,7 +473,7 @@ namespace TalveTor.IO.Compression.Rar5 {
             // therefore still hold the value read with the times. After Reset, Flags is cleared,
             // so any nonzero time left in place would be read as ticks.
             if ((Flags.Value & 0x0001) != 0) {
-                dt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+                dt = TicHelper.Utc1970;
                 // Unix form: whole seconds since 1970-01-01 UTC. For example, a value of 86400
                 // gives 1970-01-02 00:00 UTC, before conversion to local time.
                 dt = dt.AddSeconds(value);
