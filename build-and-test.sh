@@ -9,15 +9,16 @@ dotnet build ViaView.slnx -c Release -nologo -v q
 export MONO_IOMAP=all
 # The runner sits beside the tests, so that the program's code finds its database beside the "exe".
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* "$out/"
-# Mono's file dialog keeps the names typed in earlier runs and offers them while a name is typed,
-# which the Open dialog's tests don't expect; each run starts without them, as on a new machine.
-rm -f "$HOME/.mono/mwf_config"
+# Mono keeps the program's registry and its file dialog's history (the names typed and opened in
+# earlier runs) under HOME; the tests get a HOME of their own, so each run starts as on a new machine.
+test_home=$(mktemp -d)
 set +e
 # The windows under test read the runner's first argument as a file to open. The runner moves into
 # the tests' folder before the tests run, so a name relative to the folder above names no file
 # there, and each window starts with none open, as a plain start does.
-(cd "$out/.." && xvfb-run -a mono net48/xunit.console.exe net48/TalveTor.Tests.dll -noshadow) | tee /tmp/viaview-tests.txt
+(cd "$out/.." && HOME="$test_home" xvfb-run -a mono net48/xunit.console.exe net48/TalveTor.Tests.dll -noshadow) | tee /tmp/viaview-tests.txt
 status=${PIPESTATUS[0]}
+rm -rf "$test_home"
 set -e
 summary=$(grep -E 'Total: [0-9]+' /tmp/viaview-tests.txt | tail -n 1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
