@@ -64,7 +64,7 @@ namespace TalveTor.ViaView.Forms
             this.lblCreated = new DevExpress.XtraEditors.LabelControl();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             this.lblOrigin = new DevExpress.XtraEditors.LabelControl();
-            this.btnTo = new DevExpress.XtraEditors.SimpleButton();
+            this.btnOrigin = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
             this.lblSize = new DevExpress.XtraEditors.LabelControl();
             this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
@@ -403,7 +403,7 @@ namespace TalveTor.ViaView.Forms
             this.panelControl3.Controls.Add(this.lblCreated);
             this.panelControl3.Controls.Add(this.labelControl7);
             this.panelControl3.Controls.Add(this.lblOrigin);
-            this.panelControl3.Controls.Add(this.btnTo);
+            this.panelControl3.Controls.Add(this.btnOrigin);
             this.panelControl3.Controls.Add(this.labelControl9);
             this.panelControl3.Controls.Add(this.lblSize);
             this.panelControl3.Controls.Add(this.labelControl10);
@@ -529,17 +529,17 @@ namespace TalveTor.ViaView.Forms
             this.lblOrigin.TabIndex = 11;
             this.lblOrigin.Text = "0:000/000.0";
             // 
-            // btnTo
+            // btnOrigin
             // 
-            this.btnTo.Appearance.Options.UseTextOptions = true;
-            this.btnTo.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
-            this.btnTo.Location = new System.Drawing.Point(293, 44);
-            this.btnTo.Name = "btnTo";
-            this.btnTo.Size = new System.Drawing.Size(41, 17);
-            this.btnTo.TabIndex = 10;
-            this.btnTo.TabStop = false;
-            this.btnTo.Text = ">>>";
-            this.btnTo.Click += new System.EventHandler(this.btnTo_Click);
+            this.btnOrigin.Appearance.Options.UseTextOptions = true;
+            this.btnOrigin.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.btnOrigin.Location = new System.Drawing.Point(293, 44);
+            this.btnOrigin.Name = "btnOrigin";
+            this.btnOrigin.Size = new System.Drawing.Size(41, 17);
+            this.btnOrigin.TabIndex = 10;
+            this.btnOrigin.TabStop = false;
+            this.btnOrigin.Text = ">>>";
+            this.btnOrigin.Click += new System.EventHandler(this.btnOrigin_Click);
             // 
             // labelControl9
             // 
@@ -982,7 +982,7 @@ namespace TalveTor.ViaView.Forms
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup fileGroup;
         private DevExpress.XtraEditors.LabelControl lblAreaName;
         private DevExpress.XtraEditors.LabelControl labelControl6;
-        private DevExpress.XtraEditors.SimpleButton btnTo;
+        private DevExpress.XtraEditors.SimpleButton btnOrigin;
         private DevExpress.XtraEditors.SimpleButton btnFrom;
         private DevExpress.XtraBars.BarButtonItem iBack;
         private DevExpress.XtraBars.BarButtonItem iForward;

@@ -302,9 +302,9 @@ namespace TalveTor.ViaView.Forms
         }
 
         /// <summary>
-        /// Occurs when the btnTo is clicked.
+        /// Occurs when the btnOrigin is clicked.
         /// </summary>
-        private void btnTo_Click(object sender, EventArgs e)
+        private void btnOrigin_Click(object sender, EventArgs e)
         {
             // Get the node data.
             var node = (Binding.Current as TicData).Origin;
