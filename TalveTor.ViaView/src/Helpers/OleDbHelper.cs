@@ -123,12 +123,12 @@ namespace TalveTor.ViaView.Helpers
                             PointListPath  = Convert.ToString(reader[7]),
                             EchoListPath   = Convert.ToString(reader[8]),
                             FileListPath   = Convert.ToString(reader[9]),
-                            CompiledDate   = Convert.ToDateTime(reader[10] as DateTime? ?? DateTime.MinValue),
+                            CompiledDate   = reader[10] as DateTime? ?? DateTime.MinValue,
                             CompiledName   = Convert.ToString(reader[11]),
-                            NodelistDT     = Convert.ToDateTime(reader[12] as DateTime? ?? DateTime.MinValue),
-                            PointlistDT    = Convert.ToDateTime(reader[13] as DateTime? ?? DateTime.MinValue),
-                            EcholistDT     = Convert.ToDateTime(reader[14] as DateTime? ?? DateTime.MinValue),
-                            FilelistDT     = Convert.ToDateTime(reader[15] as DateTime? ?? DateTime.MinValue),
+                            NodelistDT     = reader[12] as DateTime? ?? DateTime.MinValue,
+                            PointlistDT    = reader[13] as DateTime? ?? DateTime.MinValue,
+                            EcholistDT     = reader[14] as DateTime? ?? DateTime.MinValue,
+                            FilelistDT     = reader[15] as DateTime? ?? DateTime.MinValue,
                         });
                     }
 

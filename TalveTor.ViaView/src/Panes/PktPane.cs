@@ -402,8 +402,8 @@ namespace TalveTor.ViaView.Panes
 
                 if (corrupted)
                 {
-                    e.Title = string.Format("Current display");
-                    e.SuperTip = ToolTipHelper.CreateSuperToolTip(e.Title, String.Format("The message is marked corrupted by the message reader. Therefore no display details available for that message."), this.MainForm.ribbonImageCollection);
+                    e.Title = "Current display";
+                    e.SuperTip = ToolTipHelper.CreateSuperToolTip(e.Title, "The message is marked corrupted by the message reader. Therefore no display details available for that message.", this.MainForm.ribbonImageCollection);
                 }
                 else
                 {
@@ -415,7 +415,7 @@ namespace TalveTor.ViaView.Panes
                             break;
 
                         case PktPreviewerMode.Hex:
-                            e.SuperTip = ToolTipHelper.CreateSuperToolTip(e.Title, string.Format("Displays the message in dump format without CR or CR+LF translation."), this.MainForm.ribbonImageCollection);
+                            e.SuperTip = ToolTipHelper.CreateSuperToolTip(e.Title, "Displays the message in dump format without CR or CR+LF translation.", this.MainForm.ribbonImageCollection);
                             break;
 
                         case PktPreviewerMode.NoCtlLines:
@@ -540,7 +540,7 @@ namespace TalveTor.ViaView.Panes
                 // Read only on first activation. A missing value falls back to 0. Assigning
                 // through the property also refreshes the preview and the menu checks, so it must
                 // come after PktPaneMenu exists.
-                this.PreviewerMode = (PktPreviewerMode)Configuration.GetValue(Path.Combine(ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName), "PreviewerMode", (int)0);
+                this.PreviewerMode = (PktPreviewerMode)Configuration.GetValue(Path.Combine(ConfigManager.CONFIG_PANE_KEY, this.RegistryPaneName), "PreviewerMode", 0);
             }
 
             // Load data
