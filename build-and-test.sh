@@ -11,7 +11,9 @@ export MONO_IOMAP=all
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* "$out/"
 # Mono keeps the program's registry and its file dialog's history (the names typed and opened in
 # earlier runs) under HOME; the tests get a HOME of their own, so each run starts as on a new machine.
+# The dialog opens in its last folder, or else in Desktop, when the folder it is given is gone.
 test_home=$(mktemp -d)
+mkdir "$test_home/Desktop"
 set +e
 # The windows under test read the runner's first argument as a file to open. The runner moves into
 # the tests' folder before the tests run, so a name relative to the folder above names no file
