@@ -50,7 +50,7 @@ namespace TalveTor.Tests.Nodelist
                 "Down,54,Down_Node,Moscow,Old_Sysop,-Unpublished-,300", "Hold,55,Hold_Node,Moscow,Busy_Sysop,-Unpublished-,300,CM", "\x1a")));
 
             var items = helper.Items;
-            Assert.Equal(new[] { "2:1/0", "2:5020/0", "2:5020/100", "2:5020/52", "2:5020/53", "2:5020/54", "2:5020/55" }, items.Select(i => i.Address.ToString()));
+            Assert.Equal(new[] { "2:2/0", "2:5020/0", "2:5020/100", "2:5020/52", "2:5020/53", "2:5020/54", "2:5020/55" }, items.Select(i => i.Address.ToString()));
             Assert.Equal(new[] { "Zone", "Host", "Hub", "", "Pvt", "Down", "Hold" }, items.Select(i => i.Keyword.ToString()));
             var node = items[3];
             Assert.Equal("Test Node", node.NodeName.Value);
@@ -106,10 +106,11 @@ namespace TalveTor.Tests.Nodelist
             string[] bad = { TooFew, ",ABC,Bad_Number,Moscow,X,-Unpublished-,300", ",40000,Too_Big,Moscow,X,-Unpublished-,300",
                              ",57,Bad_Baud,Moscow,X,-Unpublished-,fast", "HUB,58,Wrong_Case,Moscow,X,-Unpublished-,300" };
             var helper = new NodelistHelper(log);
-            Assert.True(helper.Load(Write("NODELIST.003", new[] { ";A header", "Zone,2,Z,Z,Z,-Unpublished-,300", "Host,5020,N,N,N,-Unpublished-,300" }
+            // A node listed under the zone before any host line is in the zone's own net.
+            Assert.True(helper.Load(Write("NODELIST.003", new[] { ";A header", "Zone,2,Z,Z,Z,-Unpublished-,300", ",1,Z,Z,Z,-Unpublished-,300", "Host,5020,N,N,N,-Unpublished-,300" }
                 .Concat(bad).Concat(new[] { ",59,Good_Node,Moscow,X,-Unpublished-,300" }).ToArray())));
 
-            Assert.Equal(new[] { "2:1/0", "2:5020/0", "2:5020/59" }, helper.Items.Select(i => i.Address.ToString()));
+            Assert.Equal(new[] { "2:2/0", "2:2/1", "2:5020/0", "2:5020/59" }, helper.Items.Select(i => i.Address.ToString()));
             Assert.False(helper.Load(Path.Combine(Folder, "NODELIST.999")));
             string text = LogText();
             Assert.All(bad, line => Assert.Contains("<" + line + ">", text));

@@ -119,7 +119,7 @@ namespace TalveTor.Tests.ViaView
             Assert.Equal("NODELIST.107", stored.CompiledName);
             Assert.Equal(File.GetLastWriteTime(Path.Combine(Folder, "NODELIST.107")).ToString(), stored.NodelistDT.ToString());
             Assert.Equal(File.GetLastWriteTime(Path.Combine(Folder, "FILES.LST")).ToString(), stored.FilelistDT.ToString());
-            Assert.Equal(new[] { "2:1/0", "2:5020/0", "2:5020/52", "2:5020/53" }, Addresses(network, true));
+            Assert.Equal(new[] { "2:2/0", "2:5020/0", "2:5020/52", "2:5020/53" }, Addresses(network, true));
             Assert.Equal(new[] { "2:5020/52", "2:5020/52.1" }, Addresses(network, false));
             var echoes = new List<EchoListItem>();
             db.Load(echoes, network.NetworkID);
@@ -137,6 +137,11 @@ namespace TalveTor.Tests.ViaView
             Assert.Equal("Import complete!", boxes.Last());
             Assert.Contains("2:5020/54", Addresses(network, true));
             Assert.Equal("NODELIST.114", Stored().Networks.Single(n => n.NetworkID == network.NetworkID).CompiledName);
+
+            // A deleted network takes its lists with it, the point list too.
+            db.Delete(new[] { network });
+            Assert.Empty(Addresses(network, true));
+            Assert.Empty(Addresses(network, false));
         }
 
         [Fact]
@@ -158,7 +163,7 @@ namespace TalveTor.Tests.ViaView
             var tree = Find<TreeList>(Main).Single();
             Assert.True(tree.Visible);
             var zone = tree.Nodes.Single();
-            Assert.Equal("2:1/0", Address(tree, zone));
+            Assert.Equal("2:2/0", Address(tree, zone));
             var host = zone.Nodes.Single();
             Assert.Equal("2:5020/0", Address(tree, host));
             Assert.Equal(new[] { "2:5020/52", "2:5020/53" }, host.Nodes.Select(n => Address(tree, n)).OrderBy(a => a));

@@ -159,9 +159,9 @@ namespace TalveTor.Fts.Nodelist.Helpers
                                     break;
                                 case Keyword.Zone: // Zone address
                                     lastAddress.Zone = item.Number.Value;
-                                    // A zone line also sets Net to 1, so "Zone,2" gives 2:1/0
-                                    // until a Region or Host line follows.
-                                    lastAddress.Net = 1;
+                                    // A zone line also sets Net to the zone number, so "Zone,2"
+                                    // gives 2:2/0 until a Region or Host line follows.
+                                    lastAddress.Net = item.Number.Value;
                                     lastAddress.Node = 0;
                                     lastAddress.Point = 0;
                                     break;
