@@ -32,12 +32,6 @@ CREATE TABLE NodelistEx (NodelistID INTEGER PRIMARY KEY AUTOINCREMENT, NetworkID
     Location VARCHAR(60), SysOpName VARCHAR(60), PhoneNumber VARCHAR(60), BaudRate VARCHAR(15), [Flags] VARCHAR(255));
 CREATE INDEX NodelistExNetwork ON NodelistEx (NetworkID);
 
--- Pointlist is the point list as a saved query over NodelistEx; deleting from it deletes from NodelistEx, as deleting
--- through an updatable Jet query does.
-CREATE VIEW Pointlist AS SELECT * FROM NodelistEx;
-CREATE TRIGGER PointlistDelete INSTEAD OF DELETE ON Pointlist
-BEGIN DELETE FROM NodelistEx WHERE NodelistID = OLD.NodelistID; END;
-
 CREATE TABLE Echolist (EcholistID INTEGER PRIMARY KEY AUTOINCREMENT, NetworkID LONG, AreaName VARCHAR(50),
     [Description] VARCHAR(80));
 CREATE INDEX EcholistNetwork ON Echolist (NetworkID);

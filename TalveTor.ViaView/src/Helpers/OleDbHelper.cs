@@ -236,7 +236,7 @@ namespace TalveTor.ViaView.Helpers
             {
                 // The list and point tables come before Network in this array, so each network's
                 // child rows are deleted before the network row itself.
-                string[] tables = new string[] { "Nodelist", "Pointlist", "Echolist", "Filelist", "Network" };
+                string[] tables = new string[] { "Nodelist", "NodelistEx", "Echolist", "Filelist", "Network" };
 
                 using (OleDbConnection conn = CreateConnection())
                 {
