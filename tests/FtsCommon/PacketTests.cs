@@ -84,6 +84,10 @@ namespace TalveTor.Tests.FtsCommon
                 string orig = helper.Header.OrigAddress.ToString();
                 Assert.Equal(type == "Type22" ? "2:5020/52@fidonet" : "2:5020/52", orig);
                 Assert.Equal(orig, new FtsAddress(orig).ToString());
+                // The DNS form of the distributed nodelist, and back.
+                string dns = helper.Header.OrigAddress.ToString(FtsAddressFormat.DNSDistributedNodelist);
+                Assert.Equal("f52.n5020.z2.fidonet", dns);
+                Assert.Equal("2:5020/52@fidonet", new FtsAddress(dns).ToString());
                 Assert.Equal(type == "Type22" ? new DateTime(1900, 1, 1) : new DateTime(2024, 3, 5, 13, 45, 10), helper.Header.DateTime);
 
                 helper.LoadMessages(true);

@@ -118,7 +118,7 @@ namespace TalveTor.Fts.Common.Types
             }
 
             // Four or five dot-separated parts are read as the DNS-style form
-            // node.net.zone.domain, optionally preceded by a point part. Each part's first
+            // fNODE.nNET.zZONE.domain, optionally preceded by a pPOINT part. Each part's first
             // character is a marker that is dropped before conversion.
             var parts = value.Split('.');
             if (parts.Length >= 4)
@@ -128,16 +128,16 @@ namespace TalveTor.Fts.Common.Types
                     // GetValue keeps the current value when a part lacks its expected prefix, so a
                     // malformed part leaves that field at zero rather than throwing.
                     Point = GetValue("p", parts[0], Point);
-                    Node = GetValue(":", parts[1], Node);
-                    Net = GetValue("/", parts[2], Net);
-                    Zone = GetValue(".", parts[3], Zone);
+                    Node = GetValue("f", parts[1], Node);
+                    Net = GetValue("n", parts[2], Net);
+                    Zone = GetValue("z", parts[3], Zone);
                     Domain = parts[4];
                 }
                 else if (parts.Length == 4)
                 {
-                    Node = GetValue(":", parts[0], Node);
-                    Net = GetValue("/", parts[1], Net);
-                    Zone = GetValue(".", parts[2], Zone);
+                    Node = GetValue("f", parts[0], Node);
+                    Net = GetValue("n", parts[1], Net);
+                    Zone = GetValue("z", parts[2], Zone);
                     Domain = parts[3];
                 }
             }
@@ -193,7 +193,7 @@ namespace TalveTor.Fts.Common.Types
                 case FtsAddressFormat.ImpliedZoneNetNode: return string.Format("{0}:{1}/{2}", (Zone <= 0 ? 1 : Zone), Net, Node);
                 case FtsAddressFormat.ImpliedZoneNetNodePoint: return string.Format("{0}:{1}/{2}.{3}", (Zone <= 0 ? 1 : Zone), Net, Node, Point);
                 case FtsAddressFormat.ImpliedZoneNetNodePointOptional: return string.Format("{0}:{1}/{2}{3}", (Zone <= 0 ? 1 : Zone), Net, Node, Point > 0 ? '.' + Convert.ToString(Point) : String.Empty);
-                case FtsAddressFormat.DNSDistributedNodelist: return string.Format("{0}{1}{2}:{3}/{4}.{0}", Point > 0 ? 'p' + Convert.ToString(Point) + '.' : String.Empty, Node, Net, (Zone <= 0 ? 1 : Zone), String.IsNullOrEmpty(Domain) ? DEFAULT_DOMAIN : Domain);
+                case FtsAddressFormat.DNSDistributedNodelist: return string.Format("{0}f{1}.n{2}.z{3}.{4}", Point > 0 ? 'p' + Convert.ToString(Point) + '.' : String.Empty, Node, Net, (Zone <= 0 ? 1 : Zone), String.IsNullOrEmpty(Domain) ? DEFAULT_DOMAIN : Domain);
                 // Auto form: zone and point are left out when zero, and the domain follows them
                 // after an '@', as Parse reads it.
                 default: return string.Format("{0}{1}/{2}{3}{4}", Zone > 0 ? Zone + ":" : string.Empty, Net, Node, Point > 0 ? "." + Point : string.Empty, string.IsNullOrEmpty(Domain) ? string.Empty : '@' + Domain);
