@@ -53,6 +53,9 @@ namespace TalveTor.Tests.FtsCommon
             Assert.Equal("2:5030/1.6", first.DestinationAddress.ToString());
             Assert.Equal(new[] { "Line one", "", "Line three" }, first.LinesLessCtlA);
             Assert.Equal(2, helper.Messages[2].ReplyTo);
+            // Cleared, a message keeps none of its addresses.
+            first.Clear();
+            Assert.True(first.OriginAddress.IsEmpty && first.DestinationAddress.IsEmpty);
             Assert.Equal(new[] { "Reply text" }, helper.Messages[2].Lines);
 
             var shortOne = helper.Messages[1];

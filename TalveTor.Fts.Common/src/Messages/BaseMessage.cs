@@ -36,10 +36,10 @@ namespace TalveTor.Fts.Common.Messages {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Clear() {
-            // Reset is called on the existing address objects. This changes any address that is
-            // shared with another message through AssignInternal.
-            OriginAddress.Reset();
-            DestinationAddress.Reset();
+            // The addresses are value types: Reset is called on the fields, since a property
+            // would hand back a copy and leave the message's own address as it was.
+            _originaddress.Reset();
+            _destinationaddress.Reset();
             Attribute = default(MessageAttribute);
             Cost = 0;
             DateTime = DateTime.MinValue;
@@ -60,8 +60,8 @@ namespace TalveTor.Fts.Common.Messages {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void AssignInternal(BaseMessage source) {
-            // Addresses are assigned, not reset in place, so this message may end up sharing
-            // address objects with the source.
+            // The addresses are value types, so assigning them copies them: this message shares
+            // no address with the source.
             OriginAddress = source.OriginAddress;
             DestinationAddress = source.DestinationAddress;
             Attribute = source.Attribute;
