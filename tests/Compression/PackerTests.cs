@@ -266,13 +266,13 @@ namespace TalveTor.Tests.Compression
 
         static readonly byte[] Rar5Signature = Text("Rar!\x1A\x07\x01\0");
 
-        /// <summary>One file, docs/a.txt; an extra record given here goes in its header's extra area.</summary>
+        /// <summary>One file, docs/a.txt; an extra record given here goes in the extra areas of the main and file headers.</summary>
         internal static byte[] Rar5(params byte[] extra)
         {
             uint unixTime = (uint)new DateTimeOffset(Stamp, TimeSpan.Zero).ToUnixTimeSeconds();
             return Bytes(w => {
                 w.Write(Rar5Signature);
-                Rar5Header(w, 1, 0, 0);
+                Rar5Header(w, extra.Length > 0 ? new byte[] { 1, 1, (byte)extra.Length, 0 }.Concat(extra).ToArray() : new byte[] { 1, 0, 0 });
                 Rar5Header(w, Bytes(b => {
                     b.Write(new byte[] { 2, (byte)(extra.Length > 0 ? 3 : 2) });
                     if (extra.Length > 0) b.Write((byte)extra.Length);
@@ -295,8 +295,8 @@ namespace TalveTor.Tests.Compression
         [Fact]
         public void Rar5_SkipsAnExtraRecordItDoesNotRead()
         {
-            // A service data record: size 3 (type and two bytes of data), type 7.
-            IPacker packer = List<Rar5Packer>("test.rar", Rar5(3, 7, 1, 2), "RAR");
+            // A record that neither header reads (in a file header, service data): size 3 (type and two bytes of data), type 7.
+            IPacker packer = List<Rar5Packer>("test.rar", Rar5(3, 7, 0x81, 1), "RAR");
             AssertEntry(Assert.Single(packer.FileEntries), "a.txt", "docs", DateTime.SpecifyKind(Stamp, DateTimeKind.Utc).ToLocalTime());
         }
 

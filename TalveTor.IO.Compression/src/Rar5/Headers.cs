@@ -127,7 +127,7 @@ namespace TalveTor.IO.Compression.Rar5 {
                 long sizeRead = 0;
 
                 // Same bounds as the file header loop. Only a Locator record is parsed, and the
-                // others are read only as far as their prefix.
+                // others are skipped.
                 while (sizeRead < ExtraAreaSize.Value && reader.BaseStream.Position < reader.BaseStream.Length) {
                     long posBefore = reader.BaseStream.Position;
 
